@@ -1,0 +1,7 @@
+public class ArtifactInfo
+{
+
+
+    public ArtifactInfo()
+    { }
+}

@@ -1,0 +1,1 @@
+	public delegate void ReceivedDelegate(object sender, ReceivedEventArgs e);	

@@ -1,0 +1,6 @@
+public enum FlyPointSort
+{
+    openUI,
+    targetScene,
+    recall
+}

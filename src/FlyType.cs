@@ -1,0 +1,11 @@
+public enum FlyType
+{
+    None,
+    Task,
+    NPC,
+    WildBoss,
+    Scene,
+    Adventure,
+    AbyssBox,
+    Archaeology
+}

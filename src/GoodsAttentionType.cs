@@ -1,0 +1,5 @@
+public enum GoodsAttentionType
+{
+	NO = 1,
+	YES = 2
+}

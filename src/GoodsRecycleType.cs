@@ -1,0 +1,5 @@
+public enum GoodsRecycleType
+{
+	NO = 1,
+	YES = 2
+}

@@ -1,0 +1,7 @@
+public enum GuideDirection
+{
+	UP = 1,
+	DOWN = 2,
+	LEFT = 3,
+	RIGHT = 4
+}

@@ -1,0 +1,6 @@
+public enum GuideEffectType
+{
+	CIRCULAR = 1,
+	RECT = 2,
+	CARD = 3,
+}

@@ -1,0 +1,7 @@
+public enum GuideTipType
+{
+	ARROW = 1,
+	TEXT = 2,
+	ARROWANDTEXT = 3,
+	SLIDE=4
+}

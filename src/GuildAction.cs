@@ -1,0 +1,59 @@
+public enum GuildAction
+{
+    GUILDLIST = 1036,
+	REPLY = 1037,
+	DONATE = 1038,
+	OUTGUILD = 1039,
+	POSITIONCHANGE = 1040,
+    CREATEGUILD = 1041,
+    JOINGUILD = 1045,
+	CHECKDETAILS = 1048,
+	SEARCHGUILD = 1050,
+	MEMBER = 1053,                  //工会成员
+	PUBLICINFO = 1054,              //工会信息
+	BUILDINGUP = 1055,
+	BUILDINGLIST = 1056,
+	DONATERECORD = 1057,
+	DUNGEON = 1058,
+	DUNGEONSTATE=1059,
+	SPOILS = 1060,					//查看战利品
+	OPENDUNGEON = 1061,			//开启墓穴
+	ENTERDUNGEON = 1062,		//请求进入墓穴
+	RESET = 1063,				//重置副本
+	DAMAGE = 1064,				//伤害统计
+	QUEUED = 1065,				//排队列表
+	REVISENOTICE = 1066,		//修改公告
+	NEWMEMBER = 1075,			//最新成员
+	JOINBYNAME = 1097,
+    GUILDPOSITION = 1259,//职位的修改和人员数量
+    JoinUs = 1262, //自动招人
+
+    RequireJoinGuilde = 1263, //自动招人
+
+    ASKDELATEINFO = 1268,    //请求弹劾
+	DELATECHAIRMAN =1269 ,	//弹劾
+	GUILDAPPLY = 1293//申请设置
+
+}
+
+public enum GuildFunctionType
+
+{
+	Chairman = 1,  //会长
+
+	OpenWnd = 2,   //打开界面
+
+	Receive = 3,   //领取
+
+	OpenDungeon = 4, //开启公会副本
+
+	OpenHero = 5,  //租用英雄
+	OpenTask = 6,  //公会任务
+}
+public enum GuildMemPosition
+{
+	MEMBER = 4,			//成员
+	ELDER = 3,			//长老
+	VICECHAIRMAN = 2,	//副会长
+	CHAIRMAN = 1		//会长
+}

@@ -1,0 +1,38 @@
+public enum ItemActionType
+{
+    None,
+    TryToUse,
+    TryTakeOff,
+    TryPreviewEquip,
+    TryToDestory,
+    SureToDestory,
+    NormalLeft,
+    NormalMiddle,
+    NormalRight,
+    ChangeCosmeticState,
+    MallBuy,
+    HonorMallBuy,
+    SpecialBuy,
+    StoreBuy,
+    StoreSell,
+    SelectAdd,
+    ReplaceThis,
+    AuctionBuy,
+    AuctionRetrieve,
+    AuctionHore,
+    UseBetter,
+    AuctionQuickSell,
+    QuitEquip,
+    StrengEquipment,
+    Inlay,
+	UpGrade,
+    TryToDecompose,
+    Harvest,
+	TreasureDecompose,
+
+	ShowDetails = 29,//精通
+	Recircle = 30,
+	UseBatch = 31,
+	TryGoToNpc = 32,
+	Compose = 33,//合成
+}

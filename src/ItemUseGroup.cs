@@ -1,0 +1,5 @@
+public enum ItemUseGroup
+{
+	None,
+	FightTask
+}

@@ -1,0 +1,5 @@
+public enum MasteryActionType
+{
+    AskForAllData = 9,
+    AskForUPgrade = 10,
+}

@@ -1,0 +1,8 @@
+public enum MountAction
+{
+    GETMOUNT = 8005,
+    FEEDMOUNT = 8006,
+    CHANGEMOUNT = 8007,
+	UPEQ = 8008,
+	MOUNT_RIDE_STATE = 8009
+}

@@ -1,0 +1,31 @@
+public enum MsgAcitonType
+{
+	//防止外网协议号刚好为0
+	None = 0,
+
+	//系统找回
+	AskSystemData = 1228,
+	SystemFindBackBuySingle = 1229,
+	SystemFindBackBuyAll = 1230,
+
+    //爬塔
+    TowerCardTimesRequire = 8030,
+    TowerCardTurnRequire = 8031,
+    EIORequireBeging= 1226,
+    EIORequireGet= 1227,
+    OutDeath=1251,
+
+    //宠物
+    AskPetList=11,
+    ActivePet=12,
+    CancelActivePet=13,
+    GetPet=31,
+    UsingPetMetiers=51,
+
+	//成就
+	AchievementData = 8018,
+	AchieveReward = 8019,
+	AchieveTotalData = 8020,
+	AchieveLevel = 8021,
+    AbyssFly = 8024
+}

@@ -1,0 +1,6 @@
+public enum MyRelationType
+{
+    FRIEND = 0,
+    ENEMY = 1,
+    BLACKLIST = 2
+}

@@ -1,0 +1,6 @@
+public enum NPCType
+{
+
+    NORMOL = 0,
+
+}

@@ -1,0 +1,8 @@
+public enum RankingButtonType
+{
+	Personal = 1,
+	Fight = 2,
+	Honor = 3,
+	Arena = 4,
+	Admire = 5,
+}

@@ -1,0 +1,11 @@
+public enum SceneMarkType
+{
+    None,
+    Login,
+    City,
+    NewBie,
+    Normal,
+    infinite,
+    arena,
+    activity,
+}

@@ -1,0 +1,15 @@
+public enum SdkPlatform
+{
+		UnKown,
+     
+        f360,
+
+        XiaoMi,
+      
+        UC,
+        
+        DangLe,
+        
+        YiDong,
+        IOS
+}

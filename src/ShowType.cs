@@ -1,0 +1,6 @@
+public enum ShowType
+{
+	HANGINGPOINT = 0,
+	SKIN = 1,
+	NO = 2
+}

@@ -1,0 +1,13 @@
+/*
+ * Quest progress states with explicit values; UnTake is the zero default.
+ */
+using UnityEngine;
+/// <summary>
+/// 任务状态类型
+/// </summary>
+public enum TaskStateType
+{
+    UnTake = 0,
+    Process = 1,
+    Finished = 2,
+}
