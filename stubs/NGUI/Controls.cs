@@ -1,0 +1,170 @@
+/*
+ * Stand-in for NGUI's input controls (UIEventListener, UIButton, UIToggle, UIInput, UIProgressBar,
+ * UISlider, UIPopupList). They react to the "OnClick"/"OnPress" messages that touch input sends
+ * (the UIConsole sends them) and keep the state the code reads back.
+ */
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIEventListener : MonoBehaviour
+{
+    public delegate void VoidDelegate(GameObject go);
+    public delegate void BoolDelegate(GameObject go, bool state);
+
+    public object parameter;
+    public VoidDelegate onClick;
+    public BoolDelegate onPress;
+
+    void OnClick() { if (onClick != null) onClick(gameObject); }
+    void OnPress(bool isPressed) { if (onPress != null) onPress(gameObject, isPressed); }
+
+    public static UIEventListener Get(GameObject go)
+    {
+        UIEventListener l = go.GetComponent<UIEventListener>();
+        if (l == null) l = go.AddComponent<UIEventListener>();
+        return l;
+    }
+}
+
+public class UIButton : MonoBehaviour
+{
+    public static UIButton current;
+
+    public GameObject tweenTarget;
+    public List<EventDelegate> onClick = new List<EventDelegate>();
+    bool mDisabled;
+
+    void Awake() { if (tweenTarget == null) tweenTarget = gameObject; }
+
+    // Off while the component or its collider is disabled: touch input then passes it by.
+    public bool isEnabled
+    {
+        get
+        {
+            if (!enabled || mDisabled) return false;
+            Collider c = GetComponent<Collider>();
+            return c == null || c.enabled;
+        }
+        set
+        {
+            mDisabled = !value;
+            Collider c = GetComponent<Collider>();
+            if (c != null) c.enabled = value;
+        }
+    }
+
+    // The game's addition: switches the button's touch area off or back on.
+    public void ToggleCollideBox() { isEnabled = !isEnabled; }
+
+    void OnClick()
+    {
+        if (current != null || !isEnabled) return;
+        current = this;
+        EventDelegate.Execute(onClick);
+        current = null;
+    }
+}
+
+public class UIToggle : MonoBehaviour
+{
+    public static List<UIToggle> list = new List<UIToggle>();
+    public static UIToggle current;
+
+    // Toggles of one group (non-zero) are exclusive: turning one on turns the others off.
+    public int group;
+    public bool optionCanBeNone;
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+    bool mIsActive, mStarted;
+
+    void OnEnable() { list.Add(this); }
+    void OnDisable() { list.Remove(this); }
+    void Start() { mStarted = true; }
+
+    // As in NGUI, a started toggle of a group cannot be switched off directly unless
+    // optionCanBeNone: another one of its group has to be switched on.
+    public bool value
+    {
+        get { return mIsActive; }
+        set { if (group == 0 || value || optionCanBeNone || !mStarted) Set(value); }
+    }
+
+    public void Set(bool state)
+    {
+        if (mIsActive == state) return;
+        if (state && group != 0)
+            foreach (UIToggle t in list.ToArray())
+                if (t != this && t.group == group) t.Set(false);
+        mIsActive = state;
+        if (current != null) return;
+        current = this;
+        EventDelegate.Execute(onChange);
+        current = null;
+    }
+
+    void OnClick() { if (enabled) value = !value; }
+}
+
+public class UIInput : MonoBehaviour
+{
+    public static UIInput current;
+
+    public UILabel label;
+    public List<EventDelegate> onSubmit = new List<EventDelegate>();
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+    string mValue = "";
+
+    public string value
+    {
+        get { return mValue; }
+        set
+        {
+            if (value == null) value = "";
+            if (mValue == value) return;
+            mValue = value;
+            if (label != null) label.text = value;
+            Notify(onChange);
+        }
+    }
+
+    public void Submit() { Notify(onSubmit); }
+
+    void Notify(List<EventDelegate> list)
+    {
+        if (current != null) return;
+        current = this;
+        EventDelegate.Execute(list);
+        current = null;
+    }
+}
+
+public class UIProgressBar : MonoBehaviour
+{
+    public static UIProgressBar current;
+
+    public UIWidget foregroundWidget;
+    public UIWidget backgroundWidget;
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+    float mValue = 1f;
+
+    // A filled foreground sprite shows the value as its fill.
+    public float value
+    {
+        get { return mValue; }
+        set
+        {
+            float v = Mathf.Clamp01(value);
+            if (v == mValue) return;
+            mValue = v;
+            UIBasicSprite s = foregroundWidget as UIBasicSprite;
+            if (s != null && s.type == UIBasicSprite.Type.Filled) s.fillAmount = v;
+            if (current != null) return;
+            current = this;
+            EventDelegate.Execute(onChange);
+            current = null;
+        }
+    }
+}
+
+public class UISlider : UIProgressBar { }
+
+public class UIPopupList : MonoBehaviour { }
