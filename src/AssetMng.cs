@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using LitJson;
+using UnityEngine;
+
+/// <summary>
+/// Loads assets under the res folder. A table asked for as "Config/name.unity3d" is read from
+/// "Config/name.json" into the table class, and the callback runs once, on success or failure.
+/// </summary>
+public class AssetMng
+{
+	public static AssetMng instance = new AssetMng();
+
+	protected static string resPath;
+
+	/// <summary>
+	/// The res folder: the nearest one walking up from the program's folder.
+	/// </summary>
+	protected static string ResPath
+	{
+		get
+		{
+			if (resPath == null)
+			{
+				DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
+				while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "res"))) dir = dir.Parent;
+				resPath = Path.Combine(dir == null ? "" : dir.FullName, "res");
+			}
+			return resPath;
+		}
+	}
+
+	public static string GetPathWithoutExtension(string _path, AssetPathType _type)
+	{
+		return Path.Combine(ResPath, _path);
+	}
+
+	public static string GetPathWithExtension(string _path, AssetPathType _type)
+	{
+		return GetPathWithoutExtension(_path, _type) + ".unity3d";
+	}
+
+	public void LoadAsset<T>(string _url, Action<T, EResult> _callback, bool _unloadBundle = true, object _progress = null, object _userData = null)
+	{
+		string file = Path.ChangeExtension(_url, ".json");
+		T asset = default(T);
+		EResult result = EResult.Failed;
+		if (!File.Exists(file))
+		{
+			Debug.LogError("AssetMng: no asset " + file);
+		}
+		else
+		{
+			try
+			{
+				asset = JsonMapper.ToObject<T>(File.ReadAllText(file));
+				result = EResult.Success;
+			}
+			catch (Exception e)
+			{
+				Debug.LogError("AssetMng: cannot read " + file + ": " + e.Message);
+			}
+		}
+		_callback(asset, result);
+	}
+}

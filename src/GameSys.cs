@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameSys
+{
+	public static void LogError(string _msg)
+	{
+		Debug.LogError(_msg);
+	}
+}

@@ -1,0 +1,5 @@
+// Namespaces of the generated tables and the asset-bundle library that ConfigMng names in its usings.
+namespace SmartAssetBundle { }
+namespace TABLE { }
+namespace TABLE_RANDOM { }
+namespace AssetDataType { }
