@@ -229,7 +229,7 @@ public partial class ConfigMng
         {
             return int.MinValue;
         }
-        return int.MaxValue;
+        return _e1.level == _e2.level ? 0 : int.MaxValue;
     }
 
     /// <summary>
@@ -279,7 +279,7 @@ public partial class ConfigMng
         {
             return int.MinValue;
         }
-        return int.MaxValue;
+        return _e1.inClass == _e2.inClass ? 0 : int.MaxValue;
     }
     #endregion
 

@@ -481,7 +481,7 @@ public partial class ConfigMng
         }
         else
         {
-            return Int32.MaxValue;
+            return _e1.level == _e2.level ? 0 : Int32.MaxValue;
         }
     }
     public void InitRelationRefTable()

@@ -314,7 +314,7 @@ public partial class ConfigMng
 	public void InitArrowRefTable()
 	{
 		pendings++;
-		equipmentRefTable.Clear();
+		arrowRefTable.Clear();
 		AssetMng.instance.LoadAsset<ArrowRefTable>(  AssetMng.GetPathWithoutExtension("Config/",AssetPathType.PersistentDataPath) + "ArrowConfig" + extension,(x,y)=>
 		                                         {
 			pendings--; 

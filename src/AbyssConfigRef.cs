@@ -1,0 +1,4 @@
+public class AbyssConfigRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class AchieveLevelRef
+{
+	public int level;
+}

@@ -1,0 +1,4 @@
+public class AchieveTypeRef
+{
+	public int id;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class AchieveTypeRefTable : AssetTable
+{
+	public List<AchieveTypeRef> infoList = new List<AchieveTypeRef>();
+}

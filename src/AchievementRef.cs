@@ -1,0 +1,4 @@
+public class AchievementRef
+{
+	public int id;
+}

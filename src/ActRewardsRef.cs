@@ -1,0 +1,4 @@
+public class ActRewardsRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class ActivereMinderRef
+{
+	public int id;
+}

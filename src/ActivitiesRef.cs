@@ -1,0 +1,4 @@
+public class ActivitiesRef
+{
+	public int id;
+}

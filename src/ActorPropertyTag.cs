@@ -1,0 +1,4 @@
+public enum ActorPropertyTag
+{
+	NULL = 0,
+}

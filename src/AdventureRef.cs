@@ -1,0 +1,4 @@
+public class AdventureRef
+{
+	public int id;
+}

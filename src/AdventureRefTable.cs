@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class AdventureRefTable : AssetTable
+{
+	public List<AdventureRef> infoList = new List<AdventureRef>();
+}

@@ -1,0 +1,4 @@
+public class AdventureStoreRef
+{
+	public int itemid;
+}

@@ -1,0 +1,4 @@
+public class ArcheologyEnemyRef
+{
+	public int id;
+}

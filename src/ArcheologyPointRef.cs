@@ -1,0 +1,4 @@
+public class ArcheologyPointRef
+{
+	public int id;
+}

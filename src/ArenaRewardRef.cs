@@ -1,0 +1,6 @@
+public class ArenaRewardRef
+{
+	public int id;
+	public int rankLeveEleven;
+	public int rankLeveTwelve;
+}

@@ -1,0 +1,4 @@
+public class ArrowRef
+{
+	public int arrowId;
+}

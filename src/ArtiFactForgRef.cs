@@ -1,0 +1,4 @@
+public class ArtiFactForgRef
+{
+	public int id;
+}

@@ -1,0 +1,6 @@
+public class AttributeTypeRef
+{
+	public int id;
+	public ActorPropertyTag propType;
+	public string stats;
+}

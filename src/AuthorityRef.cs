@@ -1,0 +1,4 @@
+public class AuthorityRef
+{
+	public int id;
+}

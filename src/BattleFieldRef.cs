@@ -1,0 +1,5 @@
+public class BattleFieldRef
+{
+	public int id;
+	public int warScence;
+}

@@ -1,0 +1,5 @@
+public class BigLuckWheelRef
+{
+	public int id;
+	public int wheelType;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class BigLuckWheelRefTable : AssetTable
+{
+	public List<BigLuckWheelRef> infoList = new List<BigLuckWheelRef>();
+}

@@ -1,0 +1,4 @@
+public class BigMapRef
+{
+	public int id;
+}

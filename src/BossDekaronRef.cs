@@ -1,0 +1,5 @@
+public class BossDekaronRef
+{
+	public int id;
+	public int needitem;
+}

@@ -1,0 +1,5 @@
+public class BossWildRef
+{
+	public int id;
+	public int bossId;
+}

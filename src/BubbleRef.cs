@@ -1,0 +1,4 @@
+public class BubbleRef
+{
+	public int id;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class BubbleRefTable : AssetTable
+{
+	public List<BubbleRef> infoList = new List<BubbleRef>();
+}

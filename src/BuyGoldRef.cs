@@ -1,0 +1,4 @@
+public class BuyGoldRef
+{
+	public int id;
+}

@@ -1,0 +1,5 @@
+public class CampActivityRef
+{
+	public int id;
+	public int campId;
+}

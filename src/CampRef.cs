@@ -1,0 +1,4 @@
+public class CampRef
+{
+	public int campId;
+}

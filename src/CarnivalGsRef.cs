@@ -1,0 +1,4 @@
+public class CarnivalGsRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class CarnivalHeroRef
+{
+	public int id;
+}

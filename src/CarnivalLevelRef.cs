@@ -1,0 +1,4 @@
+public class CarnivalLevelRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class CarnivalWarfareRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class ChargeFirstRef
+{
+	public int id;
+}

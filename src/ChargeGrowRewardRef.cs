@@ -1,0 +1,4 @@
+public class ChargeGrowRewardRef
+{
+	public int id;
+}

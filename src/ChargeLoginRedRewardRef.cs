@@ -1,0 +1,4 @@
+public class ChargeLoginRedRewardRef
+{
+	public int id;
+}

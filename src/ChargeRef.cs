@@ -1,0 +1,4 @@
+public class ChargeRef
+{
+	public int id;
+}

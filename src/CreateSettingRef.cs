@@ -1,0 +1,4 @@
+public class CreateSettingRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class DailyRewardRef
+{
+	public int day;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class DailyRewardRefTable : AssetTable
+{
+	public List<DailyRewardRef> infoList = new List<DailyRewardRef>();
+}

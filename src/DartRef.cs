@@ -1,0 +1,4 @@
+public class DartRef
+{
+	public int id;
+}

@@ -1,0 +1,6 @@
+public class DebrisRef
+{
+	public int debrisId;
+	public int debrisItemId;
+	public int targetItemId;
+}

@@ -1,0 +1,4 @@
+public class DiamondExpRef
+{
+	public int diamondLv;
+}

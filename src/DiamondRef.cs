@@ -1,0 +1,5 @@
+public class DiamondRef
+{
+	public int id;
+	public int diamondPosition;
+}

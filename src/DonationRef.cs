@@ -1,0 +1,4 @@
+public class DonationRef
+{
+	public int id;
+}

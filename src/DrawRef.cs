@@ -1,0 +1,4 @@
+public class DrawRef
+{
+	public int id;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class DrawRefTable : AssetTable
+{
+	public List<DrawRef> infoList = new List<DrawRef>();
+}

@@ -1,0 +1,5 @@
+public class DressConfigRef
+{
+	public int id;
+	public int dressItem;
+}

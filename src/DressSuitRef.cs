@@ -1,0 +1,4 @@
+public class DressSuitRef
+{
+	public int id;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class DressSuitRefTable : AssetTable
+{
+	public List<DressSuitRef> infoList = new List<DressSuitRef>();
+}

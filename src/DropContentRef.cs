@@ -1,0 +1,5 @@
+public class DropContentRef
+{
+	public int id;
+	public int dropContentId;
+}

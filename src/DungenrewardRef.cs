@@ -1,0 +1,4 @@
+public class DungenrewardRef
+{
+	public int id;
+}

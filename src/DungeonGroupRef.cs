@@ -1,0 +1,5 @@
+public class DungeonGroupRef
+{
+	public int id;
+	public int normalLev;
+}

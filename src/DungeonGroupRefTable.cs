@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class DungeonGroupRefTable : AssetTable
+{
+	public List<DungeonGroupRef> infoList = new List<DungeonGroupRef>();
+}

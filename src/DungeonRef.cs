@@ -1,0 +1,5 @@
+public class DungeonRef
+{
+	public int id;
+	public int dungeonScene;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class DungeonRefTable : AssetTable
+{
+	public List<DungeonRef> infoList = new List<DungeonRef>();
+}

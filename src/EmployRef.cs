@@ -1,0 +1,4 @@
+public class EmployRef
+{
+	public int id;
+}

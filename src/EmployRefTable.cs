@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class EmployRefTable : AssetTable
+{
+	public List<EmployRef> infoList = new List<EmployRef>();
+}

@@ -1,0 +1,4 @@
+public class EnterNameRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class EntourageExpRef
+{
+	public int level;
+}

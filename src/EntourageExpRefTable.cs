@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class EntourageExpRefTable : AssetTable
+{
+	public List<EntourageExpRef> infoList = new List<EntourageExpRef>();
+}

@@ -1,0 +1,5 @@
+public class EntourageRef
+{
+	public int id;
+	public int needSoulId;
+}

@@ -1,0 +1,4 @@
+public class EntourageTalkStepRef
+{
+	public EntourageTalkType type;
+}

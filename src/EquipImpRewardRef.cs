@@ -1,0 +1,4 @@
+public class EquipImpRewardRef
+{
+	public int id;
+}

@@ -1,0 +1,5 @@
+public class EquipmentRef
+{
+	public int id;
+	public int serverResId;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class FiliationLevelRefTable : AssetTable
+{
+	public List<FiliationLevelRef> infoList = new List<FiliationLevelRef>();
+}

@@ -1,0 +1,4 @@
+public class FiliationLevelStepRef
+{
+	public int level;
+}

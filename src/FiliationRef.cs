@@ -1,0 +1,5 @@
+public class FiliationRef
+{
+	public int id;
+	public int entourageId;
+}

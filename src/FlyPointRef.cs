@@ -1,0 +1,5 @@
+public class FlyPointRef
+{
+	public int id;
+	public int scene;
+}

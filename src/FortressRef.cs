@@ -1,0 +1,4 @@
+public class FortressRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class GSRewardRef
+{
+	public int id;
+}

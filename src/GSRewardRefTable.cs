@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class GSRewardRefTable : AssetTable
+{
+	public List<GSRewardRef> infoList = new List<GSRewardRef>();
+}

@@ -1,0 +1,4 @@
+public class GlorySword
+{
+	public int level;
+}

@@ -1,0 +1,4 @@
+public class GrowthTypeRef
+{
+	public int id;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class GrowthTypeRefTable : AssetTable
+{
+	public List<GrowthTypeRef> infoList = new List<GrowthTypeRef>();
+}

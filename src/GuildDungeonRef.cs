@@ -1,0 +1,4 @@
+public class GuildDungeonRef
+{
+	public int id;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class GuildDungeonRefTable : AssetTable
+{
+	public List<GuildDungeonRef> infoList = new List<GuildDungeonRef>();
+}

@@ -1,0 +1,4 @@
+public class GuildFunctionRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class GuildLevelRef
+{
+	public int level;
+}

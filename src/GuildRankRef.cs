@@ -1,0 +1,4 @@
+public class GuildRankRef
+{
+	public int id;
+}

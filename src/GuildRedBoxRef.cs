@@ -1,0 +1,5 @@
+public class GuildRedBoxRef
+{
+	public int id;
+	public int spend;
+}

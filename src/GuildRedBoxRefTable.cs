@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class GuildRedBoxRefTable : AssetTable
+{
+	public List<GuildRedBoxRef> infoList = new List<GuildRedBoxRef>();
+}

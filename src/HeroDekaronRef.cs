@@ -1,0 +1,4 @@
+public class HeroDekaronRef
+{
+	public int level;
+}

@@ -1,0 +1,4 @@
+public class HeroExpeditionRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class HeroMasteryGrowStepRef
+{
+	public int level;
+}

@@ -1,0 +1,4 @@
+public class HeroMasteryLevelRef
+{
+	public int level;
+}

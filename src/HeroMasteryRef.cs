@@ -1,0 +1,4 @@
+public class HeroMasteryRef
+{
+	public int id;
+}

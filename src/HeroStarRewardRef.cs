@@ -1,0 +1,4 @@
+public class HeroStarRewardRef
+{
+	public int id;
+}

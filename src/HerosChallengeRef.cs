@@ -1,0 +1,4 @@
+public class HerosChallengeRef
+{
+	public int id;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class HerosChallengeRefTable : AssetTable
+{
+	public List<HerosChallengeRef> infoList = new List<HerosChallengeRef>();
+}

@@ -1,0 +1,4 @@
+public class HighLadderRankRewardRef
+{
+	public int id;
+}

@@ -1,0 +1,5 @@
+public class HighLadderRewardRef
+{
+	public int id;
+	public int type;
+}

@@ -1,0 +1,4 @@
+public class ImproveRef
+{
+	public int id;
+}

@@ -1,0 +1,5 @@
+public class InscriptionClassRef
+{
+	public int inClass;
+	public int skillMainId;
+}

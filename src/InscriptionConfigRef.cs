@@ -1,0 +1,4 @@
+public class InscriptionConfigRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class InscriptionGrowStepRef
+{
+	public int level;
+}

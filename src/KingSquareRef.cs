@@ -1,0 +1,4 @@
+public class KingSquareRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class LevelRewardRef
+{
+	public int level;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class LevelRewardRefTable : AssetTable
+{
+	public List<LevelRewardRef> infoList = new List<LevelRewardRef>();
+}

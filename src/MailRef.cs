@@ -1,0 +1,4 @@
+public class MailRef
+{
+	public int id;
+}

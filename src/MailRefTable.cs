@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class MailRefTable : AssetTable
+{
+	public List<MailRef> infoList = new List<MailRef>();
+}

@@ -1,0 +1,4 @@
+public class MainCityHangUpRef
+{
+	public int item;
+}

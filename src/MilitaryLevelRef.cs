@@ -1,0 +1,6 @@
+public class MilitaryLevelRef
+{
+	public int id;
+	public int camp;
+	public int level;
+}

@@ -1,0 +1,6 @@
+public class MilitarySkillRef
+{
+	public int id;
+	public int level;
+	public int skill;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class MilitarySkillRefTable : AssetTable
+{
+	public List<MilitarySkillRef> infoList = new List<MilitarySkillRef>();
+}

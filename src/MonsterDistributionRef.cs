@@ -1,0 +1,5 @@
+public class MonsterDistributionRef
+{
+	public int id;
+	public int sceneId;
+}

@@ -1,0 +1,4 @@
+public class MonsterRef
+{
+	public int id;
+}

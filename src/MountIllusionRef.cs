@@ -1,0 +1,5 @@
+public class MountIllusionRef
+{
+	public int id;
+	public int illusionltem;
+}

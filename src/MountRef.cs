@@ -1,0 +1,4 @@
+public class MountRef
+{
+	public int level;
+}

@@ -1,0 +1,4 @@
+public class MountequipRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class MoveSandRef
+{
+	public int id;
+}

@@ -1,0 +1,5 @@
+public class NPCAIRef
+{
+	public int id;
+	public int npcId;
+}

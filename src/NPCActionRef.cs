@@ -1,0 +1,4 @@
+public class NPCActionRef
+{
+	public int actionId;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class NPCActionRefTable : AssetTable
+{
+	public List<NPCActionRef> infoList = new List<NPCActionRef>();
+}

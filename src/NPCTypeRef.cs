@@ -1,0 +1,4 @@
+public class NPCTypeRef
+{
+	public int id;
+}

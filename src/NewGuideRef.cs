@@ -1,0 +1,6 @@
+public class NewGuideRef
+{
+	public int id;
+	public int taskID;
+	public int taskStep;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class NewGuideRefTable : AssetTable
+{
+	public List<NewGuideRef> infoList = new List<NewGuideRef>();
+}

@@ -1,0 +1,5 @@
+public class ParaConfigRef
+{
+	public int id;
+	public string des;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class ParaConfigRefTable : AssetTable
+{
+	public List<ParaConfigRef> infoList = new List<ParaConfigRef>();
+}

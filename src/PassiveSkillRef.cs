@@ -1,0 +1,4 @@
+public class PassiveSkillRef
+{
+	public int id;
+}

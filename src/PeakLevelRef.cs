@@ -1,0 +1,4 @@
+public class PeakLevelRef
+{
+	public int peakLevel;
+}

@@ -1,0 +1,4 @@
+public class PetCollectRef
+{
+	public int id;
+}

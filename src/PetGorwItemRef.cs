@@ -1,0 +1,4 @@
+public class PetGorwItemRef
+{
+	public int id;
+}

@@ -1,0 +1,5 @@
+public class PetRef
+{
+	public int id;
+	public int petItemId;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class PetRefTable : AssetTable
+{
+	public List<PetRef> infoList = new List<PetRef>();
+}

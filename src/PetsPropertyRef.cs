@@ -1,0 +1,4 @@
+public class PetsPropertyRef
+{
+	public int id;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class PetsPropertyRefTable : AssetTable
+{
+	public List<PetsPropertyRef> infoList = new List<PetsPropertyRef>();
+}

@@ -1,0 +1,4 @@
+public class PlayerConfig
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class PlayerExpRef
+{
+	public int level;
+}

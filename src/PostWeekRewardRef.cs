@@ -1,0 +1,4 @@
+public class PostWeekRewardRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class PowerFurnLevelStepRef
+{
+	public int level;
+}

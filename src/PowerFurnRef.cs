@@ -1,0 +1,4 @@
+public class PowerFurnRef
+{
+	public int id;
+}

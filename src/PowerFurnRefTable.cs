@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class PowerFurnRefTable : AssetTable
+{
+	public List<PowerFurnRef> infoList = new List<PowerFurnRef>();
+}

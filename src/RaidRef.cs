@@ -1,0 +1,5 @@
+public class RaidRef
+{
+	public int id;
+	public int sceneID;
+}

@@ -1,0 +1,4 @@
+public class RandPropRef
+{
+	public int id;
+}

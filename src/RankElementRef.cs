@@ -1,0 +1,4 @@
+public class RankElementRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class RechargeDaysRewardRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class RelicExpRef
+{
+	public int level;
+}

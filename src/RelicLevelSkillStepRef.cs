@@ -1,0 +1,4 @@
+public class RelicLevelSkillStepRef
+{
+	public int level;
+}

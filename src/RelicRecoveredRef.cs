@@ -1,0 +1,4 @@
+public class RelicRecoveredRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class RelicRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class RoyalBoxRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class SceneItemDisRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class SceneItemRef
+{
+	public int id;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class SceneItemRefTable : AssetTable
+{
+	public List<SceneItemRef> infoList = new List<SceneItemRef>();
+}

@@ -1,0 +1,4 @@
+public class SceneNPCRef
+{
+	public int id;
+}

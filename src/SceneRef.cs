@@ -1,0 +1,4 @@
+public class SceneRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class ServerMSGRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class SignsRef
+{
+	public int id;
+}

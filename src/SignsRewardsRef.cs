@@ -1,0 +1,4 @@
+public class SignsRewardsRef
+{
+	public int id;
+}

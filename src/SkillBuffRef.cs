@@ -1,0 +1,4 @@
+public class SkillBuffRef
+{
+	public int id;
+}

@@ -1,0 +1,5 @@
+public class SkillLvDataRef
+{
+	public int skillId;
+	public int skillLv;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class SkillLvDataRefTable : AssetTable
+{
+	public List<SkillLvDataRef> infoList = new List<SkillLvDataRef>();
+}

@@ -1,0 +1,5 @@
+public class SkillMainConfigRef
+{
+	public int skillId;
+	public int skillRole;
+}

@@ -1,0 +1,5 @@
+public class SkillMainLvRef
+{
+	public int skillId;
+	public int skillLv;
+}

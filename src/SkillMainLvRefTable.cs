@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class SkillMainLvRefTable : AssetTable
+{
+	public List<SkillMainLvRef> infoList = new List<SkillMainLvRef>();
+}

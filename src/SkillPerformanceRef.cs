@@ -1,0 +1,4 @@
+public class SkillPerformanceRef
+{
+	public int skillId;
+}

@@ -1,0 +1,5 @@
+public class SkillRuneRef
+{
+	public int performanceID;
+	public int runeId;
+}

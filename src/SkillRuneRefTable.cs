@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class SkillRuneRefTable : AssetTable
+{
+	public List<SkillRuneRef> infoList = new List<SkillRuneRef>();
+}

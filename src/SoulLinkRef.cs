@@ -1,0 +1,4 @@
+public class SoulLinkRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class SourceRef
+{
+	public int id;
+}

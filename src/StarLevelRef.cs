@@ -1,0 +1,4 @@
+public class StarLevelRef
+{
+	public int starNum;
+}

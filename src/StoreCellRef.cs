@@ -1,0 +1,4 @@
+public class StoreCellRef
+{
+	public int id;
+}

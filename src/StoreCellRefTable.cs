@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class StoreCellRefTable : AssetTable
+{
+	public List<StoreCellRef> infoList = new List<StoreCellRef>();
+}

@@ -1,0 +1,4 @@
+public class StoreRef
+{
+	public int id;
+}

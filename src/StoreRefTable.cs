@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class StoreRefTable : AssetTable
+{
+	public List<StoreRef> infoList = new List<StoreRef>();
+}

@@ -1,0 +1,4 @@
+public class StoryDungeonRef
+{
+	public int id;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class StoryDungeonRefTable : AssetTable
+{
+	public List<StoryDungeonRef> infoList = new List<StoryDungeonRef>();
+}

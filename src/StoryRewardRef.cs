@@ -1,0 +1,4 @@
+public class StoryRewardRef
+{
+	public int id;
+}

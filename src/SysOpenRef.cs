@@ -1,0 +1,7 @@
+public class SysOpenRef
+{
+	public int id;
+	public int openTask;
+	public int step;
+	public int sysId;
+}

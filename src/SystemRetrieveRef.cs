@@ -1,0 +1,4 @@
+public class SystemRetrieveRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class TargetMainRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class TargetStepRef
+{
+	public int order;
+}

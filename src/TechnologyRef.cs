@@ -1,0 +1,4 @@
+public class TechnologyRef
+{
+	public int id;
+}

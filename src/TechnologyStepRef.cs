@@ -1,0 +1,4 @@
+public class TechnologyStepRef
+{
+	public int level;
+}

@@ -1,0 +1,4 @@
+public class TextReplaceConfigRef
+{
+	public int id;
+}

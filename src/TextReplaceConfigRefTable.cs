@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class TextReplaceConfigRefTable : AssetTable
+{
+	public List<TextReplaceConfigRef> infoList = new List<TextReplaceConfigRef>();
+}

@@ -1,0 +1,4 @@
+public class TimeLimitSwitchStepRef
+{
+	public int type;
+}

@@ -1,0 +1,4 @@
+public class TipsRef
+{
+	public string tips;
+}

@@ -1,0 +1,4 @@
+public class TitlesRef
+{
+	public int id;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class TitlesRefTable : AssetTable
+{
+	public List<TitlesRef> infoList = new List<TitlesRef>();
+}

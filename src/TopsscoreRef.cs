@@ -1,0 +1,4 @@
+public class TopsscoreRef
+{
+	public int sscore;
+}

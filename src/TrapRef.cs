@@ -1,0 +1,4 @@
+public class TrapRef
+{
+	public int trapId;
+}

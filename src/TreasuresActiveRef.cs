@@ -1,0 +1,4 @@
+public class TreasuresActiveRef
+{
+	public int id;
+}

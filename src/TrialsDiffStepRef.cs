@@ -1,0 +1,4 @@
+public class TrialsDiffStepRef
+{
+	public int diff;
+}

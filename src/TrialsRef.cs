@@ -1,0 +1,4 @@
+public class TrialsRef
+{
+	public int trialId;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class TrialsRefTable : AssetTable
+{
+	public List<TrialsRef> infoList = new List<TrialsRef>();
+}

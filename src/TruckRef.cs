@@ -1,0 +1,4 @@
+public class TruckRef
+{
+	public int id;
+}

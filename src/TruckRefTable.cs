@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class TruckRefTable : AssetTable
+{
+	public List<TruckRef> infoList = new List<TruckRef>();
+}

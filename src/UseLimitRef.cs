@@ -1,0 +1,4 @@
+public class UseLimitRef
+{
+	public int id;
+}

@@ -1,0 +1,4 @@
+public class VIPexpRef
+{
+	public int level;
+}

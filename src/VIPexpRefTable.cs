@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class VIPexpRefTable : AssetTable
+{
+	public List<VIPexpRef> infoList = new List<VIPexpRef>();
+}

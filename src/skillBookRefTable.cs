@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class skillBookRefTable : AssetTable
+{
+	public List<skillBookRef> infoList = new List<skillBookRef>();
+}
