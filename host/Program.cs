@@ -33,7 +33,6 @@ public static class Program
         GameObject cam = new GameObject("Camera");
         cam.transform.parent = root.transform;
         cam.AddComponent<Camera>();
-        cam.AddComponent<UICamera>();
         UIMng mng = root.AddComponent<UIMng>();
         mng.uIRoot = root;
         new GameObject("GameCenter").AddComponent<GameCenter>();
