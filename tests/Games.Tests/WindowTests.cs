@@ -32,3 +32,27 @@ public class WindowTests
         Assert.True(quit.isActiveAndEnabled);
     }
 }
+
+public class WindowSwitchTests
+{
+    [Fact]
+    public void SubWindowSwitchesByToggleAndExclusiveWindowsCloseEachOther()
+    {
+        Game.Start();
+        GameCenter.uIMng.SwitchToUI(GUIType.QUITWND);
+        GameCenter.uIMng.SwitchToUI(GUIType.RECYCLE);
+        RecycleWnd recycle = GameCenter.uIMng.GetGui<RecycleWnd>();
+        Assert.True(recycle.recycleTog.value);
+
+        Game.Do("click UIRoot/Recycle_pane/synthesisTog");
+        Assert.True(recycle.transform.Find("synthesis").gameObject.activeSelf);
+        Assert.False(recycle.transform.Find("recycle").gameObject.activeSelf);
+        Assert.False(recycle.recycleTog.value);
+
+        GameCenter.uIMng.SwitchToUI(GUIType.INFORMATION);
+        Assert.NotNull(GameCenter.uIMng.GetGui<StateWnd>());
+        Assert.Null(GameCenter.uIMng.GetGui<RecycleWnd>());
+        Assert.NotNull(GameCenter.uIMng.GetGui<QuitBox>());
+        Assert.Equal(GUIType.INFORMATION, GameCenter.uIMng.CurOpenType);
+    }
+}
