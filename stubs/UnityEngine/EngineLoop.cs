@@ -209,14 +209,14 @@ namespace UnityEngine
 
         // ---- reflection ----
 
-        static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, bool), MethodInfo> methods = new Dictionary<(Type, string, bool), MethodInfo>();
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
         /// <summary>The instance method of that name, private ones and base classes too; with
         /// oneArg a method with one parameter is preferred, else one with none.</summary>
         internal static MethodInfo FindMethod(Type type, string name, bool oneArg)
         {
-            string key = type.AssemblyQualifiedName + "|" + name + "|" + oneArg;
+            var key = (type, name, oneArg);
             MethodInfo found;
             if (methods.TryGetValue(key, out found)) return found;
             MethodInfo other = null;
