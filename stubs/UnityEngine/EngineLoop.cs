@@ -234,7 +234,9 @@ namespace UnityEngine
         static void Lifecycle(MonoBehaviour mb, string name)
         {
             MethodInfo m = FindMethod(mb.GetType(), name, false);
-            if (m != null && m.GetParameters().Length == 0) Call(mb, m, null);
+            if (m == null || m.GetParameters().Length != 0) return;
+            IEnumerator routine = Call(mb, m, null) as IEnumerator;
+            if (routine != null) mb.StartCoroutine(routine);
         }
 
         /// <summary>Invokes; an exception is logged and the frame goes on, as in Unity.</summary>

@@ -14,7 +14,7 @@ namespace UnityEngine
     {
         /// <summary>Where every request goes: env GAMES_WEB, else http://127.0.0.1:8080.</summary>
         public static string WebAddress = Environment.GetEnvironmentVariable("GAMES_WEB") ?? "http://127.0.0.1:8080";
-        static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+        static readonly HttpClient client = new HttpClient(new HttpClientHandler { UseProxy = false }) { Timeout = TimeSpan.FromSeconds(30) };
 
         volatile bool done;
         byte[] data;
