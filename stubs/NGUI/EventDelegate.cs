@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
+// Serializable, as in NGUI: an instantiated copy calls the same method on the copy's component.
+[Serializable]
 public class EventDelegate
 {
     public delegate void Callback();

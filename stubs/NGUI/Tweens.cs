@@ -40,16 +40,16 @@ public abstract class UITweener : MonoBehaviour
     public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
     public Direction direction { get { return amountPerDelta < 0f ? Direction.Reverse : Direction.Forward; } }
 
-    void Start() { Update(); }
-
+    // A (re)started tween counts from the start of the frame of its first update, plus the delay,
+    // and advances by Time.deltaTime each frame.
     void Update()
     {
         if (!mStarted)
         {
             mStarted = true;
-            mStartTime = Time.time + delay;
+            mStartTime = Time.time - Time.deltaTime + delay;
         }
-        if (Time.time < mStartTime) return;
+        if (Time.time <= mStartTime) return;
         mFactor += amountPerDelta * Time.deltaTime;
         if (style == Style.Loop)
         {
@@ -88,7 +88,6 @@ public abstract class UITweener : MonoBehaviour
         mAmountPerDelta = Mathf.Abs(amountPerDelta);
         if (!forward) mAmountPerDelta = -mAmountPerDelta;
         if (!enabled) { enabled = true; mStarted = false; }
-        Update();
     }
 
     public void PlayForward() { Play(true); }

@@ -75,9 +75,15 @@ public static class UIConsole
     {
         GameObject go = Find(path);
         if (go == null) { output.WriteLine("no active object at " + path); return; }
-        // Touch input only finds objects whose collider, if they have one, is on.
-        BoxCollider box = go.GetComponent<BoxCollider>();
-        if (box != null && !box.enabled) { output.WriteLine(path + " takes no touch"); return; }
+        // Touch input only finds objects whose collider, if they have one, is on; a disabled
+        // button has its collider off.
+        Collider box = go.GetComponent<Collider>();
+        UIButton button = go.GetComponent<UIButton>();
+        if ((box != null && !box.enabled) || (button != null && !button.isEnabled))
+        {
+            output.WriteLine(path + " takes no touch");
+            return;
+        }
         go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
         go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
         go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
