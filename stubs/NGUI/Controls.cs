@@ -1,7 +1,8 @@
 /*
  * Stand-in for NGUI's input controls (UIEventListener, UIButton, UIToggle, UIInput, UIProgressBar,
  * UISlider, UIPopupList). They react to the "OnClick"/"OnPress" messages that touch input sends
- * (the UIConsole sends them) and keep the state the code reads back.
+ * (the UIConsole sends them) and keep the state the code reads back. A control raises its events
+ * once awake: a view's prefab only stores the values it is given.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -30,11 +31,12 @@ public class UIButton : MonoBehaviour
 {
     public static UIButton current;
 
-    public GameObject tweenTarget;
     public List<EventDelegate> onClick = new List<EventDelegate>();
+    GameObject mTweenTarget;
     bool mDisabled;
 
-    void Awake() { if (tweenTarget == null) tweenTarget = gameObject; }
+    // The object that shows the button's state: the button's own unless set.
+    public GameObject tweenTarget { get { return mTweenTarget != null ? mTweenTarget : gameObject; } set { mTweenTarget = value; } }
 
     // Off while the component or its collider is disabled: touch input then passes it by.
     public bool isEnabled
@@ -74,8 +76,9 @@ public class UIToggle : MonoBehaviour
     public int group;
     public bool optionCanBeNone;
     public List<EventDelegate> onChange = new List<EventDelegate>();
-    bool mIsActive, mStarted;
+    bool mIsActive, mStarted, mAwake;
 
+    void Awake() { mAwake = true; }
     void OnEnable() { list.Add(this); }
     void OnDisable() { list.Remove(this); }
     void Start() { mStarted = true; }
@@ -91,11 +94,11 @@ public class UIToggle : MonoBehaviour
     public void Set(bool state)
     {
         if (mIsActive == state) return;
-        if (state && group != 0)
+        if (state && group != 0 && mAwake)
             foreach (UIToggle t in list.ToArray())
                 if (t != this && t.group == group) t.Set(false);
         mIsActive = state;
-        if (current != null) return;
+        if (current != null || !mAwake) return;
         current = this;
         EventDelegate.Execute(onChange);
         current = null;
@@ -112,6 +115,9 @@ public class UIInput : MonoBehaviour
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
     string mValue = "";
+    bool mAwake;
+
+    void Awake() { mAwake = true; }
 
     public string value
     {
@@ -130,7 +136,7 @@ public class UIInput : MonoBehaviour
 
     void Notify(List<EventDelegate> list)
     {
-        if (current != null) return;
+        if (current != null || !mAwake) return;
         current = this;
         EventDelegate.Execute(list);
         current = null;
@@ -145,6 +151,9 @@ public class UIProgressBar : MonoBehaviour
     public UIWidget backgroundWidget;
     public List<EventDelegate> onChange = new List<EventDelegate>();
     float mValue = 1f;
+    bool mAwake;
+
+    void Awake() { mAwake = true; }
 
     // A filled foreground sprite shows the value as its fill.
     public float value
@@ -157,7 +166,7 @@ public class UIProgressBar : MonoBehaviour
             mValue = v;
             UIBasicSprite s = foregroundWidget as UIBasicSprite;
             if (s != null && s.type == UIBasicSprite.Type.Filled) s.fillAmount = v;
-            if (current != null) return;
+            if (current != null || !mAwake) return;
             current = this;
             EventDelegate.Execute(onChange);
             current = null;

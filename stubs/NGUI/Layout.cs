@@ -245,7 +245,9 @@ public class UIRoot : MonoBehaviour
 
 public class UIAnchor : MonoBehaviour
 {
-    public Camera uiCamera;
+    Camera mCamera;
+
+    public Camera uiCamera { get { return mCamera; } set { mCamera = value; } }
 }
 
 public static class NGUITools

@@ -158,14 +158,16 @@ public class TweenAlpha : UITweener
 // Plays the tweens on tweenTarget (this object if unset) when clicked or when told to.
 public class UIPlayTween : MonoBehaviour
 {
-    public GameObject tweenTarget;
     public Direction playDirection = Direction.Forward;
+    GameObject mTweenTarget;
+
+    public GameObject tweenTarget { get { return mTweenTarget != null ? mTweenTarget : gameObject; } set { mTweenTarget = value; } }
 
     void OnClick() { Play(true); }
 
     public void Play(bool forward)
     {
-        GameObject go = tweenTarget != null ? tweenTarget : gameObject;
+        GameObject go = tweenTarget;
         Direction dir = forward ? playDirection : (Direction)(-(int)playDirection);
         foreach (UITweener tw in go.GetComponents<UITweener>())
         {

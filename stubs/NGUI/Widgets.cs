@@ -80,8 +80,10 @@ public class UIBasicSprite : UIWidget
 
 public class UISprite : UIBasicSprite
 {
-    public UIAtlas atlas;
     public string spriteName;
+    UIAtlas mAtlas;
+
+    public UIAtlas atlas { get { return mAtlas; } set { mAtlas = value; } }
 }
 
 // The game's sprite with a gray (disabled) look.
