@@ -1,0 +1,20 @@
+/*
+ * A list entry carrying one id.
+ */
+namespace st.net.NetBase
+{
+    public class id_list
+    {
+        public uint id;
+
+        public void fromBinary(ByteReader reader)
+        {
+            id = reader.Read_uint();
+        }
+
+        public void toBinary(ByteWriter writer)
+        {
+            writer.write_int(id);
+        }
+    }
+}
