@@ -2,7 +2,9 @@
  * The game's root object: holds the managers every part reaches through its static fields, loads
  * the config tables at start and ends the program.
  */
+using System;
 using UnityEngine;
+using st.net.NetBase;
 
 public class GameCenter : MonoBehaviour
 {
@@ -12,13 +14,35 @@ public class GameCenter : MonoBehaviour
 
     public static CameraMng cameraMng;
 
+    /// <summary>
+    /// 与服务器的连接状态变化
+    /// </summary>
+    public static event Action<bool> OnConnectStateChange;
+
+    public bool IsConnected
+    {
+        get { return NetMsgMng.IsConnected; }
+    }
+
     private void Awake()
     {
         instance = this;
         DontDestroyOnLoad(gameObject);
         uIMng = GameObject.Find("UIRoot").GetComponent<UIMng>();
         cameraMng = CameraMng.CreateNew(uIMng.uIRoot.GetComponentInChildren<Camera>());
+        NetMsgMng.OnConnectStateChange -= ConnectStateChange;
+        NetMsgMng.OnConnectStateChange += ConnectStateChange;
         LoadConfig();
+    }
+
+    private void Update()
+    {
+        NetMsgMng.Update();
+    }
+
+    private static void ConnectStateChange(bool _isConnect)
+    {
+        if (OnConnectStateChange != null) OnConnectStateChange(_isConnect);
     }
 
     /// <summary>
