@@ -58,6 +58,7 @@ public class UIWidget : UIRect
         if (onChange != null) onChange();
     }
 
+    // Sizes the widget to its art's pixels; there is no art, so the size stays.
     public virtual void MakePixelPerfect() { }
 }
 
