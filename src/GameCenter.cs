@@ -6,7 +6,7 @@ using System;
 using UnityEngine;
 using st.net.NetBase;
 
-public class GameCenter : MonoBehaviour
+public partial class GameCenter : MonoBehaviour
 {
     public static GameCenter instance;
 
