@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Xunit;
+
+public class ConfigTests
+{
+    // Starts every table loader (the public parameterless Init* methods) as the boot will.
+    static ConfigMng LoadAll()
+    {
+        ConfigMng mng = ConfigMng.Instance;
+        int started = 0;
+        foreach (MethodInfo m in typeof(ConfigMng).GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+        {
+            if (m.Name.StartsWith("Ini") && m.GetParameters().Length == 0 && m.ReturnType == typeof(void) && !m.IsGenericMethod)
+            {
+                m.Invoke(mng, null);
+                started++;
+            }
+        }
+        Assert.Equal(167, started);
+        return mng;
+    }
+
+    [Fact]
+    public void EveryLoaderFinishesAndTablesAnswerFromTheirRows()
+    {
+        ConfigMng mng = LoadAll();
+        Assert.Equal(0, mng.Pendings);
+
+        // keyed lookups
+        Assert.Equal("Full", mng.GetParaRef(831).des);
+        Assert.Equal(832, mng.GetParaDesRef("Maintenance").id);
+        Assert.Equal(GUIType.RECYCLE, mng.GetSubGUITypeBelong(SubGUIType.SYNTHESIS));
+        Assert.Equal(GUIType.PET, mng.GetSubGUITypeBelong(SubGUIType.PETSKill));
+        Assert.Equal(GUIType.NONE, mng.GetSubGUITypeBelong(SubGUIType.CLOTH));
+        Assert.Equal(2, mng.GetServerMSGRef(2).id);
+
+        // lookups that scan the rows
+        Assert.Equal(1, mng.GetArenaRewardRef(1).id);
+        Assert.Equal(2, mng.GetArenaRewardRef(10).id);
+        Assert.Equal(3, mng.GetArenaRewardRef(11).id);
+        Assert.Null(mng.GetArenaRewardRef(500));
+        Assert.Equal(2, mng.GetBattleRefBySceneId(302).id);
+        Assert.Null(mng.GetBattleRefBySceneId(1));
+
+        // a list lookup keeps the table's row order
+        List<DropContentRef> drops = mng.GetDropItemListByDropId(10);
+        Assert.Equal(new[] { 3, 1 }, drops.ConvertAll(d => d.id).ToArray());
+        Assert.Empty(mng.GetDropItemListByDropId(99));
+
+        // a table without a file loaded empty
+        Assert.Equal(0, mng.GetMoveSandRefTable().Count);
+    }
+
+    [Fact]
+    public void MissingIdReadsAsNullAndIsLogged()
+    {
+        ConfigMng mng = LoadAll();
+        Assert.Null(mng.GetParaRef(123456));
+
+        TextWriter err = Console.Error;
+        StringWriter log = new StringWriter();
+        Console.SetError(log);
+        try
+        {
+            Assert.Null(mng.GetServerMSGRef(123456));
+            Assert.Null(mng.GetBattleFieldRef(123456));
+        }
+        finally
+        {
+            Console.SetError(err);
+        }
+        Assert.Contains("123456", log.ToString());
+    }
+
+    [Fact]
+    public void FDictionaryKeepsInsertionOrderAndReadsMissingKeysAsNull()
+    {
+        FDictionary d = new FDictionary();
+        d[3] = "c";
+        d.Add(1, "a");
+        d[2] = "b";
+        d[3] = "C";
+        d.Remove(1);
+        List<object> seen = new List<object>();
+        foreach (object key in d.Keys) seen.Add(key);
+        foreach (object value in d.Values) seen.Add(value);
+        Assert.Equal(new object[] { 3, 2, "C", "b" }, seen.ToArray());
+        Assert.Null(d[1]);
+        Assert.False(d.ContainsKey(1));
+        Assert.Equal(2, d.Count);
+    }
+}
