@@ -11,28 +11,9 @@ public class AssetMng
 {
 	public static AssetMng instance = new AssetMng();
 
-	protected static string resPath;
-
-	/// <summary>
-	/// The res folder: the nearest one walking up from the program's folder.
-	/// </summary>
-	protected static string ResPath
-	{
-		get
-		{
-			if (resPath == null)
-			{
-				DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
-				while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "res"))) dir = dir.Parent;
-				resPath = Path.Combine(dir == null ? "" : dir.FullName, "res");
-			}
-			return resPath;
-		}
-	}
-
 	public static string GetPathWithoutExtension(string _path, AssetPathType _type)
 	{
-		return Path.Combine(ResPath, _path);
+		return Path.Combine(Application.persistentDataPath, _path);
 	}
 
 	public static string GetPathWithExtension(string _path, AssetPathType _type)

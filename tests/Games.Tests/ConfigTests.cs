@@ -60,9 +60,9 @@ public class ConfigTests
         ConfigMng mng = LoadAll();
         Assert.Null(mng.GetParaRef(123456));
 
-        TextWriter err = Console.Error;
         StringWriter log = new StringWriter();
-        Console.SetError(log);
+        UnityEngine.Application.LogCallback onLog = (text, stack, type) => log.WriteLine(type + " " + text);
+        UnityEngine.Application.logMessageReceived += onLog;
         try
         {
             Assert.Null(mng.GetServerMSGRef(123456));
@@ -70,8 +70,9 @@ public class ConfigTests
         }
         finally
         {
-            Console.SetError(err);
+            UnityEngine.Application.logMessageReceived -= onLog;
         }
+        Assert.Contains("Error", log.ToString());
         Assert.Contains("123456", log.ToString());
     }
 
