@@ -44,4 +44,12 @@ public class AssetMng
 		}
 		_callback(asset, result);
 	}
+
+	/// <summary>
+	/// 加载特效资源（预加载），完成后回调
+	/// </summary>
+	public static void GetEeffctAssetObject(string _name, Action<GameObject> _callback)
+	{
+		_callback(exResources.GetResource(ResourceType.EFFECT, _name) as GameObject);
+	}
 }

@@ -1,4 +1,5 @@
 public class CampRef
 {
 	public int campId;
+	public string campDes;
 }

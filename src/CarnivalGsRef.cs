@@ -1,4 +1,6 @@
 public class CarnivalGsRef
 {
 	public int id;
+	public string des;
+	public int reward;
 }

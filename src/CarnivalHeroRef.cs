@@ -1,4 +1,6 @@
 public class CarnivalHeroRef
 {
 	public int id;
+	public string des;
+	public int reward;
 }

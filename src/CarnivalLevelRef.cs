@@ -1,4 +1,6 @@
 public class CarnivalLevelRef
 {
 	public int id;
+	public string des;
+	public int reward;
 }

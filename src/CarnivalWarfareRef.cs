@@ -1,4 +1,6 @@
 public class CarnivalWarfareRef
 {
 	public int id;
+	public string des;
+	public int reward;
 }

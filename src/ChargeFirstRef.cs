@@ -1,4 +1,5 @@
 public class ChargeFirstRef
 {
 	public int id;
+	public int reward;
 }

@@ -1,4 +1,6 @@
 public class ChargeGrowRewardRef
 {
 	public int id;
+	public int level;
+	public int reward;
 }

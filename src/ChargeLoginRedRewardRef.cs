@@ -1,4 +1,6 @@
 public class ChargeLoginRedRewardRef
 {
 	public int id;
+	public int day;
+	public int reward;
 }

@@ -311,6 +311,10 @@ public partial class ConfigMng
         }
         return null;
     }
+    public ParaConfigRef GetParaRef(GameParaType _type)
+    {
+        return GetParaRef((int)_type);
+    }
     public ParaConfigRef GetParaDesRef(string _string)
     {
         if (paraDesRefTable.ContainsKey(_string))

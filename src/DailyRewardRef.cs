@@ -1,4 +1,5 @@
 public class DailyRewardRef
 {
 	public int day;
+	public int reward;
 }

@@ -1,4 +1,7 @@
 public class EnterNameRef
 {
 	public int id;
+	public string prefix;
+	public string male;
+	public string female;
 }

@@ -32,7 +32,24 @@ public enum GuildAction
 
     ASKDELATEINFO = 1268,    //请求弹劾
 	DELATECHAIRMAN =1269 ,	//弹劾
-	GUILDAPPLY = 1293//申请设置
+	GUILDAPPLY = 1293,//申请设置
+
+    REQUEST_DELATE_INFO = ASKDELATEINFO,
+    DELATE_CHAIRMAN = DELATECHAIRMAN,
+    REQUEST_WAGES = 1400,       //发工资
+    REQUEST_REDBOXTIMES = 1401, //红包次数
+    REQUES_REDBOXINFO = 1402,   //红包信息
+    SEND_REDBOX = 1403,         //发红包
+    GOT_REDBOX = 1404,          //抢红包
+    GOT_RANKREWAED = 1405,      //领取排名奖励
+    REQUEST_DUNGEONS = 1406,    //组队副本信息
+    REQUEST_TEAMINFO = 1407,    //组队副本队伍信息
+    INTO_DUNGEONTEAM = 1408,    //进入组队副本
+    DISMISS_DUNGEONTEAM = 1409, //解散团队
+    AGREE_GUILDINFOTEAM = 1410, //同意组队
+    REJECT_DUNGEONTEAM = 1411,  //拒绝组队
+    CALL_UPON = 1412,           //带人
+    QUIT_TEAM = 1413,           //退队
 
 }
 
@@ -56,4 +73,47 @@ public enum GuildMemPosition
 	ELDER = 3,			//长老
 	VICECHAIRMAN = 2,	//副会长
 	CHAIRMAN = 1		//会长
+}
+
+/// <summary>
+/// 列表刷新方式（crud_state）
+/// </summary>
+public enum UpdateGuildState
+{
+	NEW = 1,		//重新下发
+	ADD = 2,		//增加
+	DELETENEW = 3,	//删除
+	CHANGE = 4,		//修改
+}
+
+/// <summary>
+/// 公会操作成功类型（success_action）
+/// </summary>
+public enum GuildOperatorSucceed
+{
+	DELATE = 1,			//被弹劾
+	OUTTED = 2,			//退出/被踢出
+	DISMISS = 3,		//解散
+	CHANGEMEMBER = 4,	//成员变动
+	JOIN = 5,			//加入
+}
+
+public enum DelateActionEnum
+{
+	DEFAULTVOTES = 10000,	//无人发起弹劾
+}
+
+public enum RedBoxStateEnum
+{
+	CAN = 1,	//已抢
+}
+
+public enum SendWagesEnum
+{
+	CAN = 1,	//已发
+}
+
+public enum RankRewardStateEnum
+{
+	CAN = 1,	//已领
 }

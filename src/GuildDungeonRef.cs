@@ -1,4 +1,5 @@
 public class GuildDungeonRef
 {
 	public int id;
+	public string teamCopyName;
 }

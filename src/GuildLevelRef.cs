@@ -1,4 +1,6 @@
 public class GuildLevelRef
 {
 	public int level;
+	public int maxPlayers;
+	public int experience;
 }

@@ -1,4 +1,5 @@
 public class LevelRewardRef
 {
 	public int level;
+	public int reward;
 }

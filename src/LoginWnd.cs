@@ -391,7 +391,7 @@ public class LoginWnd : GUIBase
     void RefreshServer(string wwwText)
     {
         serverChoiceList.Clear();
-        if (wwwText != string.Empty && wwwText != string.Empty)
+        if (wwwText != string.Empty && wwwText != null)
         {
             JsonData serverData = JsonMapper.ToObject(wwwText);
             if (serverData != null && wwwText.Contains("state"))

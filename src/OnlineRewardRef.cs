@@ -1,4 +1,6 @@
 public class OnlineRewardRef
 {
 	public int id;
+	public int time;
+	public int reward;
 }

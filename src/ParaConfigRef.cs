@@ -2,4 +2,5 @@ public class ParaConfigRef
 {
 	public int id;
 	public string des;
+	public float val;
 }

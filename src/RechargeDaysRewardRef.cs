@@ -1,4 +1,6 @@
 public class RechargeDaysRewardRef
 {
 	public int id;
+	public int days;
+	public int reward;
 }

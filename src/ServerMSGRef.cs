@@ -1,4 +1,5 @@
 public class ServerMSGRef
 {
 	public int id;
+	public string des;
 }

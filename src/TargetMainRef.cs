@@ -1,4 +1,5 @@
 public class TargetMainRef
 {
 	public int id;
+	public int valCount;
 }

@@ -1,4 +1,5 @@
 public class TextReplaceConfigRef
 {
 	public int id;
+	public string textReplace;
 }

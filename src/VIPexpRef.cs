@@ -1,4 +1,6 @@
 public class VIPexpRef
 {
 	public int level;
+	public int exGuildDonateTimes;
+	public bool yell;
 }

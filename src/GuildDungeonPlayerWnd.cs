@@ -1,0 +1,7 @@
+/*
+ * The guild team dungeon window of a member (GUIType.GUILDDUNGEONPLAYER); GuildMng only looks it up
+ * to release it.
+ */
+public class GuildDungeonPlayerWnd : GUIBase
+{
+}

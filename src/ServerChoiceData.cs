@@ -1,0 +1,24 @@
+/*
+ * One game server of the server list: id, name, status and address.
+ */
+public class ServerChoiceData
+{
+    public int serverID;
+    public string serverName = string.Empty;
+    public SeverStatusType serverStatus;
+    public string serverIP = string.Empty;
+    public string serverPort = string.Empty;
+
+    public ServerChoiceData()
+    {
+    }
+
+    public ServerChoiceData(int _id, string _name, SeverStatusType _status, string _ip, string _port)
+    {
+        serverID = _id;
+        serverName = _name;
+        serverStatus = _status;
+        serverIP = _ip;
+        serverPort = _port;
+    }
+}

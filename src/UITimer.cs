@@ -1,0 +1,59 @@
+/*
+ * A countdown label (the game's NGUI widget): started with an end time on the realtime clock or a
+ * number of seconds from now, it shows the time left as hh:mm:ss on the UILabel of its object each
+ * frame, and once the time is up calls onTimeOut on the next frame.
+ */
+using UnityEngine;
+
+public class UITimer : MonoBehaviour
+{
+    public delegate void VoidDelegate(GameObject go);
+
+    /// <summary>
+    /// 倒计时结束
+    /// </summary>
+    public VoidDelegate onTimeOut;
+
+    protected float endTime;
+    protected bool isRunning = false;
+
+    /// <summary>
+    /// 倒计时到_endTime（Time.realtimeSinceStartup）
+    /// </summary>
+    public void StartTimer(int _endTime)
+    {
+        endTime = _endTime;
+        isRunning = true;
+        ShowTime();
+    }
+
+    /// <summary>
+    /// 从现在起倒计时_seconds秒
+    /// </summary>
+    public void StartIntervalTimer(int _seconds)
+    {
+        StartTimer(_seconds + (int)Time.realtimeSinceStartup);
+    }
+
+    void Update()
+    {
+        if (!isRunning) return;
+        ShowTime();
+        if (endTime <= Time.realtimeSinceStartup)
+        {
+            isRunning = false;
+            if (onTimeOut != null) onTimeOut(gameObject);
+        }
+    }
+
+    protected void ShowTime()
+    {
+        int left = Mathf.CeilToInt(endTime - Time.realtimeSinceStartup);
+        if (left < 0) left = 0;
+        UILabel label = GetComponent<UILabel>();
+        if (label != null)
+        {
+            label.text = string.Format("{0:D2}:{1:D2}:{2:D2}", left / 3600, left % 3600 / 60, left % 60);
+        }
+    }
+}

@@ -1,0 +1,49 @@
+/*
+ * The items of an exchange.
+ */
+using System.Collections.Generic;
+using st.net.NetBase;
+
+public class pt_picked_exchange_d30b : Pt
+{
+    public List<item_list> items = new List<item_list>();
+
+    public pt_picked_exchange_d30b()
+    {
+        Id = 54027;
+    }
+
+    public override Pt createNew()
+    {
+        return new pt_picked_exchange_d30b();
+    }
+
+    public override void fromBinary(byte[] binary)
+    {
+        reader = new ByteReader(binary);
+        {
+            ushort num = reader.Read_ushort();
+            items = new List<item_list>();
+            for (int index = 0; index < num; index++)
+            {
+                item_list item = new item_list();
+                item.fromBinary(reader);
+                items.Add(item);
+            }
+        }
+    }
+
+    public override byte[] toBinary()
+    {
+        writer = new ByteWriter();
+        {
+            ushort num = (ushort)items.Count;
+            writer.write_short(num);
+            for (int index = 0; index < num; index++)
+            {
+                items[index].toBinary(writer);
+            }
+        }
+        return writer.data;
+    }
+}

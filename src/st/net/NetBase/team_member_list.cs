@@ -1,0 +1,29 @@
+/*
+ * One member of a team: id, name, level and profession.
+ */
+namespace st.net.NetBase
+{
+    public class team_member_list
+    {
+        public uint uid;
+        public string name;
+        public uint lev;
+        public uint prof;
+
+        public void fromBinary(ByteReader reader)
+        {
+            uid = reader.Read_uint();
+            name = reader.Read_str();
+            lev = reader.Read_uint();
+            prof = reader.Read_uint();
+        }
+
+        public void toBinary(ByteWriter writer)
+        {
+            writer.write_int(uid);
+            writer.write_str(name);
+            writer.write_int(lev);
+            writer.write_int(prof);
+        }
+    }
+}
