@@ -989,6 +989,42 @@ public partial class ConfigMng
 
 	#endregion
 
+	#region 爬塔
+
+	public void InitBoxingClubRefTable()
+	{
+		pendings ++;
+		boxingClubRefTable.Clear();
+		boxingClubRefSceneTable.Clear();
+		AssetMng.instance.LoadAsset<BoxingClubRefTable>(AssetMng.GetPathWithoutExtension("Config/", AssetPathType.PersistentDataPath) + "boxingClub" + extension, 
+			(_table,_result)=>
+			{
+				pendings --;
+				if(_result == EResult.Success)
+				{
+					for (int i = 0; i < _table.infoList.Count; i++)
+					{
+						boxingClubRefTable[_table.infoList[i].id] = _table.infoList[i];
+						boxingClubRefSceneTable[_table.infoList[i].sceneId] = _table.infoList[i];
+					}
+				}
+			});
+	}
+
+	//根据场景ID获取爬塔关卡
+	public BoxingClubRef GetBoxingClubSceneRef(int _sceneID)
+	{
+		if (!boxingClubRefSceneTable.ContainsKey(_sceneID))
+		{
+			Debug.LogError("boxingClubRefSceneTable 中找不到索引为" + _sceneID + "的配置!");
+			return null;
+		}
+
+		return boxingClubRefSceneTable[_sceneID] as BoxingClubRef;
+	}
+
+	#endregion
+
 #region 碎片合成
 
 	public void InitDebrisRefTable()

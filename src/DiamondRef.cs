@@ -2,4 +2,5 @@ public class DiamondRef
 {
 	public int id;
 	public int diamondPosition;
+	public int item;
 }

@@ -1,5 +1,20 @@
+using System.Collections.Generic;
+
 public class EquipmentRef
 {
 	public int id;
 	public int serverResId;
+	public string name;
+	public string item_res;
+	public int quality;
+	public EquipSlot slot;
+	public EquipmentFamily family;
+	public int sort;
+	public int req_lev;
+	public int req_prof;
+	public int gs;
+	public int quickBuy;
+	public int synthesisItem;
+	public OpenShow openShow;
+	public List<AttributePair> attributes = new List<AttributePair>();
 }

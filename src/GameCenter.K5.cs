@@ -1,7 +1,7 @@
 /*
  * GameCenter's part for the welfare and event managers: recharge rewards, GM activities,
  * open-server events, seven-day targets, common rewards, chests, sand carrying, hero expeditions,
- * the newbie guide, the growth guide and star reputation.
+ * the newbie guide, the growth guide and star reputation, and the hero and relic managers they read.
  */
 public partial class GameCenter
 {
@@ -27,11 +27,17 @@ public partial class GameCenter
 
     public static StarReputationMng starReputationMng;
 
+    public static EntourageMng entourageMng;
+
+    public static RelicMng relicMng;
+
     /// <summary>
     /// 创建活动相关的管理器（mainPlayerMng、inventoryMng、taskMng创建之后调用）
     /// </summary>
     void CreateEventMngs()
     {
+        entourageMng = EntourageMng.CreateNew();
+        relicMng = RelicMng.CreateNew();
         rechargeRewardMng = RechargeRewardMng.CreateNew(mainPlayerMng);
         openServiceMng = OpenServiceMng.CreateNew(mainPlayerMng);
         sevenTargetMng = SevenTargetMng.CreateNew(mainPlayerMng);

@@ -1,4 +1,6 @@
 public class ImproveRef
 {
 	public int id;
+	public float addAttr;
+	public int cost;
 }

@@ -1,4 +1,25 @@
 public class MoveSandRef
 {
 	public int id;
+	public string handingName;
+	public int times;
+	public int taskid;
+	public int taskstep;
+	public int itemIdOne;
+	public int numOne;
+	public int itemIdTwo;
+	public int numTwo;
+	public int buffOne;
+	public int probabilityOne;
+	public int qualityOne;
+	public int buffTwo;
+	public int probabilityTwo;
+	public int qualityTwo;
+	public int buffThree;
+	public int probabilityThree;
+	public int qualityThree;
+	public int buffFour;
+	public int probabilityFour;
+	public int qualityFour;
+	public int npcID;
 }

@@ -3,4 +3,7 @@ public class NewGuideRef
 	public int id;
 	public int taskID;
 	public int taskStep;
+	public int level;
+	public int widgetID;
+	public int islock;
 }

@@ -4,5 +4,6 @@ public enum RandomChestType
 	DiamomdOneSelect=2,//钻石单抽
 	DiamondTenSelect=3,//钻石10连抽
 	CoinSelect=4,//铜币单抽
+	CommonExchange=5,//无配置
 
 }

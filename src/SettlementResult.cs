@@ -1,5 +1,6 @@
 public enum SettlementResult
 {
 	Fail = 0,	//失败
+	FAIL = Fail,
 	Win = 1,	//胜利
 }

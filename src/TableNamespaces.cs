@@ -2,4 +2,5 @@
 namespace SmartAssetBundle { }
 namespace TABLE { }
 namespace TABLE_RANDOM { }
+namespace GCGame.Table { }
 namespace AssetDataType { }

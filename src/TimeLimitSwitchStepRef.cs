@@ -1,4 +1,6 @@
 public class TimeLimitSwitchStepRef
 {
 	public int type;
+	public int timesOne;
+	public int timesTen;
 }

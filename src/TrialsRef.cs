@@ -1,4 +1,6 @@
 public class TrialsRef
 {
 	public int trialId;
+	public string trialName;
+	public int intoNum;
 }

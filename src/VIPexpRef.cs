@@ -3,4 +3,7 @@ public class VIPexpRef
 	public int level;
 	public int exGuildDonateTimes;
 	public bool yell;
+	public int buyGoldTimes;
+	public int exWantedTimes;
+	public int exArchTimes;
 }

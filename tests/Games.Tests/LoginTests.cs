@@ -29,7 +29,7 @@ public class LoginTests : IDisposable
         if (GameCenter.loginMng != null) GameCenter.loginMng.OnServerListEvent = null;
         if (GameCenter.loginNoticeMng != null) GameCenter.loginNoticeMng.OnNoticeUpdateEvent = null;
         Game.Start();
-        Until(() => Text("LoginWnd/platform/choiceBtn/server") != "");
+        Until(() => !string.IsNullOrEmpty(Text("LoginWnd/platform/choiceBtn/server")));
     }
 
     public void Dispose()

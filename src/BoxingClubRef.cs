@@ -1,0 +1,8 @@
+/// <summary>
+/// A floor of the climbing tower and the scene it is fought in.
+/// </summary>
+public class BoxingClubRef
+{
+	public int id;
+	public int sceneId;
+}

@@ -1,0 +1,4 @@
+// Namespaces of the game's own libraries that files name in their usings.
+namespace st.Localization { }
+namespace st.net.NetPacket { }
+namespace FSM { }

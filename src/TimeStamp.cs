@@ -1,0 +1,16 @@
+/*
+ * Server times (seconds since 1970) as text for the player, in local time.
+ */
+using System;
+
+public class TimeStamp
+{
+    /// <summary>
+    /// 例：2016年05月03日 12:30
+    /// </summary>
+    public static string TimeToChineseString(int _seconds)
+    {
+        DateTime time = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(_seconds).ToLocalTime();
+        return time.ToString("yyyy年MM月dd日 HH:mm");
+    }
+}

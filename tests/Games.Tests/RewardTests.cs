@@ -1,0 +1,116 @@
+// The recharge rewards and the random chest against the server stand-in, in process on free ports,
+// from the boot on; and the rules they rest on.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using st.net.NetBase;
+using Xunit;
+
+public class RewardTests : IDisposable
+{
+    GameServer.Server server;
+
+    void Start(string script)
+    {
+        server = new GameServer.Server();
+        server.Start(script, 0, 0);
+        Game.Start();
+        NetMsgMng.ConnectServer("127.0.0.1", server.TcpPort, NetMsgMng.ConnectServerType.GAME_SERVER);
+    }
+
+    public void Dispose()
+    {
+        NetMsgMng.Close();
+        server.Stop();
+    }
+
+    static void Until(Func<bool> done)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!done())
+        {
+            Assert.True(watch.ElapsedMilliseconds < 10000, "timed out");
+            Game.Frames(1);
+            Thread.Sleep(2);
+        }
+    }
+
+    bool Received(string name, params string[] parts)
+    {
+        return server.Lines.Any(l => l.StartsWith("recv " + name + " ") && parts.All(l.Contains));
+    }
+
+    [Fact]
+    public void GiftRechargeInfoShowsReachedStepsAndAClaimGoesToTheServer()
+    {
+        Start(@"{ ""connect"": [ { ""pt_gift_recharge_info_d304"": { ""startTime"": 10, ""endTime"": 90,
+            ""day_recharge"": 300, ""day_spend"": 0, ""all_recharge"": 0, ""all_spend"": 0, ""gifts"": [
+            { ""starNum"": 100, ""picked"": 0, ""type"": 3, ""products"": [ { ""item_id"": 5, ""item_num"": 20 } ] },
+            { ""starNum"": 500, ""picked"": 0, ""type"": 3, ""products"": [] },
+            { ""starNum"": 50, ""picked"": 1, ""type"": 5, ""products"": [] } ] } } ] }");
+        RechargeRewardMng mng = GameCenter.rechargeRewardMng;
+        Until(() => mng.CurGiftRechargeInfo != null);
+
+        Assert.Equal(new[] { 100u, 500u }, mng.CurGiftRechargeInfo.DayRechargeList.Select(g => g.starNum));
+        Assert.Single(mng.CurGiftRechargeInfo.AllRechargeList);
+        Assert.Equal(new List<int> { 100 }, mng.DayChargeRedPoint);
+        Assert.Empty(mng.AllChargeRedPoint);
+
+        mng.C2S_RequestReceiveGiftReward((int)GmRechargeType.DayCharge, 100, new List<EquipmentInfo>());
+        Until(() => Received("pt_action_two_int_d012", "\"action\":106", "\"data_One\":3", "\"data_Two\":100"));
+    }
+
+    [Fact]
+    public void ChestDrawReplyIsShownAsABoxReward()
+    {
+        Start(@"{ ""answers"": { ""pt_action_two_int_d012:1400"": [ { ""pt_draw_d127"": { ""draw_item_list"": [
+            { ""draw_item_type"": 1, ""draw_item_id"": 1001, ""draw_item_num"": 2 } ] } } ] } }");
+        Until(() => NetMsgMng.IsConnected);
+        GameCenter.inventoryMng.gifttype = GiftType.None;
+
+        GameCenter.randomChestMng.C2S_AskSelectChest((int)RandomChestType.DiamomdOneSelect, 7);
+        Until(() => GameCenter.inventoryMng.gifttype == GiftType.EffectRewardBox);
+        Assert.True(Received("pt_action_two_int_d012", "\"action\":1400", "\"data_One\":2", "\"data_Two\":7"));
+    }
+}
+
+public class RewardRuleTests
+{
+    [Fact]
+    public void RewardRowTurnsClaimableAtItsValueAndStaysClaimed()
+    {
+        ChargeLoginRewardInfo info = new ChargeLoginRewardInfo(new ChargeLoginRedRewardRef { id = 1, day = 3 }, 1);
+        info.UpdataServerDataValue(2);
+        Assert.Equal(RewardState.CannotGet, info.rewardState);
+        info.UpdataServerDataValue(3);
+        Assert.Equal(RewardState.CanGet, info.rewardState);
+        info.UpdataServerDataAfterGoted();
+        info.UpdataServerDataValue(5);
+        Assert.Equal(RewardState.IsGoted, info.rewardState);
+    }
+
+    [Fact]
+    public void ChestPityCountsWithinItsCycle()
+    {
+        RandomChestInfo info = new RandomChestInfo(new DrawRef { id = 2, dropTimes = 10 });
+        info.UpdataCumulativeNum(23, 0, 0, 0);
+        Assert.Equal("3/10", info.CumulativeNum);
+        Assert.Equal(string.Empty, new RandomChestInfo().CumulativeNum);
+    }
+
+    [Fact]
+    public void MessagesKeepTheirFieldsThroughTheWire()
+    {
+        pt_activity_info_d106 sent = new pt_activity_info_d106 { activity_val = 40 };
+        sent.activity_info.Add(new activity_info { activity_id = 6, activity_time = 2 });
+        sent.activity_rewards.Add(3);
+        pt_activity_info_d106 got = new pt_activity_info_d106();
+        got.fromBinary(sent.toBinary());
+        Assert.Equal(40u, got.activity_val);
+        Assert.Equal(6u, got.activity_info[0].activity_id);
+        Assert.Equal(2u, got.activity_info[0].activity_time);
+        Assert.Equal(new List<uint> { 3 }, got.activity_rewards);
+    }
+}
