@@ -1,4 +1,6 @@
 public enum ActorPropertyTag
 {
 	NULL = 0,
+	HPLIMIT = 1,
+	INT = 2,
 }

@@ -11,6 +11,19 @@ public class AssetMng
 {
 	public static AssetMng instance = new AssetMng();
 
+	/// <summary>
+	/// 一次模型下载（所下载的地址）
+	/// </summary>
+	public class DownloadID
+	{
+		public string url;
+
+		public DownloadID(string _url)
+		{
+			url = _url;
+		}
+	}
+
 	public static string GetPathWithoutExtension(string _path, AssetPathType _type)
 	{
 		return Path.Combine(Application.persistentDataPath, _path);
@@ -43,6 +56,20 @@ public class AssetMng
 			}
 		}
 		_callback(asset, result);
+	}
+
+	/// <summary>
+	/// 取消尚未完成的下载；这里的资源都在请求时读完，没有待取消的下载
+	/// </summary>
+	public void CancelDownload(DownloadID _id)
+	{
+	}
+
+	/// <summary>
+	/// 卸载地址_url的资源包；这里的资源直接从res读，不留资源包
+	/// </summary>
+	public void UnloadUrl(string _url)
+	{
 	}
 
 	/// <summary>

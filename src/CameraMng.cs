@@ -1,11 +1,16 @@
 /*
- * Holds the cameras the game reads: the UI camera under the UI root.
+ * Holds the cameras the game reads: the UI camera under the UI root; and the current scene's
+ * logic map.
  */
 using UnityEngine;
 
 public class CameraMng
 {
     public Camera uiCamera;
+    /// <summary>
+    /// 当前场景的逻辑图（小地图的底图）
+    /// </summary>
+    public Texture2D curLogicMapTex2D;
 
     public static CameraMng CreateNew(Camera _uiCamera)
     {

@@ -1044,6 +1044,11 @@ public partial class ConfigMng
         return null;
     }
 
+    public FDictionary GetNPCAIRefTable()
+    {
+        return this.npcAIRefTable;
+    }
+
     #endregion
 
     #region Newguide

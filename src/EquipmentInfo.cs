@@ -13,6 +13,7 @@ public class EquipmentInfo
 {
     protected EquipmentRef refData;
     protected EquipmentServerData serverData;
+    protected int eid;
     protected int instanceID;
     protected int stackCurCount;
 
@@ -42,7 +43,8 @@ public class EquipmentInfo
 
     public EquipmentInfo(int _eid, int _instanceID, int _num, EquipmentBelongTo _belongTo)
     {
-        refData = ConfigMng.Instance.GetEquipmentRef(_eid);
+        eid = _eid;
+        refData = ConfigMng.Instance.GetEquipmentRef(eid);
         instanceID = _instanceID;
         stackCurCount = _num;
     }
@@ -50,7 +52,8 @@ public class EquipmentInfo
     public EquipmentInfo(item_des _info)
     {
         serverData = new EquipmentServerData(_info);
-        refData = ConfigMng.Instance.GetEquipmentRef(serverData.etype);
+        eid = serverData.etype;
+        refData = ConfigMng.Instance.GetEquipmentRef(eid);
         instanceID = serverData.eid;
         stackCurCount = serverData.num;
     }
@@ -74,7 +77,7 @@ public class EquipmentInfo
     }
 
     #region 配置数据
-    public int EID { get { return refData == null ? (serverData == null ? 0 : serverData.etype) : refData.id; } }
+    public int EID { get { return eid; } }
 
     public string ItemName { get { return refData == null ? string.Empty : refData.name; } }
 

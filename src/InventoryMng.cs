@@ -1220,10 +1220,10 @@ public class InventoryMng
                     {
                         if (EquipDictionary[_equip.Slot].GS == _equip.GS)
                         {
-                            return false;
+                            continue;
                         }
                         _info = IsBetterInCurEquip(EquipDictionary[_equip.Slot]);
-                        if (_info.GS > _equip.GS)
+                        if (_info.GS > EquipDictionary[_equip.Slot].GS)
                         {
                             ret = true;
                             if (OnBackpackHaveBetterEquipment != null)
@@ -1305,6 +1305,7 @@ public class InventoryMng
             {
 
             });
+            return;
         }
 
         pt_req_quick_buy_d15d ptQ = new pt_req_quick_buy_d15d();

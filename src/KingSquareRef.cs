@@ -1,4 +1,7 @@
 public class KingSquareRef
 {
 	public int id;
+	public int openLev;
+	public int startTime;
+	public int endTime;
 }

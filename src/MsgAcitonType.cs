@@ -15,6 +15,14 @@ public enum MsgAcitonType
     EIORequireGet= 1227,
     OutDeath=1251,
 
+    //场景
+    TouchSceneItem=1260,
+    FlyToScene=1261,
+    AskCountryWarTime=1262,
+    GetDart=1263,
+    AskOPCPreview=1264,
+    PetPickUp=1265,
+
     //宠物
     AskPetList=11,
     ActivePet=12,

@@ -1,4 +1,5 @@
 public class PeakLevelRef
 {
 	public int peakLevel;
+	public int exp;
 }

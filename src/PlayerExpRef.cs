@@ -1,4 +1,7 @@
 public class PlayerExpRef
 {
 	public int level;
+	public int exp;
+	public int dailyReward;
+	public int resetDailyCost;
 }

@@ -1,4 +1,5 @@
 public class PostWeekRewardRef
 {
 	public int id;
+	public int dropid;
 }

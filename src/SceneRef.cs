@@ -1,4 +1,6 @@
 public class SceneRef
 {
 	public int id;
+	public string name;
+	public SceneType sort;
 }

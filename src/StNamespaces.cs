@@ -2,3 +2,5 @@
 namespace st.Localization { }
 namespace st.net.NetPacket { }
 namespace FSM { }
+namespace Vocation { }
+namespace Property { }

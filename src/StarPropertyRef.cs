@@ -4,4 +4,5 @@ public class StarPropertyRef
 {
 	public List<StarProp> propList = new List<StarProp>();
 	public int starNum;
+	public string effect;
 }

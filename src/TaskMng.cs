@@ -1206,6 +1206,7 @@ public class TaskMng
 			if(curCampCount <= 10)
 			{
 				GameCenter.messageMng.AddClientMsg("请先完成全部阵营任务", true);
+				return;
 			}
 			else
 			{
@@ -1968,8 +1969,8 @@ public class TaskMng
 				{
 					//这里是对接一次性任务做的限制
 					if(task.TaskType != TaskType.Offer
-						|| task.TaskType != OtherCountryTaskType
-						|| task.TaskType != TaskType.KillMonster)
+						&& task.TaskType != OtherCountryTaskType
+						&& task.TaskType != TaskType.KillMonster)
 					{
 						result.Add(task);
 						continue;
@@ -1979,8 +1980,8 @@ public class TaskMng
 				{
 					//同上
 					if(task.TaskType != TaskType.Offer
-						|| task.TaskType != OtherCountryTaskType
-						|| task.TaskType != TaskType.KillMonster)
+						&& task.TaskType != OtherCountryTaskType
+						&& task.TaskType != TaskType.KillMonster)
 					{
 						result.Add(task);
 					}

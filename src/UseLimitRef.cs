@@ -1,4 +1,5 @@
 public class UseLimitRef
 {
 	public int id;
+	public int limitTimes;
 }

@@ -1,16 +1,23 @@
 /*
- * A list entry of a message; no code here reads a field of it, so it has none yet and takes no bytes.
+ * A hero awakening reward: its id and its state (1 can be taken).
  */
 namespace st.net.NetBase
 {
     public class entourage_star_rewards
     {
+        public uint id;
+        public uint state;
+
         public void fromBinary(ByteReader reader)
         {
+            id = reader.Read_uint();
+            state = reader.Read_uint();
         }
 
         public void toBinary(ByteWriter writer)
         {
+            writer.write_int(id);
+            writer.write_int(state);
         }
     }
 }

@@ -1,0 +1,7 @@
+/*
+ * What the player does on reaching the end of a traced route; none by default.
+ */
+public enum ActionTypeAfterReach
+{
+    NONE = 0,
+}

@@ -1,0 +1,7 @@
+/*
+ * The camp office a player holds, as scene_ply.camp_leader sends it; 0 is none.
+ */
+public enum CampLeaderTag
+{
+    NONE = 0,
+}

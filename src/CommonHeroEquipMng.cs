@@ -1,0 +1,104 @@
+/*
+ * The hero and equipment improvement welfare, as far as the HUD needs it: the rewards that can be
+ * taken (hero awakening, equipment improvement, fight power improvement), kept from the reward
+ * lists the server sends and dropped when one is taken, and the time left of the activity.
+ */
+using System.Collections.Generic;
+using st.net.NetBase;
+
+public class CommonHeroEquipMng
+{
+    /// <summary>
+    /// 可领奖励变化
+    /// </summary>
+    public System.Action HeroEquipGsRedPiontEvent;
+    public List<int> HeroAwakeRedPoint = new List<int>();
+    public List<int> EquipImpRedPoint = new List<int>();
+    public List<int> GsImpRedPoint = new List<int>();
+
+    public static CommonHeroEquipMng CreateNew()
+    {
+        if (GameCenter.commonHeroEquipMng == null)
+        {
+            CommonHeroEquipMng mng = new CommonHeroEquipMng();
+            mng.Init();
+            return mng;
+        }
+        GameCenter.commonHeroEquipMng.UnRegist();
+        GameCenter.commonHeroEquipMng.Init();
+        return GameCenter.commonHeroEquipMng;
+    }
+
+    protected void Init()
+    {
+        MsgHander.Regist(0xD16A, S2C_GotHeroAwakeRewards);
+        MsgHander.Regist(0xD16B, S2C_GotImproveRewards);
+        MsgHander.Regist(0xD16C, S2C_GotRewardTaken);
+    }
+
+    protected void UnRegist()
+    {
+        MsgHander.UnRegist(0xD16A, S2C_GotHeroAwakeRewards);
+        MsgHander.UnRegist(0xD16B, S2C_GotImproveRewards);
+        MsgHander.UnRegist(0xD16C, S2C_GotRewardTaken);
+        HeroAwakeRedPoint.Clear();
+        EquipImpRedPoint.Clear();
+        GsImpRedPoint.Clear();
+    }
+
+    /// <summary>
+    /// 活动剩余时间（开服活动期间）
+    /// </summary>
+    public int ActivitiesTimes
+    {
+        get { return GameCenter.openServiceMng == null ? 0 : GameCenter.openServiceMng.OpenServiceTimes; }
+    }
+
+    protected List<int> RedPointList(uint _sort)
+    {
+        return _sort == 1 ? EquipImpRedPoint : (_sort == 2 ? GsImpRedPoint : HeroAwakeRedPoint);
+    }
+
+    protected void S2C_GotHeroAwakeRewards(Pt _pt)
+    {
+        pt_entourage_star_rewards_d16a pt = _pt as pt_entourage_star_rewards_d16a;
+        if (pt == null) return;
+        HeroAwakeRedPoint.Clear();
+        for (int i = 0; i < pt.entourage_star_rewards_list.Count; i++)
+        {
+            if (pt.entourage_star_rewards_list[i].state == 1)
+            {
+                HeroAwakeRedPoint.Add((int)pt.entourage_star_rewards_list[i].id);
+            }
+        }
+        if (HeroEquipGsRedPiontEvent != null) HeroEquipGsRedPiontEvent();
+    }
+
+    protected void S2C_GotImproveRewards(Pt _pt)
+    {
+        pt_equip_rewards_d16b pt = _pt as pt_equip_rewards_d16b;
+        if (pt == null) return;
+        EquipImpRedPoint.Clear();
+        GsImpRedPoint.Clear();
+        for (int i = 0; i < pt.equip_rewards_list.Count; i++)
+        {
+            equip_rewards_list data = pt.equip_rewards_list[i];
+            if (data.state == 1)
+            {
+                RedPointList(data.sort).Add((int)data.id);
+            }
+        }
+        if (HeroEquipGsRedPiontEvent != null) HeroEquipGsRedPiontEvent();
+    }
+
+    /// <summary>
+    /// 领取成功（sort：1装备，2战力，其余英雄觉醒）
+    /// </summary>
+    protected void S2C_GotRewardTaken(Pt _pt)
+    {
+        pt_equip_and_entourage_succeed_d16c pt = _pt as pt_equip_and_entourage_succeed_d16c;
+        if (pt == null) return;
+        RedPointList(pt.sort).Remove((int)pt.id);
+        if (HeroEquipGsRedPiontEvent != null) HeroEquipGsRedPiontEvent();
+    }
+}

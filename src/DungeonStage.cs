@@ -1,0 +1,6 @@
+/*
+ * The stage of a dungeon scene.
+ */
+public class DungeonStage : PlayGameStage
+{
+}

@@ -1,0 +1,137 @@
+/*
+ * A player character as the game shows it (the account's characters at login, the main player,
+ * other players): name, class, camp, levels and values from PlayerBaseData, the class's config row
+ * (PlayerCharConfig) and the equipment the class wears by default. Value changes from the server
+ * come through ChangeValue and are told by OnBaseUpdate / OnPropertyUpdate.
+ */
+using System;
+using System.Collections.Generic;
+
+public class PlayerBaseInfo : ActorInfo
+{
+    /// <summary>
+    /// 基础值变化（类型，新值，是否来自初始化）
+    /// </summary>
+    public Action<ActorBaseTag, int, bool> OnBaseUpdate;
+    /// <summary>
+    /// 属性值变化（类型，新值，是否来自初始化）
+    /// </summary>
+    public Action<ActorPropertyTag, int, bool> OnPropertyUpdate;
+    /// <summary>
+    /// 阵营变化
+    /// </summary>
+    public Action<int> OnCampUpdate;
+    /// <summary>
+    /// 职业默认装备（按部位）
+    /// </summary>
+    protected Dictionary<EquipSlot, EquipmentInfo> defaultDictionary = new Dictionary<EquipSlot, EquipmentInfo>();
+    /// <summary>
+    /// 身上的buff
+    /// </summary>
+    protected List<int> buffList = new List<int>();
+
+    protected PlayerBaseInfo()
+    {
+    }
+
+    public PlayerBaseInfo(PlayerBaseData _data)
+    {
+        ProcessServerData(_data);
+    }
+
+    protected virtual PlayerBaseData serverData
+    {
+        get { return data as PlayerBaseData; }
+        set { data = value; }
+    }
+
+    /// <summary>
+    /// 采用服务器数据
+    /// </summary>
+    protected void ProcessServerData(PlayerBaseData _data)
+    {
+        serverData = _data;
+    }
+
+    /// <summary>
+    /// 职业配置
+    /// </summary>
+    public PlayerConfig RefData
+    {
+        get { return ConfigMng.Instance.GetPlayerConfig(Prof); }
+    }
+
+    /// <summary>
+    /// 服务器的数值更新：sort 1为属性，sort 2为基础值
+    /// </summary>
+    public virtual void ChangeValue(st.net.NetBase.property _value)
+    {
+        if (_value.sort == 1)
+        {
+            serverData.propertyValueDic[(ActorPropertyTag)_value.type] = (int)_value.data;
+            if (OnPropertyUpdate != null)
+            {
+                OnPropertyUpdate((ActorPropertyTag)_value.type, (int)_value.data, false);
+            }
+        }
+        else if (_value.sort == 2)
+        {
+            serverData.baseValueDic[(ActorBaseTag)_value.type] = (int)_value.data;
+            if (OnBaseUpdate != null)
+            {
+                OnBaseUpdate((ActorBaseTag)_value.type, (int)_value.data, false);
+            }
+        }
+    }
+
+    public virtual void CleanBuff()
+    {
+        buffList.Clear();
+    }
+
+    public string Name
+    {
+        get { return serverData.name; }
+    }
+
+    public int PeakLv
+    {
+        get { return GetBaseValue(ActorBaseTag.PeakLv); }
+    }
+
+    public int VipLev
+    {
+        get { return GetBaseValue(ActorBaseTag.VipLevel); }
+    }
+
+    public int FightValue
+    {
+        get { return GetBaseValue(ActorBaseTag.FightValue); }
+    }
+
+    /// <summary>
+    /// 创建角色界面展示的技能
+    /// </summary>
+    public int CreateAbilityID
+    {
+        get { return RefData == null ? 0 : RefData.create_skill; }
+    }
+
+    /// <summary>
+    /// 星级特效
+    /// </summary>
+    public virtual string CurStarEffect
+    {
+        get
+        {
+            int curLv = ConfigMng.Instance.GetCurStarNumLv(serverData.starCount);
+            StarPropertyRef curStarProp = curLv > 0 ? ConfigMng.Instance.GetStarPropertyRef(curLv) : null;
+            return (curStarProp == null) ? string.Empty : curStarProp.effect;
+        }
+    }
+
+    protected int GetBaseValue(ActorBaseTag _tag)
+    {
+        return serverData.baseValueDic.ContainsKey(_tag) ? serverData.baseValueDic[_tag] : 0;
+    }
+}

@@ -1,0 +1,160 @@
+// Tasks and the bag against the server stand-in, in process on free ports, from the boot on; and
+// the rules they rest on.
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+public class TaskItemTests : IDisposable
+{
+    GameServer.Server server;
+
+    void Start(string script)
+    {
+        server = new GameServer.Server();
+        server.Start(script, 0, 0);
+        Game.Start();
+        NetMsgMng.ConnectServer("127.0.0.1", server.TcpPort, NetMsgMng.ConnectServerType.GAME_SERVER);
+    }
+
+    public void Dispose()
+    {
+        NetMsgMng.Close();
+        server.Stop();
+    }
+
+    static void Until(Func<bool> done)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!done())
+        {
+            Assert.True(watch.ElapsedMilliseconds < 10000, "timed out");
+            Game.Frames(1);
+            Thread.Sleep(2);
+        }
+    }
+
+    bool Received(string name, params string[] parts)
+    {
+        return server.Lines.Any(l => l.StartsWith("recv " + name + " ") && parts.All(l.Contains));
+    }
+
+    const string TaskList = @"{ ""pt_task_list_d013"": { ""tasks"": [
+        { ""taskid"": 1, ""taskstep"": 2, ""state"": 1, ""progress"": [ 3 ] },
+        { ""taskid"": 5, ""taskstep"": 1, ""state"": 2, ""progress"": [] } ] } }";
+
+    const string Bag = @"{ ""pt_item_info_d007"": { ""bag_lev"": 1, ""item_list"": [
+        { ""id"": 101, ""type"": 2001, ""num"": 5, ""pos"": 1 },
+        { ""id"": 102, ""type"": 3001, ""num"": 1, ""pos"": 10001 },
+        { ""id"": 103, ""type"": 3002, ""num"": 1, ""pos"": 2 } ] } }";
+
+    [Fact]
+    public void TaskListBuildsTheTasksAndACommitSendsItsIdAndStep()
+    {
+        Start(@"{ ""connect"": [ " + TaskList + " ] }");
+        TaskMng mng = GameCenter.taskMng;
+        TaskDataType started = TaskDataType.UnStart;
+        mng.OnTaskListUpdate += (data, type) => { if (data == TaskDataType.Started) started = data; };
+        Until(() => mng.GetTaskInfo(1) != null);
+
+        TaskInfo main = mng.GetTaskInfo(1);
+        Assert.Equal(new object[] { TaskType.Main, 2, TaskStateType.Process, 2 }, new object[] { main.TaskType, main.Step, main.TaskState, main.TaskRow });
+        Assert.Equal(new[] { 3 }, main.ProgressConditionList.ToArray());
+        Assert.Equal(8, main.ConditionRefList[0].number);
+        Assert.Equal(TaskDataType.Started, started);
+        Until(() => Received("pt_action_two_int_d012", "\"action\":" + (int)NetProtoType.C2S_ASKREWARDLIST, "\"data_One\":1,", "\"data_Two\":2,"));
+
+        mng.C2S_ReqCommitTask(main.ID, main.Step);
+        Until(() => Received("pt_finish_task_d016", "\"taskid\":1,", "\"taskstep\":2"));
+    }
+
+    [Fact]
+    public void TaskRulesFinishedTasksEndRewardsArePerStepAndACommittedTaskLeavesTheList()
+    {
+        Start(@"{ ""connect"": [ " + TaskList + @" ],
+          ""answers"": {
+            ""pt_action_two_int_d012:" + (int)NetProtoType.C2S_ASKREWARDLIST + @""": [ { ""pt_task_rewards_info_d165"": { ""task_id"": 1, ""task_step"": 2, ""rewards"": [ { ""item_id"": 2001, ""item_num"": 4 } ] } } ],
+            ""pt_finish_task_d016"": [ { ""pt_update_task_d014"": { ""tasks"": [ { ""taskid"": 1, ""taskstep"": 2, ""state"": 3, ""progress"": [ 8 ] } ] } } ] } }");
+        TaskMng mng = GameCenter.taskMng;
+        Until(() => mng.GetTaskInfo(1) != null && mng.GetTaskInfo(1).RewardList.Count > 0);
+
+        // a task the list gives as finished is kept among the ended ones
+        Assert.True(mng.IsTaskEnded(5));
+        Assert.False(mng.IsTaskStepping(5));
+        // the rewards the server gives for a step belong to that step
+        TaskInfo main = mng.GetTaskInfo(1);
+        Assert.Equal(new[] { 2001, 4 }, new[] { main.RewardList[0].eid, main.RewardList[0].count });
+
+        // once the server reports the committed task done, it moves from the running tasks to the ended ones
+        mng.C2S_ReqCommitTask(1, 2);
+        Until(() => mng.IsTaskEnded(1));
+        Assert.Null(mng.GetTaskInfo(1));
+        Assert.Equal(new[] { 8 }, main.ProgressConditionList.ToArray());
+    }
+
+    [Fact]
+    public void BagMessageFillsTheBagAndSellAndUseGoToTheServer()
+    {
+        Start(@"{ ""connect"": [ " + Bag + " ] }");
+        InventoryMng mng = GameCenter.inventoryMng;
+        Until(() => mng.BackPackDictionary.Count == 3);
+
+        Assert.Equal(102, mng.EquipDictionary[(EquipSlot)1].InstanceID);
+        Assert.Equal(5, mng.GetNumberByType(2001));
+        Assert.Equal(new[] { 25, 2 }, new[] { mng.BagSumNum, mng.BagItemNum });
+        Assert.Equal("Iron", mng.GetEquipInfoByID(101).ItemName);
+
+        mng.C2S_UseItem(mng.GetEquipInfoByID(101));
+        mng.C2S_SellItem(mng.GetEquipInfoByID(101));
+        Until(() => Received("pt_action_two_int_d012", "\"action\":1015,", "\"data_One\":101,", "\"data_Two\":1,"));
+        Until(() => Received("pt_action_two_int_d012", "\"action\":1007,", "\"data_One\":101,", "\"data_Two\":5,"));
+    }
+
+    [Fact]
+    public void BagRulesChangesMoveWornEquipmentAndABetterBagItemIsFound()
+    {
+        Start(@"{ ""connect"": [ " + Bag + @" ],
+          ""answers"": { ""pt_action_d002:1010"": [ { ""pt_item_chg_d008"": { ""item_list"": [
+            { ""id"": 101, ""type"": 2001, ""num"": 8, ""pos"": 1 },
+            { ""id"": 102, ""type"": 3001, ""num"": 1, ""pos"": 3 } ] } } ] } }");
+        InventoryMng mng = GameCenter.inventoryMng;
+        Until(() => mng.BackPackDictionary.Count == 3);
+
+        // the worn sword is weaker than the great sword in the bag
+        EquipmentInfo better = null;
+        mng.OnBackpackHaveBetterEquipment += info => better = info;
+        Assert.True(mng.IsHaveBeterEquipInBag());
+        Assert.Equal(103, better.InstanceID);
+        Assert.Equal(new[] { 100, 150 }, new[] { mng.GetEquipInfoByID(102).GS, better.GS });
+
+        // a change taking the sword off empties its slot; a bigger stack is told as an added item
+        EquipmentInfo added = null;
+        mng.OnBackpackAddItem += info => added = info;
+        mng.C2S_ArrangeBag();
+        Until(() => mng.EquipDictionary.Count == 0);
+        Assert.Equal(8, mng.GetNumberByType(2001));
+        Assert.Equal(101, added.InstanceID);
+    }
+
+    [Fact]
+    public void TreasureBoxCountsDownToOpenAndIsSetOpen()
+    {
+        Start(@"{ ""connect"": [ { ""pt_royal_box_info_d168"": { ""royal_box_astrict"": 1, ""royal_box_time"": 2, ""royal_box_list"": [
+            { ""id"": 7, ""get_time"": 100, ""state"": 0, ""remain_time"": 30 },
+            { ""id"": 8, ""get_time"": 120, ""state"": 2, ""remain_time"": 0 } ] } } ] }");
+        InventoryMng mng = GameCenter.inventoryMng;
+        Until(() => mng.tfBoxInfoList.Count == 2);
+
+        TFBoxInfo box = mng.GetCurProccingBox();
+        Assert.Equal(7u, box.serverData.id);
+        int left = box.RemainTime;
+        Assert.InRange(left, 1, 30);
+        Game.Frames(100);
+        Assert.True(box.RemainTime < left);
+
+        mng.SetState(box, TFBoxInfo.State.Open);
+        Assert.Null(mng.GetCurProccingBox());
+        Assert.True(mng.IsHaveOtherActionBox());
+    }
+}
