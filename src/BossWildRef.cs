@@ -2,4 +2,5 @@ public class BossWildRef
 {
 	public int id;
 	public int bossId;
+	public int distributionId;
 }

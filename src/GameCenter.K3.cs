@@ -20,12 +20,21 @@ public partial class GameCenter
     /// </summary>
     void CreateSocialMngs()
     {
-        guildMng = GuildMng.CreateNew(mainPlayerMng);
-        mainPlayerMng.guildMng = guildMng;
         chatMng = ChatMng.CreateNew();
         teamMng = TeamMng.CreateNew();
         myFriendMng = MyFriendMng.CreateNew();
         newMyFriendMng = NewMyFriendMng.CreateNew();
         mailBoxMng = MailBoxMng.CreateNew();
+        MainPlayerMng.OnCreateNew -= CreateGuildMng;
+        MainPlayerMng.OnCreateNew += CreateGuildMng;
+    }
+
+    /// <summary>
+    /// 主角信息建好（进入游戏）时创建或重建公会管理器
+    /// </summary>
+    static void CreateGuildMng()
+    {
+        guildMng = GuildMng.CreateNew(mainPlayerMng);
+        mainPlayerMng.guildMng = guildMng;
     }
 }

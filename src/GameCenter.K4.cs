@@ -24,14 +24,11 @@ public partial class GameCenter
     public static CommonHeroEquipMng commonHeroEquipMng;
 
     /// <summary>
-    /// 创建物品、任务、副本相关的管理器（mainPlayerMng创建之后、活动管理器之前调用）
+    /// 创建物品、任务、副本相关的管理器（Awake中调用，在主角管理器之后）；背包和任务管理器读主角信息，
+    /// 在主角信息建好时创建
     /// </summary>
     void CreateItemMngs()
     {
-        inventoryMng = InventoryMng.CreateNew(mainPlayerMng);
-        mainPlayerMng.inventoryMng = inventoryMng;
-        taskMng = TaskMng.CreateNew(mainPlayerMng);
-        mainPlayerMng.taskMng = taskMng;
         dungeonMng = DungeonMng.CreateNew();
         settlementMng = SettlementMng.CreateNew();
         trialFarmMng = TrialFarmMng.CreateNew();
@@ -39,5 +36,18 @@ public partial class GameCenter
         abyssMng = AbyssMng.CreateNew();
         kingSquareMng = KingSquareMng.CreateNew();
         commonHeroEquipMng = CommonHeroEquipMng.CreateNew();
+        MainPlayerMng.OnCreateNew -= CreatePlayerItemMngs;
+        MainPlayerMng.OnCreateNew += CreatePlayerItemMngs;
+    }
+
+    /// <summary>
+    /// 主角信息建好（进入游戏）时创建或重建背包和任务管理器
+    /// </summary>
+    static void CreatePlayerItemMngs()
+    {
+        inventoryMng = InventoryMng.CreateNew(mainPlayerMng);
+        mainPlayerMng.inventoryMng = inventoryMng;
+        taskMng = TaskMng.CreateNew(mainPlayerMng);
+        mainPlayerMng.taskMng = taskMng;
     }
 }

@@ -337,7 +337,7 @@ public class Pet : SmartActor
 
 	protected virtual void EnterAiFightState(State _from, State _to, Event _event)
 	{
-		
+		curFSMState = EventType.AI_FIGHT_CTRL;
 	}
 	
 	protected virtual void ExitAiFightState(State _from, State _to, Event _event)
@@ -427,15 +427,15 @@ public class Pet : SmartActor
 		// 获取主人周围的位置，选择第一个可用的
 		List<Vector3> randPos = new List<Vector3>();
 		Vector3 ownerPos = Owner.transform.position;
-		randPos.Add(new Vector2(ownerPos.x + 1, ownerPos.z));
-		randPos.Add(new Vector2(ownerPos.x + 1, ownerPos.z + 1));
-		randPos.Add(new Vector2(ownerPos.x + 1, ownerPos.z - 1));
-		randPos.Add(new Vector2(ownerPos.x - 1, ownerPos.z));
-		randPos.Add(new Vector2(ownerPos.x - 1, ownerPos.z + 1));
-		randPos.Add(new Vector2(ownerPos.x - 1, ownerPos.z - 1));
-		randPos.Add(new Vector2(ownerPos.x, ownerPos.z));
-		randPos.Add(new Vector2(ownerPos.x, ownerPos.z + 1));
-		randPos.Add(new Vector2(ownerPos.x, ownerPos.z - 1));
+		randPos.Add(new Vector3(ownerPos.x + 1, ownerPos.y, ownerPos.z));
+		randPos.Add(new Vector3(ownerPos.x + 1, ownerPos.y, ownerPos.z + 1));
+		randPos.Add(new Vector3(ownerPos.x + 1, ownerPos.y, ownerPos.z - 1));
+		randPos.Add(new Vector3(ownerPos.x - 1, ownerPos.y, ownerPos.z));
+		randPos.Add(new Vector3(ownerPos.x - 1, ownerPos.y, ownerPos.z + 1));
+		randPos.Add(new Vector3(ownerPos.x - 1, ownerPos.y, ownerPos.z - 1));
+		randPos.Add(new Vector3(ownerPos.x, ownerPos.y, ownerPos.z));
+		randPos.Add(new Vector3(ownerPos.x, ownerPos.y, ownerPos.z + 1));
+		randPos.Add(new Vector3(ownerPos.x, ownerPos.y, ownerPos.z - 1));
 		
 		Vector3 targetPos = Vector3.zero;
 		for (int i = 0; i < randPos.Count; ++i)

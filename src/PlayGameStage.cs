@@ -1,13 +1,22 @@
 /*
  * The stage of a scene the main player plays in: the scene's id and kind, its logic map, its fly
  * points, the main player standing where the server put it, and the npcs, other players and pets
- * SceneMng holds, which it follows while it lasts.
+ * SceneMng holds, which it follows while it lasts; rewards got in it open the box window.
  */
 using System.Collections.Generic;
 using UnityEngine;
 
 public class PlayGameStage : GameStage
 {
+    /// <summary>
+    /// 最近一次开箱（领奖）得到的物品
+    /// </summary>
+    public List<EquipmentInfo> boxRewardList = new List<EquipmentInfo>();
+    /// <summary>
+    /// 本场景的主角（换场景时旧场景随后才销毁，不能动新场景的主角）
+    /// </summary>
+    protected MainPlayer mainPlayer;
+
     protected void Awake()
     {
         MainPlayerInfo info = GameCenter.mainPlayerMng.MainPlayerInfo;
@@ -27,8 +36,9 @@ public class PlayGameStage : GameStage
         }
 
         MainPlayerData data = info.GetServerData();
-        GameCenter.curMainPlayer = MainPlayer.Create(info);
-        PlaceGameObjectFromServer(GameCenter.curMainPlayer, (int)data.startPosX, (int)data.startPosZ, data.dir, data.startPosY);
+        mainPlayer = MainPlayer.Create(info);
+        GameCenter.curMainPlayer = mainPlayer;
+        PlaceGameObjectFromServer(mainPlayer, (int)data.startPosX, (int)data.startPosZ, data.dir, data.startPosY);
 
         SceneMng.OnNPCInfoListUpdate += PlaceNPCs;
         SceneMng.OnOPCInfoListUpdate += PlacePlayers;
@@ -52,12 +62,21 @@ public class PlayGameStage : GameStage
             }
         }
         objectDic.Clear();
-        if (GameCenter.curMainPlayer != null)
+        Destroy(mainPlayer.gameObject);
+        if (GameCenter.curMainPlayer == mainPlayer)
         {
-            Destroy(GameCenter.curMainPlayer.gameObject);
             GameCenter.curMainPlayer = null;
+            GameCenter.curMainPet = null;
         }
-        GameCenter.curMainPet = null;
+    }
+
+    /// <summary>
+    /// 领到奖励：记下物品，打开得到物品的界面
+    /// </summary>
+    public void RandomBoxReward(List<EquipmentInfo> _list)
+    {
+        boxRewardList = _list;
+        GameCenter.uIMng.GenGUI(GUIType.BOXGOTITEM, true);
     }
 
     protected void PlaceNPCs()

@@ -84,6 +84,14 @@ public class PlayerBaseInfo : ActorInfo
         }
     }
 
+    /// <summary>
+    /// 公会改名或加入、退出公会
+    /// </summary>
+    public void UpdateGuildName(string _name)
+    {
+        serverData.guildName = _name;
+    }
+
     public virtual void CleanBuff()
     {
         buffList.Clear();

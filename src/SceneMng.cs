@@ -1,10 +1,11 @@
 /*
  * What is in the main player's scene: the npcs the scene's config places there, the other
- * players and the pets the server shows (pt_scene_add_ply_b106, pt_pet_show_b108) until they
- * leave (pt_scene_del_obj_b107). Each change is told by a static event, which the play stage
+ * players, pets and dropped items the server shows (pt_scene_add_ply_b106, pt_pet_show_b108,
+ * pt_scene_drop_item_b10f) until they leave (pt_scene_del_obj_b107). Each change is told by a static event, which the play stage
  * follows with the scene's objects and the little map with its markers.
  */
 using System;
+using UnityEngine;
 using st.net.NetBase;
 
 public class SceneMng
@@ -47,6 +48,7 @@ public class SceneMng
         MsgHander.Regist(0xB106, S2C_AddPlayers);
         MsgHander.Regist(0xB107, S2C_DelObject);
         MsgHander.Regist(0xB108, S2C_ShowPet);
+        MsgHander.Regist(0xB10F, S2C_DropItem);
     }
 
     protected void UnRegist()
@@ -54,6 +56,7 @@ public class SceneMng
         MsgHander.UnRegist(0xB106, S2C_AddPlayers);
         MsgHander.UnRegist(0xB107, S2C_DelObject);
         MsgHander.UnRegist(0xB108, S2C_ShowPet);
+        MsgHander.UnRegist(0xB10F, S2C_DropItem);
         ClearScene();
     }
 
@@ -157,6 +160,23 @@ public class SceneMng
         if (OnPetInfoListUpdate != null)
         {
             OnPetInfoListUpdate();
+        }
+    }
+
+    protected void S2C_DropItem(Pt _pt)
+    {
+        pt_scene_drop_item_b10f pt = _pt as pt_scene_drop_item_b10f;
+        if (pt == null) return;
+        GameStage stage = GameCenter.curGameStage;
+        if (stage == null) return;
+        DropItem item = new GameObject("DropItem[" + pt.id + "]").AddComponent<DropItem>();
+        item.id = pt.id;
+        item.typeID = ObjectType.DropItem;
+        stage.AddObject(item);
+        stage.PlaceGameObjectFromServer(item, pt.x, pt.z, 0, 0f);
+        if (OnDropItemEvent != null)
+        {
+            OnDropItemEvent(new DropItemInfo(pt.id, pt.owner, (int)pt.type));
         }
     }
 }

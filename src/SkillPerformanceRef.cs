@@ -1,4 +1,5 @@
 public class SkillPerformanceRef
 {
 	public int skillId;
+	public System.Collections.Generic.List<string> processEffectList;
 }

@@ -9,11 +9,6 @@ namespace fsm
         public State initState;
         protected State curState;
 
-        public State CurState
-        {
-            get { return curState; }
-        }
-
         public void Start()
         {
             curState = initState;

@@ -19,7 +19,7 @@ public class ConfigTests
                 started++;
             }
         }
-        Assert.Equal(167, started);
+        Assert.Equal(168, started);
         return mng;
     }
 

@@ -10,13 +10,22 @@ using Xunit;
 public class SocialTests : IDisposable
 {
     GameServer.Server server;
+    static string exceptions = "";
 
     void Start(string script)
     {
+        Application.logMessageReceived -= OnLog;
+        Application.logMessageReceived += OnLog;
+        exceptions = "";
         Game.Start();
         server = new GameServer.Server();
         server.Start(script, 0, 0);
         NetMsgMng.ConnectServer("127.0.0.1", server.TcpPort, NetMsgMng.ConnectServerType.GAME_SERVER);
+    }
+
+    static void OnLog(string condition, string stackTrace, LogType type)
+    {
+        if (type == LogType.Exception) exceptions += condition + "\n" + stackTrace;
     }
 
     static void Until(Func<bool> done)
@@ -24,6 +33,7 @@ public class SocialTests : IDisposable
         Stopwatch watch = Stopwatch.StartNew();
         while (!done())
         {
+            Assert.True(exceptions == "", exceptions);
             Assert.True(watch.ElapsedMilliseconds < 5000, "timed out");
             Game.Frames(1);
             Thread.Sleep(5);
@@ -37,9 +47,13 @@ public class SocialTests : IDisposable
 
     public void Dispose()
     {
+        Application.logMessageReceived -= OnLog;
         NetMsgMng.Close();
         if (server != null) server.Stop();
     }
+
+    // the main player (id 11, "Ann"): the guild manager is built when it is
+    const string Player = @"{ ""pt_usr_info_b102"": { ""uid"": 11, ""name"": ""Ann"", ""prof"": 3, ""level"": 30 } }, ";
 
     static string Chat(ulong uid, string name, int channel, params string[] content)
     {
@@ -50,7 +64,7 @@ public class SocialTests : IDisposable
     [Fact]
     public void GuildInfoAndMembersReachGuildMngAndANewNoticeComesBack()
     {
-        Start(@"{ ""connect"": [
+        Start(@"{ ""connect"": [ " + Player + @"
             { ""pt_guild_commonality_d114"": { ""guild_id"": 7, ""guild_name"": ""Dawn"", ""chairman_name"": ""Ann"", ""guild_lev"": 2, ""guild_rank"": 3,
                 ""guild_exp"": 40, ""guild_res"": 500, ""member_num"": 2, ""notice"": ""old"", ""donate_times"": 1, ""apply_state"": 1 } },
             { ""pt_guild_post_d171"": { ""post_id"": 1 } },
@@ -58,8 +72,8 @@ public class SocialTests : IDisposable
                 { ""member_id"": 11, ""memberlevel"": 30, ""member_name"": ""Ann"", ""member_post"": 1, ""contribution"": 9, ""recentOnlineTime"": 0, ""friends_state"": 0, ""online_state"": 1 },
                 { ""member_id"": 12, ""memberlevel"": 20, ""member_name"": ""Bo"", ""member_post"": 4, ""contribution"": 3, ""recentOnlineTime"": 0, ""friends_state"": 1, ""online_state"": 0 } ] } } ],
           ""answers"": { ""pt_action_string_d004:1066"": [ { ""pt_guild_notice_d138"": { ""data"": ""new"" } } ] } }");
+        Until(() => GameCenter.guildMng != null && GameCenter.guildMng.MyGuildInfo != null && GameCenter.guildMng.MyGuildInfo.GuildMemberDic.Count == 2);
         GuildMng guild = GameCenter.guildMng;
-        Until(() => guild.MyGuildInfo != null && guild.MyGuildInfo.GuildMemberDic.Count == 2);
 
         GuildInfo info = guild.MyGuildInfo;
         Assert.Equal(new object[] { 7, "Dawn", "Ann", 2, 500, 1, true }, new object[] { info.GuildId, info.GuildName, info.ChairmanName, info.GuildLv, info.GuildRes, info.DonateTime, info.GuildState });
@@ -79,7 +93,7 @@ public class SocialTests : IDisposable
     [Fact]
     public void ChatReceivedIsListedByChannelAndChatSentReachesTheServer()
     {
-        Start(@"{ ""connect"": [ " + Chat(5, "Bob", 1, "hello all") + @" ],
+        Start(@"{ ""connect"": [ " + Player + Chat(5, "Bob", 1, "hello all") + @" ],
           ""answers"": { ""pt_req_chat_d209"": [ " + Chat(6, "Cid", 3, "[1,see you,http://voice/1]") + @" ] } }");
         ChatMng chat = GameCenter.chatMng;
         ChatInfo last = null;
@@ -102,7 +116,7 @@ public class SocialTests : IDisposable
     [Fact]
     public void ChatDropsBlockedSendersAndNoticesAndKeepsTheLastFiftyOfAChannel()
     {
-        StringBuilder script = new StringBuilder(@"{ ""connect"": [ { ""pt_blacklist_d291"": { ""blacklist_list"": [ { ""blacklist_uid"": 9 } ] } }, ");
+        StringBuilder script = new StringBuilder(@"{ ""connect"": [ " + Player + @"{ ""pt_blacklist_d291"": { ""blacklist_list"": [ { ""blacklist_uid"": 9 } ] } }, ");
         script.Append(Chat(9, "Foe", 1, "blocked") + ", " + Chat(0, "", 7, "416", "x") + ", ");
         script.Append(string.Join(", ", Enumerable.Range(1, 51).Select(i => Chat(5, "Bob", 1, "m" + i))) + " ] }");
         Start(script.ToString());
@@ -129,14 +143,17 @@ public class SocialTests : IDisposable
     }
 
     [Fact]
-    public void GuildListInvitationsAndTeamsFollowTheirUpdateRules()
+    public void GuildListInvitationsLeavingTheGuildAndTeamsFollowTheirRules()
     {
-        Start(@"{ ""connect"": [
+        Start(@"{ ""connect"": [ " + Player + @"
             { ""pt_all_guild_list_info_d111"": { ""guild_state"": 1, ""guild_info_list"": [ { ""guild_id"": 1 }, { ""guild_id"": 2 } ] } },
             { ""pt_all_guild_list_info_d111"": { ""guild_state"": 1, ""guild_info_list"": [ { ""guild_id"": 3 } ] } },
             { ""pt_all_guild_list_info_d111"": { ""guild_state"": 2, ""guild_info_list"": [ { ""guild_id"": 4, ""guild_name"": ""Four"" } ] } },
             { ""pt_invite_join_guild_d119"": { ""usr_name"": ""Ann"", ""guild_name"": ""Dawn"" } },
             { ""pt_invite_join_guild_d119"": { ""usr_name"": ""Ann"", ""guild_name"": ""Dusk"" } },
+            { ""pt_guild_commonality_d114"": { ""guild_id"": 7 } },
+            { ""pt_guild_member_verify_d141"": { } },
+            { ""pt_guild_succeed_d115"": { ""get_success_list"": [ { ""success_action"": 2, ""success_data"": 11 } ] } },
             { ""pt_near_team_d281"": { ""near_team_list"": [ { ""team_id"": 3, ""leader_id"": 21, ""team_member_list"": [
                 { ""uid"": 20, ""name"": ""Cy"", ""lev"": 9, ""prof"": 1 }, { ""uid"": 21, ""name"": ""Di"", ""lev"": 8, ""prof"": 2 } ] } ] } },
             { ""pt_team_info_d280"": { ""team_id"": 5, ""leader_id"": 30, ""team_member_list"": [ { ""uid"": 30, ""name"": ""Ed"" } ] } } ] }");
@@ -146,9 +163,13 @@ public class SocialTests : IDisposable
         Assert.Equal(new object[] { 3, 4 }, GameCenter.guildMng.GuildDic.Keys.Cast<object>());
         Assert.Equal("Four", ((GuildData)GameCenter.guildMng.GuildDic[4]).guildName);
         Assert.Equal("Dawn", GameCenter.guildMng.guildeInvitedDataList.Single().GuildeName);
+        Assert.Null(GameCenter.guildMng.MyGuildInfo);
+        Assert.False(GameCenter.mainPlayerMng.MainPlayerInfo.IsJoinedGuild);
+        Assert.False(GameCenter.guildMng.NewMemberTip || GameCenter.mainPlayerMng.HaveRedPoint(FunctionTipTag.Union));
         NearTeamInfo near = (NearTeamInfo)team.NearTeam[3];
         Assert.Equal(new object[] { "Di", 2 }, new object[] { near.LeaderName, near.memberList.Count });
         Assert.Equal(5, team.TeamId);
+        Assert.False(team.isLeader);
         Assert.True(team.TeammatesDic.ContainsKey(30UL));
     }
 

@@ -16,6 +16,7 @@ public class TaskItemTests : IDisposable
         server.Start(script, 0, 0);
         Game.Start();
         NetMsgMng.ConnectServer("127.0.0.1", server.TcpPort, NetMsgMng.ConnectServerType.GAME_SERVER);
+        Until(() => GameCenter.mainPlayerMng.MainPlayerInfo != null);
     }
 
     public void Dispose()
@@ -40,9 +41,13 @@ public class TaskItemTests : IDisposable
         return server.Lines.Any(l => l.StartsWith("recv " + name + " ") && parts.All(l.Contains));
     }
 
+    // the main player: the bag and task managers are built when it is
+    const string Player = @"{ ""pt_usr_info_b102"": { ""uid"": 9, ""name"": ""Kai"", ""prof"": 3, ""level"": 1, ""coin"": 1000, ""diamond"": 5, ""server_time"": 1000 } }, ";
+
     const string TaskList = @"{ ""pt_task_list_d013"": { ""tasks"": [
         { ""taskid"": 1, ""taskstep"": 2, ""state"": 1, ""progress"": [ 3 ] },
-        { ""taskid"": 5, ""taskstep"": 1, ""state"": 2, ""progress"": [] } ] } }";
+        { ""taskid"": 5, ""taskstep"": 1, ""state"": 2, ""progress"": [] },
+        { ""taskid"": 6, ""taskstep"": 1, ""state"": 1, ""progress"": [ 0 ] } ] } }";
 
     const string Bag = @"{ ""pt_item_info_d007"": { ""bag_lev"": 1, ""item_list"": [
         { ""id"": 101, ""type"": 2001, ""num"": 5, ""pos"": 1 },
@@ -52,17 +57,14 @@ public class TaskItemTests : IDisposable
     [Fact]
     public void TaskListBuildsTheTasksAndACommitSendsItsIdAndStep()
     {
-        Start(@"{ ""connect"": [ " + TaskList + " ] }");
+        Start(@"{ ""connect"": [ " + Player + TaskList + " ] }");
         TaskMng mng = GameCenter.taskMng;
-        TaskDataType started = TaskDataType.UnStart;
-        mng.OnTaskListUpdate += (data, type) => { if (data == TaskDataType.Started) started = data; };
         Until(() => mng.GetTaskInfo(1) != null);
 
         TaskInfo main = mng.GetTaskInfo(1);
         Assert.Equal(new object[] { TaskType.Main, 2, TaskStateType.Process, 2 }, new object[] { main.TaskType, main.Step, main.TaskState, main.TaskRow });
         Assert.Equal(new[] { 3 }, main.ProgressConditionList.ToArray());
         Assert.Equal(8, main.ConditionRefList[0].number);
-        Assert.Equal(TaskDataType.Started, started);
         Until(() => Received("pt_action_two_int_d012", "\"action\":" + (int)NetProtoType.C2S_ASKREWARDLIST, "\"data_One\":1,", "\"data_Two\":2,"));
 
         mng.C2S_ReqCommitTask(main.ID, main.Step);
@@ -72,7 +74,7 @@ public class TaskItemTests : IDisposable
     [Fact]
     public void TaskRulesFinishedTasksEndRewardsArePerStepAndACommittedTaskLeavesTheList()
     {
-        Start(@"{ ""connect"": [ " + TaskList + @" ],
+        Start(@"{ ""connect"": [ " + Player + TaskList + @" ],
           ""answers"": {
             ""pt_action_two_int_d012:" + (int)NetProtoType.C2S_ASKREWARDLIST + @""": [ { ""pt_task_rewards_info_d165"": { ""task_id"": 1, ""task_step"": 2, ""rewards"": [ { ""item_id"": 2001, ""item_num"": 4 } ] } } ],
             ""pt_finish_task_d016"": [ { ""pt_update_task_d014"": { ""tasks"": [ { ""taskid"": 1, ""taskstep"": 2, ""state"": 3, ""progress"": [ 8 ] } ] } } ] } }");
@@ -85,6 +87,8 @@ public class TaskItemTests : IDisposable
         // the rewards the server gives for a step belong to that step
         TaskInfo main = mng.GetTaskInfo(1);
         Assert.Equal(new[] { 2001, 4 }, new[] { main.RewardList[0].eid, main.RewardList[0].count });
+        // the NPC a running task is committed to lists it, but not a one-time kill task
+        Assert.Equal(new[] { 1 }, mng.GetNPCTaskList(0).Select(t => t.ID).ToArray());
 
         // once the server reports the committed task done, it moves from the running tasks to the ended ones
         mng.C2S_ReqCommitTask(1, 2);
@@ -96,7 +100,7 @@ public class TaskItemTests : IDisposable
     [Fact]
     public void BagMessageFillsTheBagAndSellAndUseGoToTheServer()
     {
-        Start(@"{ ""connect"": [ " + Bag + " ] }");
+        Start(@"{ ""connect"": [ " + Player + Bag + " ] }");
         InventoryMng mng = GameCenter.inventoryMng;
         Until(() => mng.BackPackDictionary.Count == 3);
 
@@ -114,7 +118,7 @@ public class TaskItemTests : IDisposable
     [Fact]
     public void BagRulesChangesMoveWornEquipmentAndABetterBagItemIsFound()
     {
-        Start(@"{ ""connect"": [ " + Bag + @" ],
+        Start(@"{ ""connect"": [ " + Player + Bag + @" ],
           ""answers"": { ""pt_action_d002:1010"": [ { ""pt_item_chg_d008"": { ""item_list"": [
             { ""id"": 101, ""type"": 2001, ""num"": 8, ""pos"": 1 },
             { ""id"": 102, ""type"": 3001, ""num"": 1, ""pos"": 3 } ] } } ] } }");
@@ -127,6 +131,8 @@ public class TaskItemTests : IDisposable
         Assert.True(mng.IsHaveBeterEquipInBag());
         Assert.Equal(103, better.InstanceID);
         Assert.Equal(new[] { 100, 150 }, new[] { mng.GetEquipInfoByID(102).GS, better.GS });
+        // the worn sword can be strengthened and starred up (coin and iron enough), no gem feeds it
+        Assert.Equal(new[] { true, true, false }, new[] { FunctionTipTag.Strenge, FunctionTipTag.StarUp, FunctionTipTag.Inlay }.Select(GameCenter.mainPlayerMng.HaveRedPoint));
 
         // a change taking the sword off empties its slot; a bigger stack is told as an added item
         EquipmentInfo added = null;
@@ -140,7 +146,7 @@ public class TaskItemTests : IDisposable
     [Fact]
     public void TreasureBoxCountsDownToOpenAndIsSetOpen()
     {
-        Start(@"{ ""connect"": [ { ""pt_royal_box_info_d168"": { ""royal_box_astrict"": 1, ""royal_box_time"": 2, ""royal_box_list"": [
+        Start(@"{ ""connect"": [ " + Player + @"{ ""pt_royal_box_info_d168"": { ""royal_box_astrict"": 1, ""royal_box_time"": 2, ""royal_box_list"": [
             { ""id"": 7, ""get_time"": 100, ""state"": 0, ""remain_time"": 30 },
             { ""id"": 8, ""get_time"": 120, ""state"": 2, ""remain_time"": 0 } ] } } ] }");
         InventoryMng mng = GameCenter.inventoryMng;

@@ -1,0 +1,6 @@
+/*
+ * The loading screen shown while a scene loads; windows that pop up meanwhile wait until it is gone.
+ */
+public class LoadingWnd : GUIBase
+{
+}
