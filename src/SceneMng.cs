@@ -1,8 +1,9 @@
 /*
  * What is in the main player's scene: the npcs the scene's config places there, the other
  * players, pets and dropped items the server shows (pt_scene_add_ply_b106, pt_pet_show_b108,
- * pt_scene_drop_item_b10f) until they leave (pt_scene_del_obj_b107). Each change is told by a static event, which the play stage
- * follows with the scene's objects and the little map with its markers.
+ * pt_scene_drop_item_b10f) until they leave (pt_scene_del_obj_b107). Each change is told by a
+ * static event, which the play stage follows with the scene's objects and the little map with its
+ * markers; a dropped item is put on the stage at once, for the pets to pick up.
  */
 using System;
 using UnityEngine;
