@@ -1,12 +1,13 @@
 /*
  * The game's root object: holds the managers every part reaches through its static fields, loads
- * the config tables at start and ends the program.
+ * the config tables at start, creates the managers (those that read the main player once it
+ * arrives), runs the stages from the asset check to the game, and ends the program.
  */
 using System;
 using UnityEngine;
 using st.net.NetBase;
 
-public partial class GameCenter : MonoBehaviour
+public class GameCenter : MonoBehaviour
 {
     public static GameCenter instance;
 
@@ -33,6 +34,12 @@ public partial class GameCenter : MonoBehaviour
         NetMsgMng.OnConnectStateChange -= ConnectStateChange;
         NetMsgMng.OnConnectStateChange += ConnectStateChange;
         LoadConfig();
+        CreateLoginMngs();
+        CreateActorMngs();
+        CreateSocialMngs();
+        CreateItemMngs();
+        CreateEventMngs();
+        GoUpdateAsset();
     }
 
     private void Update()
@@ -52,6 +59,7 @@ public partial class GameCenter : MonoBehaviour
     {
         ConfigMng config = ConfigMng.Instance;
         config.InitActivereMinderRefTable();
+        config.InitBoxingClubRefTable();
         config.InitAdventureStoreRefTable();
         config.InitBattleFieldRefTable();
         config.InitBuyGoldRefTable();
@@ -226,5 +234,338 @@ public partial class GameCenter : MonoBehaviour
     public void GameExit()
     {
         Application.Quit();
+    }
+
+    public static LoginMng loginMng;
+
+    public static LoginNoticeMng loginNoticeMng;
+
+    public static MessageMng messageMng;
+
+    public static MsgLoackingMng msgLoackingMng;
+
+    public static TimeMng timeMng;
+
+    public static SoundMng soundMng;
+
+    /// <summary>
+    /// 当前游戏阶段
+    /// </summary>
+    public static GameStage curGameStage;
+
+    /// <summary>
+    /// 平台模式（经平台SDK登录）
+    /// </summary>
+    public bool isPlatform = false;
+
+    /// <summary>
+    /// 开发模式
+    /// </summary>
+    public bool isDevelopmentPattern = false;
+
+    /// <summary>
+    /// 内部测试服
+    /// </summary>
+    public bool isInsideTest = false;
+
+    /// <summary>
+    /// 平台SDK已登录
+    /// </summary>
+    public bool HasPlatformLogin = false;
+
+    protected static long netDelayTime;
+    protected static long pingSendTime;
+
+    /// <summary>
+    /// 网络延迟（毫秒），每5秒测一次
+    /// </summary>
+    public long NetDelayTime
+    {
+        get { return netDelayTime; }
+    }
+
+    /// <summary>
+    /// 创建登录相关的管理器（Awake中调用）
+    /// </summary>
+    void CreateLoginMngs()
+    {
+        loginMng = LoginMng.CreateNew();
+        loginNoticeMng = LoginNoticeMng.CreateNew();
+        messageMng = MessageMng.CreateNew();
+        msgLoackingMng = MsgLoackingMng.CreateNew();
+        timeMng = TimeMng.CreateNew();
+        soundMng = SoundMng.CreateNew();
+        MsgHander.UnRegist(0xA1F0, S2C_Ping);
+        MsgHander.Regist(0xA1F0, S2C_Ping);
+        InvokeRepeating("AskNetDelay", 5f, 5f);
+    }
+
+    /// <summary>
+    /// 换到_T阶段：新阶段挂到GameCenter上，当前阶段移除
+    /// </summary>
+    public T SwitchToStage<T>() where T : GameStage
+    {
+        if (curGameStage != null)
+        {
+            Destroy(curGameStage);
+        }
+        T stage = gameObject.AddComponent<T>();
+        curGameStage = stage;
+        return stage;
+    }
+
+    /// <summary>
+    /// 第一个阶段：等配置加载完
+    /// </summary>
+    public void GoUpdateAsset()
+    {
+        SwitchToStage<UpdateAssetStage>();
+    }
+
+    /// <summary>
+    /// 回到输入账号密码的登录阶段
+    /// </summary>
+    public void GoPassWord()
+    {
+        SwitchToStage<LoginStage>();
+    }
+
+    public void GoSelectChar()
+    {
+        SwitchToStage<CharacterSelectStage>();
+    }
+
+    public void GoCreateChar()
+    {
+        SwitchToStage<CharacterCreateStage>();
+    }
+
+    /// <summary>
+    /// 平台SDK登录的结果（SDK按名字回调），空为未登录；否则是平台账号
+    /// </summary>
+    public void OnLoginResult(string _result)
+    {
+        HasPlatformLogin = !string.IsNullOrEmpty(_result);
+        if (HasPlatformLogin)
+        {
+            loginMng.Login_Name = _result;
+        }
+    }
+
+    void AskNetDelay()
+    {
+        if (IsConnected)
+        {
+            pingSendTime = DateTime.Now.Ticks / 10000;
+            NetMsgMng.SendMsg(new pt_ping_a1f0());
+        }
+    }
+
+    static void S2C_Ping(Pt _pt)
+    {
+        netDelayTime = DateTime.Now.Ticks / 10000 - pingSendTime;
+    }
+
+
+    public static MainPlayer curMainPlayer;
+
+    public static Pet curMainPet;
+
+    public static MainPlayerMng mainPlayerMng;
+
+    public static SceneMng sceneMng;
+
+    public static CampMng campMng;
+
+    public static AchievementMng achievementMng;
+
+    public static PreviewManager previewManager;
+
+    public static FlyShoesMng flyShoesMng;
+
+    public static DartMng dartMng;
+
+    public static PetMng petMng;
+
+    public static LittleMapMng littleMapMng;
+
+    public static ChangeLineMng changeLineMng;
+
+    /// <summary>
+    /// 模型下载完成前的替身
+    /// </summary>
+    public GameObject dummyMobPrefab;
+
+    /// <summary>
+    /// 创建主角与场景相关的管理器（Awake中调用，在其他以主角为主的管理器之前）
+    /// </summary>
+    void CreateActorMngs()
+    {
+        mainPlayerMng = MainPlayerMng.CreateNew();
+        sceneMng = SceneMng.CreateNew();
+        campMng = CampMng.CreateNew();
+        achievementMng = AchievementMng.CreateNew();
+        previewManager = PreviewManager.CreateNew();
+        flyShoesMng = FlyShoesMng.CreateNew();
+        dartMng = DartMng.CreateNew();
+        petMng = PetMng.CreateNew();
+        littleMapMng = LittleMapMng.CreateNew();
+        changeLineMng = ChangeLineMng.CreateNew();
+    }
+
+    /// <summary>
+    /// 进入场景_sceneID：副本进副本阶段，其余进城市阶段
+    /// </summary>
+    public void GoPlayGame(int _sceneID)
+    {
+        SceneRef sceneRef = ConfigMng.Instance.GetSceneRef(_sceneID);
+        if (sceneRef != null && sceneRef.sort == SceneType.DUNGEONS)
+        {
+            SwitchToStage<DungeonStage>();
+        }
+        else
+        {
+            SwitchToStage<CityStage>();
+        }
+    }
+
+
+    public static GuildMng guildMng;
+
+    public static ChatMng chatMng;
+
+    public static TeamMng teamMng;
+
+    public static MyFriendMng myFriendMng;
+
+    public static NewMyFriendMng newMyFriendMng;
+
+    public static MailBoxMng mailBoxMng;
+
+    /// <summary>
+    /// 创建社交相关的管理器（Awake中调用，在主角管理器之后）
+    /// </summary>
+    void CreateSocialMngs()
+    {
+        chatMng = ChatMng.CreateNew();
+        teamMng = TeamMng.CreateNew();
+        myFriendMng = MyFriendMng.CreateNew();
+        newMyFriendMng = NewMyFriendMng.CreateNew();
+        mailBoxMng = MailBoxMng.CreateNew();
+        MainPlayerMng.OnCreateNew -= CreateGuildMng;
+        MainPlayerMng.OnCreateNew += CreateGuildMng;
+    }
+
+    /// <summary>
+    /// 主角信息建好（进入游戏）时创建或重建公会管理器
+    /// </summary>
+    static void CreateGuildMng()
+    {
+        guildMng = GuildMng.CreateNew(mainPlayerMng);
+        mainPlayerMng.guildMng = guildMng;
+    }
+
+
+    public static InventoryMng inventoryMng;
+
+    public static TaskMng taskMng;
+
+    public static DungeonMng dungeonMng;
+
+    public static SettlementMng settlementMng;
+
+    public static TrialFarmMng trialFarmMng;
+
+    public static ToppkMng toppkMng;
+
+    public static AbyssMng abyssMng;
+
+    public static KingSquareMng kingSquareMng;
+
+    public static CommonHeroEquipMng commonHeroEquipMng;
+
+    /// <summary>
+    /// 创建物品、任务、副本相关的管理器（Awake中调用，在主角管理器之后）；背包和任务管理器读主角信息，
+    /// 在主角信息建好时创建
+    /// </summary>
+    void CreateItemMngs()
+    {
+        dungeonMng = DungeonMng.CreateNew();
+        settlementMng = SettlementMng.CreateNew();
+        trialFarmMng = TrialFarmMng.CreateNew();
+        toppkMng = ToppkMng.CreateNew();
+        abyssMng = AbyssMng.CreateNew();
+        kingSquareMng = KingSquareMng.CreateNew();
+        commonHeroEquipMng = CommonHeroEquipMng.CreateNew();
+        MainPlayerMng.OnCreateNew -= CreatePlayerItemMngs;
+        MainPlayerMng.OnCreateNew += CreatePlayerItemMngs;
+    }
+
+    /// <summary>
+    /// 主角信息建好（进入游戏）时创建或重建背包和任务管理器
+    /// </summary>
+    static void CreatePlayerItemMngs()
+    {
+        inventoryMng = InventoryMng.CreateNew(mainPlayerMng);
+        mainPlayerMng.inventoryMng = inventoryMng;
+        taskMng = TaskMng.CreateNew(mainPlayerMng);
+        mainPlayerMng.taskMng = taskMng;
+    }
+
+
+    public static RechargeRewardMng rechargeRewardMng;
+
+    public static OpenServiceMng openServiceMng;
+
+    public static SevenTargetMng sevenTargetMng;
+
+    public static CommonRewardMng commonRewardMng;
+
+    public static RandomChestMng randomChestMng;
+
+    public static MoveSandMng moveSandMng;
+
+    public static HeroExpeditionMng heroExpeditionMng;
+
+    public static NewbieGuideMng newbieGuideMng;
+
+    public static TreasureBookMng treasureBookMng;
+
+    public static GMActivityMng gmActivityMng;
+
+    public static StarReputationMng starReputationMng;
+
+    public static EntourageMng entourageMng;
+
+    public static RelicMng relicMng;
+
+    /// <summary>
+    /// 创建活动相关的管理器（在物品管理器之后）；读主角信息的在主角信息建好时创建
+    /// </summary>
+    void CreateEventMngs()
+    {
+        entourageMng = EntourageMng.CreateNew();
+        relicMng = RelicMng.CreateNew();
+        gmActivityMng = GMActivityMng.CreateNew();
+        starReputationMng = StarReputationMng.CreateNew();
+        MainPlayerMng.OnCreateNew -= CreatePlayerEventMngs;
+        MainPlayerMng.OnCreateNew += CreatePlayerEventMngs;
+    }
+
+    /// <summary>
+    /// 主角信息建好（进入游戏）时创建或重建读主角信息的活动管理器
+    /// </summary>
+    static void CreatePlayerEventMngs()
+    {
+        rechargeRewardMng = RechargeRewardMng.CreateNew(mainPlayerMng);
+        openServiceMng = OpenServiceMng.CreateNew(mainPlayerMng);
+        sevenTargetMng = SevenTargetMng.CreateNew(mainPlayerMng);
+        commonRewardMng = CommonRewardMng.CreateNew(mainPlayerMng);
+        randomChestMng = RandomChestMng.CreateNew(mainPlayerMng);
+        moveSandMng = MoveSandMng.CreateNew(mainPlayerMng);
+        heroExpeditionMng = HeroExpeditionMng.CreateNew(mainPlayerMng);
+        mainPlayerMng.heroExpeditionMng = heroExpeditionMng;
+        newbieGuideMng = NewbieGuideMng.CreateNew(mainPlayerMng);
+        treasureBookMng = TreasureBookMng.CreateNew(mainPlayerMng);
     }
 }
