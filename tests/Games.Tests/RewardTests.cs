@@ -12,6 +12,9 @@ public class RewardTests : IDisposable
 {
     GameServer.Server server;
 
+    // The managers that read the main player are made when it arrives.
+    const string Player = @"{ ""pt_usr_info_b102"": { ""uid"": 9, ""name"": ""Kai"", ""prof"": 3, ""level"": 1 } }";
+
     void Start(string script)
     {
         server = new GameServer.Server();
@@ -45,13 +48,13 @@ public class RewardTests : IDisposable
     [Fact]
     public void GiftRechargeInfoShowsReachedStepsAndAClaimGoesToTheServer()
     {
-        Start(@"{ ""connect"": [ { ""pt_gift_recharge_info_d304"": { ""startTime"": 10, ""endTime"": 90,
+        Start(@"{ ""connect"": [ " + Player + @", { ""pt_gift_recharge_info_d304"": { ""startTime"": 10, ""endTime"": 90,
             ""day_recharge"": 300, ""day_spend"": 0, ""all_recharge"": 0, ""all_spend"": 0, ""gifts"": [
             { ""starNum"": 100, ""picked"": 0, ""type"": 3, ""products"": [ { ""item_id"": 5, ""item_num"": 20 } ] },
             { ""starNum"": 500, ""picked"": 0, ""type"": 3, ""products"": [] },
             { ""starNum"": 50, ""picked"": 1, ""type"": 5, ""products"": [] } ] } } ] }");
+        Until(() => GameCenter.rechargeRewardMng != null && GameCenter.rechargeRewardMng.CurGiftRechargeInfo != null);
         RechargeRewardMng mng = GameCenter.rechargeRewardMng;
-        Until(() => mng.CurGiftRechargeInfo != null);
 
         Assert.Equal(new[] { 100u, 500u }, mng.CurGiftRechargeInfo.DayRechargeList.Select(g => g.starNum));
         Assert.Single(mng.CurGiftRechargeInfo.AllRechargeList);
@@ -65,9 +68,9 @@ public class RewardTests : IDisposable
     [Fact]
     public void ChestDrawReplyIsShownAsABoxReward()
     {
-        Start(@"{ ""answers"": { ""pt_action_two_int_d012:1400"": [ { ""pt_draw_d127"": { ""draw_item_list"": [
+        Start(@"{ ""connect"": [ " + Player + @"], ""answers"": { ""pt_action_two_int_d012:1400"": [ { ""pt_draw_d127"": { ""draw_item_list"": [
             { ""draw_item_type"": 1, ""draw_item_id"": 1001, ""draw_item_num"": 2 } ] } } ] } }");
-        Until(() => NetMsgMng.IsConnected);
+        Until(() => GameCenter.mainPlayerMng.MainPlayerInfo != null && GameCenter.inventoryMng != null);
         GameCenter.inventoryMng.gifttype = GiftType.None;
 
         GameCenter.randomChestMng.C2S_AskSelectChest((int)RandomChestType.DiamomdOneSelect, 7);
