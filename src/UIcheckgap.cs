@@ -80,10 +80,10 @@ public class UIcheckgap : MonoBehaviour
 
     private void PushMe()
     {
-        // Example: a target at (10, 5) with width 100, height 20 and gaps 4 and 2 gives offx 114
-        // and offy 27, so the point is (114, -27) in the target's space.
-        float offx = target.transform.localPosition.x + target.width + xGap;
-        float offy = target.transform.localPosition.y + target.height + yGap;
+        // Example: a target of width 100 and height 20 with gaps 4 and 2 gives the point (104, -22)
+        // in the target's space, beside its bottom-right corner.
+        float offx = target.width + xGap;
+        float offy = target.height + yGap;
         Vector3 worldPos = target.transform.TransformPoint(new Vector3(offx, -offy));
         obj.transform.localPosition = parent.InverseTransformPoint(worldPos);
         // Resumes polling after a reset.

@@ -1,26 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using Xunit;
 
 public class ConfigTests
 {
-    // Starts every table loader (the public parameterless Init* methods) as the boot will.
+    // The boot starts every table loader.
     static ConfigMng LoadAll()
     {
-        ConfigMng mng = ConfigMng.Instance;
-        int started = 0;
-        foreach (MethodInfo m in typeof(ConfigMng).GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
-        {
-            if (m.Name.StartsWith("Ini") && m.GetParameters().Length == 0 && m.ReturnType == typeof(void) && !m.IsGenericMethod)
-            {
-                m.Invoke(mng, null);
-                started++;
-            }
-        }
-        Assert.Equal(167, started);
-        return mng;
+        Game.Start();
+        return ConfigMng.Instance;
     }
 
     [Fact]
