@@ -1,9 +1,6 @@
 /*
- * The exchange event: its time window (a start of 0 is closed) and its exchanges.
+ * The exchange event: its time window (a start of 0 is closed).
  */
-using System.Collections.Generic;
-using st.net.NetBase;
-
 public class ExchangeInfo
 {
     protected ExchangeData serverData;
@@ -26,10 +23,5 @@ public class ExchangeInfo
     public int HasEnd
     {
         get { return serverData.endTime; }
-    }
-
-    public List<exchange_des> ExchangeList
-    {
-        get { return serverData.exchanges; }
     }
 }
