@@ -41,6 +41,8 @@ public class GUIBase : MonoBehaviour
 
     public GUIBase OpenUI(GUIType _baseOn)
     {
+        // 已打开的再次打开：先解绑，免得事件绑两次
+        if (gameObject.activeSelf) HandEvent(false);
         gameObject.SetActive(true);
         Vector3 pos = transform.localPosition;
         transform.localPosition = new Vector3(pos.x, pos.y, -(int)layer / 100f);

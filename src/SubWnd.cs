@@ -13,6 +13,8 @@ public class SubWnd : MonoBehaviour
 
     public void OpenUI()
     {
+        // 已打开的再次打开：先解绑，免得事件绑两次
+        if (gameObject.activeSelf) HandEvent(false);
         gameObject.SetActive(true);
         HandEvent(true);
         OnOpen();
