@@ -69,7 +69,6 @@ public class UIBasicSprite : UIWidget
 
     public Type type = Type.Simple;
     public Flip flip = Flip.Nothing;
-    public bool invert;
     float mFill = 1f;
 
     public float fillAmount

@@ -60,8 +60,6 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public bool orthographic;
-        public float orthographicSize = 5;
         public RenderTexture targetTexture;
         /// <summary>The first enabled camera on an active object tagged "MainCamera".</summary>
         public static Camera main
@@ -81,7 +79,6 @@ namespace UnityEngine
 
     public class Collider : Behaviour
     {
-        public bool isTrigger;
     }
 
     public class BoxCollider : Collider

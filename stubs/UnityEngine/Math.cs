@@ -41,12 +41,8 @@ namespace UnityEngine
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
         public float sqrMagnitude { get { return x * x + y * y + z * z; } }
         public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-        public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-        public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
         public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-        public static Vector3 Min(Vector3 a, Vector3 b) { return new Vector3(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Min(a.z, b.z)); }
-        public static Vector3 Max(Vector3 a, Vector3 b) { return new Vector3(Math.Max(a.x, b.x), Math.Max(a.y, b.y), Math.Max(a.z, b.z)); }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
@@ -151,14 +147,8 @@ namespace UnityEngine
         public Bounds(Vector3 center, Vector3 size) { m_center = center; m_extents = size * 0.5f; }
         public Vector3 center { get { return m_center; } set { m_center = value; } }
         public Vector3 size { get { return m_extents * 2; } set { m_extents = value * 0.5f; } }
-        public Vector3 extents { get { return m_extents; } set { m_extents = value; } }
         public Vector3 min { get { return m_center - m_extents; } }
         public Vector3 max { get { return m_center + m_extents; } }
-        public void Encapsulate(Vector3 p)
-        {
-            Vector3 lo = Vector3.Min(min, p), hi = Vector3.Max(max, p);
-            m_center = (lo + hi) * 0.5f; m_extents = (hi - lo) * 0.5f;
-        }
     }
 
     public struct Rect

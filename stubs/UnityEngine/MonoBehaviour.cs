@@ -55,7 +55,6 @@ namespace UnityEngine
         public void CancelInvoke(string methodName) { EngineLoop.invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
         public bool IsInvoking() { return EngineLoop.invokes.Exists(i => i.owner == this); }
         public bool IsInvoking(string methodName) { return EngineLoop.invokes.Exists(i => i.owner == this && i.method == methodName); }
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class YieldInstruction { }

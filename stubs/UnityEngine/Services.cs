@@ -23,9 +23,6 @@ namespace UnityEngine
         public static void LogError(object message) { Write(LogType.Error, message); }
         public static void LogError(object message, Object context) { Write(LogType.Error, message); }
         public static void LogException(Exception e) { Write(LogType.Exception, e); }
-        public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args)); }
-        public static void LogWarningFormat(string format, params object[] args) { Write(LogType.Warning, string.Format(format, args)); }
-        public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
 
         /// <summary>Logs go to standard output, errors and exceptions to standard error; each is
         /// also passed to Application.logMessageReceived.</summary>
@@ -64,17 +61,11 @@ namespace UnityEngine
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         public static LogCallback logMessageReceived;
         public static void Quit() { EngineLoop.QuitRequested = true; }
-        public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
         public static RuntimePlatform platform
         {
             get { return OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer; }
         }
-        public static string dataPath { get { return EngineLoop.ResRoot; } }
         public static string persistentDataPath { get { return EngineLoop.ResRoot; } }
-        public static string streamingAssetsPath { get { return EngineLoop.ResRoot; } }
-        public static int targetFrameRate = -1;
-        public static bool runInBackground;
     }
 
     public static class PlayerPrefs
@@ -83,23 +74,16 @@ namespace UnityEngine
         static T Get<T>(string key, T def) { object v; return values.TryGetValue(key, out v) && v is T ? (T)v : def; }
         public static int GetInt(string key) { return Get(key, 0); }
         public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
-        public static float GetFloat(string key) { return Get(key, 0f); }
-        public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
         public static string GetString(string key) { return Get(key, ""); }
         public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
         public static void SetInt(string key, int value) { values[key] = value; }
-        public static void SetFloat(string key, float value) { values[key] = value; }
-        public static void SetString(string key, string value) { values[key] = value; }
         public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { values.Remove(key); }
         public static void DeleteAll() { values.Clear(); }
-        public static void Save() { }
     }
 
     public static class Input
     {
         public static int touchCount { get { return 0; } }
-        public static Vector3 mousePosition { get { return Vector3.zero; } }
     }
 
     public struct LayerMask

@@ -72,15 +72,6 @@ namespace UnityEngine
         public Transform root { get { return m_parent == null ? this : m_parent.root; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
-        public int GetSiblingIndex() { return m_parent == null ? 0 : m_parent.children.IndexOf(this); }
-        public void SetSiblingIndex(int index)
-        {
-            if (m_parent == null) return;
-            List<Transform> l = m_parent.children;
-            l.Remove(this); l.Insert(Mathf.Clamp(index, 0, l.Count), this);
-        }
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
         /// <summary>A descendant by path of names ("a/b"), inactive ones included.</summary>
         public Transform Find(string path)
@@ -97,7 +88,6 @@ namespace UnityEngine
             return t;
         }
         public Transform FindChild(string path) { return Find(path); }
-        public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.m_parent) if (t == p) return true; return false; }
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
     }
 }
