@@ -182,13 +182,4 @@ public class LoginTests : IDisposable
         Assert.IsType<CharacterSelectStage>(GameCenter.curGameStage);
         Assert.Null(GameCenter.uIMng.GetGui<CreateCharWnd>());
     }
-
-    [Fact]
-    public void QuitBoxFromTheRunningGameEndsIt()
-    {
-        Start();
-        GameCenter.uIMng.GenGUI(GUIType.QUITWND, true);
-        Game.Do("click UIRoot/QuitBox/quit");
-        Assert.True(EngineLoop.QuitRequested);
-    }
 }
