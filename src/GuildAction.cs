@@ -36,20 +36,20 @@ public enum GuildAction
 
     REQUEST_DELATE_INFO = ASKDELATEINFO,
     DELATE_CHAIRMAN = DELATECHAIRMAN,
-    REQUEST_WAGES = 1400,       //发工资
-    REQUEST_REDBOXTIMES = 1401, //红包次数
-    REQUES_REDBOXINFO = 1402,   //红包信息
-    SEND_REDBOX = 1403,         //发红包
-    GOT_REDBOX = 1404,          //抢红包
-    GOT_RANKREWAED = 1405,      //领取排名奖励
-    REQUEST_DUNGEONS = 1406,    //组队副本信息
-    REQUEST_TEAMINFO = 1407,    //组队副本队伍信息
-    INTO_DUNGEONTEAM = 1408,    //进入组队副本
-    DISMISS_DUNGEONTEAM = 1409, //解散团队
-    AGREE_GUILDINFOTEAM = 1410, //同意组队
-    REJECT_DUNGEONTEAM = 1411,  //拒绝组队
-    CALL_UPON = 1412,           //带人
-    QUIT_TEAM = 1413,           //退队
+    REQUEST_WAGES = 1700,       //发工资
+    REQUEST_REDBOXTIMES = 1701, //红包次数
+    REQUES_REDBOXINFO = 1702,   //红包信息
+    SEND_REDBOX = 1703,         //发红包
+    GOT_REDBOX = 1704,          //抢红包
+    GOT_RANKREWAED = 1705,      //领取排名奖励
+    REQUEST_DUNGEONS = 1706,    //组队副本信息
+    REQUEST_TEAMINFO = 1707,    //组队副本队伍信息
+    INTO_DUNGEONTEAM = 1708,    //进入组队副本
+    DISMISS_DUNGEONTEAM = 1709, //解散团队
+    AGREE_GUILDINFOTEAM = 1710, //同意组队
+    REJECT_DUNGEONTEAM = 1711,  //拒绝组队
+    CALL_UPON = 1712,           //带人
+    QUIT_TEAM = 1713,           //退队
 
 }
 

@@ -16,12 +16,12 @@ public enum MsgAcitonType
     OutDeath=1251,
 
     //场景
-    TouchSceneItem=1260,
-    FlyToScene=1261,
-    AskCountryWarTime=1262,
-    GetDart=1263,
-    AskOPCPreview=1264,
-    PetPickUp=1265,
+    TouchSceneItem=1720,
+    FlyToScene=1721,
+    AskCountryWarTime=1722,
+    GetDart=1723,
+    AskOPCPreview=1724,
+    PetPickUp=1725,
 
     //宠物
     AskPetList=11,

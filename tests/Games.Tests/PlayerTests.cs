@@ -64,7 +64,7 @@ public class PlayerTests : IDisposable
                 ""diamond"": 5, ""bind_diamond"": 7, ""hp"": 300, ""server_time"": 1000 } },
             { ""pt_req_load_scene_b104"": { ""scene"": 1, ""x"": 10, ""y"": 0, ""z"": 20 } },
             { ""pt_error_info_d001"": { ""error"": 11, ""msg"": [] } } ],
-          ""answers"": { ""pt_action_int_d003:1261"": [
+          ""answers"": { ""pt_action_int_d003:1721"": [
             { ""pt_req_load_scene_b104"": { ""scene"": 2, ""x"": 4, ""y"": 0, ""z"": 6 } },
             { ""pt_update_property_b105"": { ""property_list"": [
                 { ""sort"": 2, ""type"": 7, ""data"": 1500 }, { ""sort"": 2, ""type"": 1, ""data"": 2 }, { ""sort"": 2, ""type"": 2, ""data"": 30 } ] } } ] } }");
@@ -86,7 +86,7 @@ public class PlayerTests : IDisposable
         GameCenter.flyShoesMng.C2S_AskFlyToScene(2);
         Until(() => expGot != 0 && GameCenter.curGameStage.SceneID == 2 && GameCenter.curMainPlayer != null);
 
-        Assert.True(server.Lines.Any(l => l.StartsWith("recv pt_action_int_d003 ") && l.Contains("\"action\":1261") && l.Contains("\"data\":2")));
+        Assert.True(server.Lines.Any(l => l.StartsWith("recv pt_action_int_d003 ") && l.Contains("\"action\":1721") && l.Contains("\"data\":2")));
         Assert.Equal(new object[] { 1500, 1500, 2, 30, 80 }, new object[] { coin, info.GoldCount, info.Level, info.CurExp, expGot });
         Assert.Equal(new Vector3(4, 0, 6), GameCenter.curMainPlayer.transform.position);
         Assert.Equal(SceneType.PEACEFIELD, GameCenter.curGameStage.SceneType);
