@@ -120,7 +120,6 @@ namespace UnityEngine.SceneManagement
 {
     public struct Scene
     {
-        public string name { get { return "Main"; } }
         /// <summary>The scene's root objects, in creation order.</summary>
         public GameObject[] GetRootGameObjects()
         {
