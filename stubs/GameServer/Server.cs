@@ -39,6 +39,7 @@ namespace GameServer
         protected TcpListener tcp;
         protected HttpListener http;
         protected List<MySocketNet> clients = new List<MySocketNet>();
+        protected bool stopped;
 
         /// <summary>
         /// A message's fields, and its records' fields, as JSON; the members of Pt itself are left out.
@@ -106,6 +107,7 @@ namespace GameServer
             http.Close();
             lock (clients)
             {
+                stopped = true;
                 foreach (MySocketNet client in clients) client.Close();
             }
         }
@@ -139,7 +141,12 @@ namespace GameServer
                 while (true)
                 {
                     MySocketNet client = new MySocketNet(tcp.AcceptTcpClient());
-                    lock (clients) clients.Add(client);
+                    lock (clients)
+                    {
+                        // A client accepted while the server stops is closed with the others.
+                        if (stopped) client.Close();
+                        clients.Add(client);
+                    }
                     new Thread(delegate() { Serve(client); }) { IsBackground = true }.Start();
                 }
             }
