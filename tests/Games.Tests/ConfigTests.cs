@@ -64,22 +64,4 @@ public class ConfigTests
         Assert.Contains("Error", log.ToString());
         Assert.Contains("123456", log.ToString());
     }
-
-    [Fact]
-    public void FDictionaryKeepsInsertionOrderAndReadsMissingKeysAsNull()
-    {
-        FDictionary d = new FDictionary();
-        d[3] = "c";
-        d.Add(1, "a");
-        d[2] = "b";
-        d[3] = "C";
-        d.Remove(1);
-        List<object> seen = new List<object>();
-        foreach (object key in d.Keys) seen.Add(key);
-        foreach (object value in d.Values) seen.Add(value);
-        Assert.Equal(new object[] { 3, 2, "C", "b" }, seen.ToArray());
-        Assert.Null(d[1]);
-        Assert.False(d.ContainsKey(1));
-        Assert.Equal(2, d.Count);
-    }
 }

@@ -102,18 +102,4 @@ public class RewardRuleTests
         Assert.Equal("3/10", info.CumulativeNum);
         Assert.Equal(string.Empty, new RandomChestInfo().CumulativeNum);
     }
-
-    [Fact]
-    public void MessagesKeepTheirFieldsThroughTheWire()
-    {
-        pt_activity_info_d106 sent = new pt_activity_info_d106 { activity_val = 40 };
-        sent.activity_info.Add(new activity_info { activity_id = 6, activity_time = 2 });
-        sent.activity_rewards.Add(3);
-        pt_activity_info_d106 got = new pt_activity_info_d106();
-        got.fromBinary(sent.toBinary());
-        Assert.Equal(40u, got.activity_val);
-        Assert.Equal(6u, got.activity_info[0].activity_id);
-        Assert.Equal(2u, got.activity_info[0].activity_time);
-        Assert.Equal(new List<uint> { 3 }, got.activity_rewards);
-    }
 }

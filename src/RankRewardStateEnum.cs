@@ -1,0 +1,4 @@
+public enum RankRewardStateEnum
+{
+	CAN = 1,	//已领
+}

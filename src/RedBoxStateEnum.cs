@@ -1,0 +1,4 @@
+public enum RedBoxStateEnum
+{
+	CAN = 1,	//已抢
+}

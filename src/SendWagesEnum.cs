@@ -1,0 +1,4 @@
+public enum SendWagesEnum
+{
+	CAN = 1,	//已发
+}
