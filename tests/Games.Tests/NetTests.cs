@@ -114,19 +114,32 @@ public class NetTests : IDisposable
         List<bool> states = new List<bool>();
         int mainThread = Thread.CurrentThread.ManagedThreadId;
         Action<bool> onChange = connected => { Assert.Equal(mainThread, Thread.CurrentThread.ManagedThreadId); states.Add(connected); };
-        NetMsgMng.OnConnectStateChange += onChange;
+        GameCenter.OnConnectStateChange += onChange;
         try
         {
+            Game.Start();
             Start("{}");
-            Until(() => NetMsgMng.IsConnected);
+            Frames(() => GameCenter.instance.IsConnected);
             Assert.Equal(new[] { true }, states);
             server.Stop();
-            Until(() => !NetMsgMng.IsConnected);
+            Frames(() => !GameCenter.instance.IsConnected);
             Assert.Equal(new[] { true, false }, states);
         }
         finally
         {
-            NetMsgMng.OnConnectStateChange -= onChange;
+            GameCenter.OnConnectStateChange -= onChange;
+        }
+    }
+
+    // The running program pumps the net layer once a frame.
+    static void Frames(Func<bool> done)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!done())
+        {
+            Assert.True(watch.ElapsedMilliseconds < 5000, "timed out");
+            Game.Frames(1);
+            Thread.Sleep(5);
         }
     }
 }
