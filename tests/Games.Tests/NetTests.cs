@@ -1,5 +1,5 @@
 // The net layer against the server stand-in, in process on free ports; main-thread dispatch is
-// driven by NetMsgMng.Update().
+// driven by NetMsgMng.Update(), or by the running program's frames.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
