@@ -1,5 +1,10 @@
+using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using UnityEngine;
+using Xunit;
 
 /// <summary>Starts the program as the host does and drives it between frames.</summary>
 public static class Game
@@ -23,5 +28,33 @@ public static class Game
         UIConsole.Execute(line, output);
         EngineLoop.RunFrame();
         return output.ToString();
+    }
+
+    /// <summary>Starts the server stand-in on free ports with the script, boots, and connects to it.</summary>
+    public static GameServer.Server StartWithServer(string script)
+    {
+        GameServer.Server server = new GameServer.Server();
+        server.Start(script, 0, 0);
+        Start();
+        NetMsgMng.ConnectServer("127.0.0.1", server.TcpPort, NetMsgMng.ConnectServerType.GAME_SERVER);
+        return server;
+    }
+
+    /// <summary>Runs frames until done holds; fails after the given milliseconds.</summary>
+    public static void Until(Func<bool> done, int ms = 10000)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!done())
+        {
+            Assert.True(watch.ElapsedMilliseconds < ms, "timed out");
+            Frames(1);
+            Thread.Sleep(2);
+        }
+    }
+
+    /// <summary>Whether the server stand-in printed a received message of that class holding every part.</summary>
+    public static bool Received(GameServer.Server server, string name, params string[] parts)
+    {
+        return server.Lines.Any(l => l.StartsWith("recv " + name + " ") && parts.All(l.Contains));
     }
 }

@@ -2,13 +2,11 @@
 // ports, from the boot on; frames run until the answers of the web service and the game server
 // have come in.
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text.Json.Nodes;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -29,24 +27,13 @@ public class LoginTests : IDisposable
         if (GameCenter.loginMng != null) GameCenter.loginMng.OnServerListEvent = null;
         if (GameCenter.loginNoticeMng != null) GameCenter.loginNoticeMng.OnNoticeUpdateEvent = null;
         Game.Start();
-        Until(() => !string.IsNullOrEmpty(Text("LoginWnd/platform/choiceBtn/server")));
+        Game.Until(() => !string.IsNullOrEmpty(Text("LoginWnd/platform/choiceBtn/server")));
     }
 
     public void Dispose()
     {
         NetMsgMng.Close();
         server.Stop();
-    }
-
-    static void Until(Func<bool> done)
-    {
-        Stopwatch watch = Stopwatch.StartNew();
-        while (!done())
-        {
-            Assert.True(watch.ElapsedMilliseconds < 10000, "timed out");
-            Game.Frames(1);
-            Thread.Sleep(2);
-        }
     }
 
     static string Text(string path)
@@ -68,7 +55,7 @@ public class LoginTests : IDisposable
     void LoginToCreate()
     {
         Game.Do("click UIRoot/LoginWnd/platform/loginBtn");
-        Until(() => GameCenter.uIMng.GetGui<CreateCharWnd>() != null);
+        Game.Until(() => GameCenter.uIMng.GetGui<CreateCharWnd>() != null);
     }
 
     [Fact]
@@ -79,14 +66,14 @@ public class LoginTests : IDisposable
         Assert.Equal("[b](Full)", Text("LoginWnd/platform/choiceBtn/status"));
 
         Game.Do("click UIRoot/LoginWnd/platform/choiceBtn");
-        Until(() => UIConsole.Find("UIRoot/LoginWnd/choice") != null);
+        Game.Until(() => UIConsole.Find("UIRoot/LoginWnd/choice") != null);
         Assert.True(Got("web /rpc/handle?Act=ServerList&GameID=14&Page=2"));
         LoginWnd wnd = GameCenter.uIMng.GetGui<LoginWnd>();
         ServerPageItem[] pages = wnd.pageFather.GetComponentsInChildren<ServerPageItem>();
         Assert.Equal(new[] { "2", "1" }, pages.Select(p => p.pageLab.text));
         Assert.True(pages[0].GetComponent<UIToggle>().value);
         pages[1].SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
-        Until(() => Got("web /rpc/handle?Act=ServerList&GameID=14&Page=1"));
+        Game.Until(() => Got("web /rpc/handle?Act=ServerList&GameID=14&Page=1"));
 
         ServerChoiceItem first = wnd.serverFather.GetComponentsInChildren<ServerChoiceItem>()[0];
         Assert.Equal("First", first.nameLab.text);
@@ -114,7 +101,7 @@ public class LoginTests : IDisposable
     {
         Start(s => s["web"]["WhiteList"] = JsonNode.Parse("{\"state\":-5}"));
         Game.Do("click UIRoot/LoginWnd/platform/loginBtn");
-        Until(() => LastMessage() != null);
+        Game.Until(() => LastMessage() != null);
         Assert.Equal("Login refused (code 1005)", LastMessage());
         Game.Frames(10);
         Assert.DoesNotContain("connected", server.Lines);
@@ -125,7 +112,7 @@ public class LoginTests : IDisposable
     public void LoginNoticeOpensWithItsLineBreaksAndCloses()
     {
         Start();
-        Until(() => GameCenter.uIMng.GetGui<LoginNoticeWnd>() != null);
+        Game.Until(() => GameCenter.uIMng.GetGui<LoginNoticeWnd>() != null);
         Assert.Equal("Welcome\nServers restart at six", Text("PublicMsgBox/content"));
         Game.Do("click UIRoot/PublicMsgBox/close");
         Assert.Null(GameCenter.uIMng.GetGui<LoginNoticeWnd>());
@@ -160,7 +147,7 @@ public class LoginTests : IDisposable
         Assert.Equal("This name cannot be used", LastMessage());
         Game.Do("type UIRoot/CreatePlayerWnd/name Hero7");
         Game.Do("click UIRoot/CreatePlayerWnd/enter");
-        Until(() => Got("recv pt_create_usr_a103"));
+        Game.Until(() => Got("recv pt_create_usr_a103"));
         Assert.Equal(new[] { "recv pt_create_usr_a103 {\"prof\":9,\"name\":\"Hero7\",\"camp\":2}" }, server.Lines.Where(l => l.StartsWith("recv pt_create_usr_a103")));
     }
 
@@ -171,13 +158,13 @@ public class LoginTests : IDisposable
         LoginToCreate();
         Game.Do("type UIRoot/CreatePlayerWnd/name Hero7");
         Game.Do("click UIRoot/CreatePlayerWnd/enter");
-        Until(() => Text("CreatePlayerWnd/queue/pos") == "12");
+        Game.Until(() => Text("CreatePlayerWnd/queue/pos") == "12");
         Assert.Contains("recv pt_req_queue_a10b {\"uid\":77}", server.Lines);
-        Until(() => Text("CreatePlayerWnd/queue/pos") == "5");
+        Game.Until(() => Text("CreatePlayerWnd/queue/pos") == "5");
         Assert.True(Got("recv pt_req_queue_index_a10c"));
 
         Game.Do("click UIRoot/CreatePlayerWnd/queue/cancel");
-        Until(() => Got("recv pt_exit_queue_a10e"));
+        Game.Until(() => Got("recv pt_exit_queue_a10e"));
         Game.Frames(2);
         Assert.IsType<CharacterSelectStage>(GameCenter.curGameStage);
         Assert.Null(GameCenter.uIMng.GetGui<CreateCharWnd>());

@@ -119,27 +119,15 @@ public class NetTests : IDisposable
         {
             Game.Start();
             Start("{}");
-            Frames(() => GameCenter.instance.IsConnected);
+            Game.Until(() => GameCenter.instance.IsConnected, 5000);
             Assert.Equal(new[] { true }, states);
             server.Stop();
-            Frames(() => !GameCenter.instance.IsConnected);
+            Game.Until(() => !GameCenter.instance.IsConnected, 5000);
             Assert.Equal(new[] { true, false }, states);
         }
         finally
         {
             GameCenter.OnConnectStateChange -= onChange;
-        }
-    }
-
-    // The running program pumps the net layer once a frame.
-    static void Frames(Func<bool> done)
-    {
-        Stopwatch watch = Stopwatch.StartNew();
-        while (!done())
-        {
-            Assert.True(watch.ElapsedMilliseconds < 5000, "timed out");
-            Game.Frames(1);
-            Thread.Sleep(5);
         }
     }
 }

@@ -1,9 +1,7 @@
 // Entering the game against the server stand-in, in process on free ports, from the boot on: the
 // main player's info, its scene and its value updates; and the rules its values rest on.
 using System;
-using System.Diagnostics;
 using System.Linq;
-using System.Threading;
 using st.net.NetBase;
 using UnityEngine;
 using Xunit;
@@ -14,27 +12,13 @@ public class PlayerTests : IDisposable
 
     void Start(string script)
     {
-        server = new GameServer.Server();
-        server.Start(script, 0, 0);
-        Game.Start();
-        NetMsgMng.ConnectServer("127.0.0.1", server.TcpPort, NetMsgMng.ConnectServerType.GAME_SERVER);
+        server = Game.StartWithServer(script);
     }
 
     public void Dispose()
     {
         NetMsgMng.Close();
         if (server != null) server.Stop();
-    }
-
-    static void Until(Func<bool> done)
-    {
-        Stopwatch watch = Stopwatch.StartNew();
-        while (!done())
-        {
-            Assert.True(watch.ElapsedMilliseconds < 10000, "timed out");
-            Game.Frames(1);
-            Thread.Sleep(2);
-        }
     }
 
     static property Value(ActorBaseTag _tag, int _data)
@@ -68,7 +52,7 @@ public class PlayerTests : IDisposable
             { ""pt_req_load_scene_b104"": { ""scene"": 2, ""x"": 4, ""y"": 0, ""z"": 6 } },
             { ""pt_update_property_b105"": { ""property_list"": [
                 { ""sort"": 2, ""type"": 7, ""data"": 1500 }, { ""sort"": 2, ""type"": 1, ""data"": 2 }, { ""sort"": 2, ""type"": 2, ""data"": 30 } ] } } ] } }");
-        Until(() => GameCenter.curGameStage is CityStage && GameCenter.curMainPlayer != null);
+        Game.Until(() => GameCenter.curGameStage is CityStage && GameCenter.curMainPlayer != null);
 
         MainPlayerInfo info = GameCenter.mainPlayerMng.MainPlayerInfo;
         Assert.Equal(new object[] { 9UL, "Kai", 1, 50, 1000, 5, 7, CampType.BLUE, 1 },
@@ -77,14 +61,14 @@ public class PlayerTests : IDisposable
         Assert.Equal(new Vector3(10, 0, 20), GameCenter.curMainPlayer.transform.position);
         Assert.Equal(new object[] { 1, SceneType.CITY, 10, 20 }, new object[] { GameCenter.curGameStage.SceneID, GameCenter.curGameStage.SceneType,
             GameCenter.curMainPlayer.curSector.c, GameCenter.curMainPlayer.curSector.r });
-        Until(() => GameCenter.messageMng.messageList.Any(m => m.text == "Please enter a name"));
+        Game.Until(() => GameCenter.messageMng.messageList.Any(m => m.text == "Please enter a name"));
 
         int coin = 0;
         int expGot = 0;
         info.OnBaseUpdate += (tag, value, init) => { if (tag == ActorBaseTag.Coin) coin = value; };
         info.OnBaseDiffUpdate += (tag, delta, init) => { if (tag == ActorBaseTag.Exp) expGot = delta; };
         GameCenter.flyShoesMng.C2S_AskFlyToScene(2);
-        Until(() => expGot != 0 && GameCenter.curGameStage.SceneID == 2 && GameCenter.curMainPlayer != null);
+        Game.Until(() => expGot != 0 && GameCenter.curGameStage.SceneID == 2 && GameCenter.curMainPlayer != null);
 
         Assert.True(server.Lines.Any(l => l.StartsWith("recv pt_action_int_d003 ") && l.Contains("\"action\":1721") && l.Contains("\"data\":2")));
         Assert.Equal(new object[] { 1500, 1500, 2, 30, 80 }, new object[] { coin, info.GoldCount, info.Level, info.CurExp, expGot });

@@ -2,9 +2,7 @@
 // from the boot on; and the rules they rest on.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
-using System.Threading;
 using st.net.NetBase;
 using Xunit;
 
@@ -17,32 +15,13 @@ public class RewardTests : IDisposable
 
     void Start(string script)
     {
-        server = new GameServer.Server();
-        server.Start(script, 0, 0);
-        Game.Start();
-        NetMsgMng.ConnectServer("127.0.0.1", server.TcpPort, NetMsgMng.ConnectServerType.GAME_SERVER);
+        server = Game.StartWithServer(script);
     }
 
     public void Dispose()
     {
         NetMsgMng.Close();
         server.Stop();
-    }
-
-    static void Until(Func<bool> done)
-    {
-        Stopwatch watch = Stopwatch.StartNew();
-        while (!done())
-        {
-            Assert.True(watch.ElapsedMilliseconds < 10000, "timed out");
-            Game.Frames(1);
-            Thread.Sleep(2);
-        }
-    }
-
-    bool Received(string name, params string[] parts)
-    {
-        return server.Lines.Any(l => l.StartsWith("recv " + name + " ") && parts.All(l.Contains));
     }
 
     [Fact]
@@ -53,7 +32,7 @@ public class RewardTests : IDisposable
             { ""starNum"": 100, ""picked"": 0, ""type"": 3, ""products"": [ { ""item_id"": 5, ""item_num"": 20 } ] },
             { ""starNum"": 500, ""picked"": 0, ""type"": 3, ""products"": [] },
             { ""starNum"": 50, ""picked"": 1, ""type"": 5, ""products"": [] } ] } } ] }");
-        Until(() => GameCenter.rechargeRewardMng != null && GameCenter.rechargeRewardMng.CurGiftRechargeInfo != null);
+        Game.Until(() => GameCenter.rechargeRewardMng != null && GameCenter.rechargeRewardMng.CurGiftRechargeInfo != null);
         RechargeRewardMng mng = GameCenter.rechargeRewardMng;
 
         Assert.Equal(new[] { 100u, 500u }, mng.CurGiftRechargeInfo.DayRechargeList.Select(g => g.starNum));
@@ -62,7 +41,7 @@ public class RewardTests : IDisposable
         Assert.Empty(mng.AllChargeRedPoint);
 
         mng.C2S_RequestReceiveGiftReward((int)GmRechargeType.DayCharge, 100, new List<EquipmentInfo>());
-        Until(() => Received("pt_action_two_int_d012", "\"action\":106", "\"data_One\":3", "\"data_Two\":100"));
+        Game.Until(() => Game.Received(server, "pt_action_two_int_d012", "\"action\":106", "\"data_One\":3", "\"data_Two\":100"));
     }
 
     [Fact]
@@ -70,12 +49,12 @@ public class RewardTests : IDisposable
     {
         Start(@"{ ""connect"": [ " + Player + @"], ""answers"": { ""pt_action_two_int_d012:1400"": [ { ""pt_draw_d127"": { ""draw_item_list"": [
             { ""draw_item_type"": 1, ""draw_item_id"": 1001, ""draw_item_num"": 2 } ] } } ] } }");
-        Until(() => GameCenter.mainPlayerMng.MainPlayerInfo != null && GameCenter.inventoryMng != null);
+        Game.Until(() => GameCenter.mainPlayerMng.MainPlayerInfo != null && GameCenter.inventoryMng != null);
         GameCenter.inventoryMng.gifttype = GiftType.None;
 
         GameCenter.randomChestMng.C2S_AskSelectChest((int)RandomChestType.DiamomdOneSelect, 7);
-        Until(() => GameCenter.inventoryMng.gifttype == GiftType.EffectRewardBox);
-        Assert.True(Received("pt_action_two_int_d012", "\"action\":1400", "\"data_One\":2", "\"data_Two\":7"));
+        Game.Until(() => GameCenter.inventoryMng.gifttype == GiftType.EffectRewardBox);
+        Assert.True(Game.Received(server, "pt_action_two_int_d012", "\"action\":1400", "\"data_One\":2", "\"data_Two\":7"));
     }
 }
 

@@ -1,9 +1,7 @@
 // Guild, chat and team managers fed by the in-process server stand-in through the booted game.
 using System;
-using System.Diagnostics;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -17,10 +15,7 @@ public class SocialTests : IDisposable
         Application.logMessageReceived -= OnLog;
         Application.logMessageReceived += OnLog;
         exceptions = "";
-        Game.Start();
-        server = new GameServer.Server();
-        server.Start(script, 0, 0);
-        NetMsgMng.ConnectServer("127.0.0.1", server.TcpPort, NetMsgMng.ConnectServerType.GAME_SERVER);
+        server = Game.StartWithServer(script);
     }
 
     static void OnLog(string condition, string stackTrace, LogType type)
@@ -28,21 +23,15 @@ public class SocialTests : IDisposable
         if (type == LogType.Exception) exceptions += condition + "\n" + stackTrace;
     }
 
+    // Waits as Game.Until does, failing at once on an exception the engine logged.
     static void Until(Func<bool> done)
     {
-        Stopwatch watch = Stopwatch.StartNew();
-        while (!done())
+        Game.Until(() =>
         {
+            if (done()) return true;
             Assert.True(exceptions == "", exceptions);
-            Assert.True(watch.ElapsedMilliseconds < 5000, "timed out");
-            Game.Frames(1);
-            Thread.Sleep(5);
-        }
-    }
-
-    bool Received(string pt, string fields)
-    {
-        return server.Lines.Any(l => l.StartsWith("recv " + pt + " ") && l.Contains(fields));
+            return false;
+        }, 5000);
     }
 
     public void Dispose()
@@ -87,7 +76,7 @@ public class SocialTests : IDisposable
         guild.C2S_StringAsk(GuildAction.REVISENOTICE, "new");
         Until(() => noticeEvent);
         Assert.Equal("new", info.Notice);
-        Assert.True(Received("pt_action_string_d004", "\"data\":\"new\""));
+        Assert.True(Game.Received(server, "pt_action_string_d004", "\"data\":\"new\""));
     }
 
     [Fact]
@@ -107,7 +96,7 @@ public class SocialTests : IDisposable
 
         Assert.True(chat.SendChatContent("hi", (int)ChatInfo.Type.World, ""));
         Until(() => last.senderName == "Cid");
-        Assert.True(Received("pt_req_chat_d209", "\"chanle\":1,\"content\":\"hi\""));
+        Assert.True(Game.Received(server, "pt_req_chat_d209", "\"chanle\":1,\"content\":\"hi\""));
         Assert.Equal("see you", last.ChatContent);
         Assert.Equal("http://voice/1", last.VoiceUrlPath);
         Assert.Equal(2, chat.GetInfoList((int)ChatInfo.Type.All).Count);

@@ -1,9 +1,7 @@
 // Tasks and the bag against the server stand-in, in process on free ports, from the boot on; and
 // the rules they rest on.
 using System;
-using System.Diagnostics;
 using System.Linq;
-using System.Threading;
 using Xunit;
 
 public class TaskItemTests : IDisposable
@@ -12,33 +10,14 @@ public class TaskItemTests : IDisposable
 
     void Start(string script)
     {
-        server = new GameServer.Server();
-        server.Start(script, 0, 0);
-        Game.Start();
-        NetMsgMng.ConnectServer("127.0.0.1", server.TcpPort, NetMsgMng.ConnectServerType.GAME_SERVER);
-        Until(() => GameCenter.mainPlayerMng.MainPlayerInfo != null);
+        server = Game.StartWithServer(script);
+        Game.Until(() => GameCenter.mainPlayerMng.MainPlayerInfo != null);
     }
 
     public void Dispose()
     {
         NetMsgMng.Close();
         server.Stop();
-    }
-
-    static void Until(Func<bool> done)
-    {
-        Stopwatch watch = Stopwatch.StartNew();
-        while (!done())
-        {
-            Assert.True(watch.ElapsedMilliseconds < 10000, "timed out");
-            Game.Frames(1);
-            Thread.Sleep(2);
-        }
-    }
-
-    bool Received(string name, params string[] parts)
-    {
-        return server.Lines.Any(l => l.StartsWith("recv " + name + " ") && parts.All(l.Contains));
     }
 
     // the main player: the bag and task managers are built when it is
@@ -59,16 +38,16 @@ public class TaskItemTests : IDisposable
     {
         Start(@"{ ""connect"": [ " + Player + TaskList + " ] }");
         TaskMng mng = GameCenter.taskMng;
-        Until(() => mng.GetTaskInfo(1) != null);
+        Game.Until(() => mng.GetTaskInfo(1) != null);
 
         TaskInfo main = mng.GetTaskInfo(1);
         Assert.Equal(new object[] { TaskType.Main, 2, TaskStateType.Process, 2 }, new object[] { main.TaskType, main.Step, main.TaskState, main.TaskRow });
         Assert.Equal(new[] { 3 }, main.ProgressConditionList.ToArray());
         Assert.Equal(8, main.ConditionRefList[0].number);
-        Until(() => Received("pt_action_two_int_d012", "\"action\":" + (int)NetProtoType.C2S_ASKREWARDLIST, "\"data_One\":1,", "\"data_Two\":2,"));
+        Game.Until(() => Game.Received(server, "pt_action_two_int_d012", "\"action\":" + (int)NetProtoType.C2S_ASKREWARDLIST, "\"data_One\":1,", "\"data_Two\":2,"));
 
         mng.C2S_ReqCommitTask(main.ID, main.Step);
-        Until(() => Received("pt_finish_task_d016", "\"taskid\":1,", "\"taskstep\":2"));
+        Game.Until(() => Game.Received(server, "pt_finish_task_d016", "\"taskid\":1,", "\"taskstep\":2"));
     }
 
     [Fact]
@@ -79,7 +58,7 @@ public class TaskItemTests : IDisposable
             ""pt_action_two_int_d012:" + (int)NetProtoType.C2S_ASKREWARDLIST + @""": [ { ""pt_task_rewards_info_d165"": { ""task_id"": 1, ""task_step"": 2, ""rewards"": [ { ""item_id"": 2001, ""item_num"": 4 } ] } } ],
             ""pt_finish_task_d016"": [ { ""pt_update_task_d014"": { ""tasks"": [ { ""taskid"": 1, ""taskstep"": 2, ""state"": 3, ""progress"": [ 8 ] } ] } } ] } }");
         TaskMng mng = GameCenter.taskMng;
-        Until(() => mng.GetTaskInfo(1) != null && mng.GetTaskInfo(1).RewardList.Count > 0);
+        Game.Until(() => mng.GetTaskInfo(1) != null && mng.GetTaskInfo(1).RewardList.Count > 0);
 
         // a task the list gives as finished is kept among the ended ones
         Assert.True(mng.IsTaskEnded(5));
@@ -92,7 +71,7 @@ public class TaskItemTests : IDisposable
 
         // once the server reports the committed task done, it moves from the running tasks to the ended ones
         mng.C2S_ReqCommitTask(1, 2);
-        Until(() => mng.IsTaskEnded(1));
+        Game.Until(() => mng.IsTaskEnded(1));
         Assert.Null(mng.GetTaskInfo(1));
         Assert.Equal(new[] { 8 }, main.ProgressConditionList.ToArray());
     }
@@ -102,7 +81,7 @@ public class TaskItemTests : IDisposable
     {
         Start(@"{ ""connect"": [ " + Player + Bag + " ] }");
         InventoryMng mng = GameCenter.inventoryMng;
-        Until(() => mng.BackPackDictionary.Count == 3);
+        Game.Until(() => mng.BackPackDictionary.Count == 3);
 
         Assert.Equal(102, mng.EquipDictionary[(EquipSlot)1].InstanceID);
         Assert.Equal(5, mng.GetNumberByType(2001));
@@ -111,8 +90,8 @@ public class TaskItemTests : IDisposable
 
         mng.C2S_UseItem(mng.GetEquipInfoByID(101));
         mng.C2S_SellItem(mng.GetEquipInfoByID(101));
-        Until(() => Received("pt_action_two_int_d012", "\"action\":1015,", "\"data_One\":101,", "\"data_Two\":1,"));
-        Until(() => Received("pt_action_two_int_d012", "\"action\":1007,", "\"data_One\":101,", "\"data_Two\":5,"));
+        Game.Until(() => Game.Received(server, "pt_action_two_int_d012", "\"action\":1015,", "\"data_One\":101,", "\"data_Two\":1,"));
+        Game.Until(() => Game.Received(server, "pt_action_two_int_d012", "\"action\":1007,", "\"data_One\":101,", "\"data_Two\":5,"));
     }
 
     [Fact]
@@ -123,7 +102,7 @@ public class TaskItemTests : IDisposable
             { ""id"": 101, ""type"": 2001, ""num"": 8, ""pos"": 1 },
             { ""id"": 102, ""type"": 3001, ""num"": 1, ""pos"": 3 } ] } } ] } }");
         InventoryMng mng = GameCenter.inventoryMng;
-        Until(() => mng.BackPackDictionary.Count == 3);
+        Game.Until(() => mng.BackPackDictionary.Count == 3);
 
         // the worn sword is weaker than the great sword in the bag
         EquipmentInfo better = null;
@@ -138,7 +117,7 @@ public class TaskItemTests : IDisposable
         EquipmentInfo added = null;
         mng.OnBackpackAddItem += info => added = info;
         mng.C2S_ArrangeBag();
-        Until(() => mng.EquipDictionary.Count == 0);
+        Game.Until(() => mng.EquipDictionary.Count == 0);
         Assert.Equal(8, mng.GetNumberByType(2001));
         Assert.Equal(101, added.InstanceID);
     }
@@ -150,7 +129,7 @@ public class TaskItemTests : IDisposable
             { ""id"": 7, ""get_time"": 100, ""state"": 0, ""remain_time"": 30 },
             { ""id"": 8, ""get_time"": 120, ""state"": 2, ""remain_time"": 0 } ] } } ] }");
         InventoryMng mng = GameCenter.inventoryMng;
-        Until(() => mng.tfBoxInfoList.Count == 2);
+        Game.Until(() => mng.tfBoxInfoList.Count == 2);
 
         TFBoxInfo box = mng.GetCurProccingBox();
         Assert.Equal(7u, box.serverData.id);
