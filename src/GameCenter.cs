@@ -39,7 +39,19 @@ public class GameCenter : MonoBehaviour
         CreateSocialMngs();
         CreateItemMngs();
         CreateEventMngs();
+        MainPlayerMng.OnCreateNew -= CreatePlayerMngs;
+        MainPlayerMng.OnCreateNew += CreatePlayerMngs;
         GoUpdateAsset();
+    }
+
+    /// <summary>
+    /// 主角信息建好（进入游戏）时创建或重建读主角信息的管理器：公会、背包和任务，再是读它们的活动管理器
+    /// </summary>
+    private static void CreatePlayerMngs()
+    {
+        CreateGuildMng();
+        CreatePlayerItemMngs();
+        CreatePlayerEventMngs();
     }
 
     private void Update()
@@ -452,8 +464,6 @@ public class GameCenter : MonoBehaviour
         myFriendMng = MyFriendMng.CreateNew();
         newMyFriendMng = NewMyFriendMng.CreateNew();
         mailBoxMng = MailBoxMng.CreateNew();
-        MainPlayerMng.OnCreateNew -= CreateGuildMng;
-        MainPlayerMng.OnCreateNew += CreateGuildMng;
     }
 
     /// <summary>
@@ -497,8 +507,6 @@ public class GameCenter : MonoBehaviour
         abyssMng = AbyssMng.CreateNew();
         kingSquareMng = KingSquareMng.CreateNew();
         commonHeroEquipMng = CommonHeroEquipMng.CreateNew();
-        MainPlayerMng.OnCreateNew -= CreatePlayerItemMngs;
-        MainPlayerMng.OnCreateNew += CreatePlayerItemMngs;
     }
 
     /// <summary>
@@ -548,8 +556,6 @@ public class GameCenter : MonoBehaviour
         relicMng = RelicMng.CreateNew();
         gmActivityMng = GMActivityMng.CreateNew();
         starReputationMng = StarReputationMng.CreateNew();
-        MainPlayerMng.OnCreateNew -= CreatePlayerEventMngs;
-        MainPlayerMng.OnCreateNew += CreatePlayerEventMngs;
     }
 
     /// <summary>
