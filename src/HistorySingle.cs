@@ -173,7 +173,7 @@ public class HistorySingle : MonoBehaviour
                 }
                 if (praiseLab != null)
                 {
-                    praiseLab.gameObject.SetActive(false);
+                    praiseLab.gameObject.SetActive(true);
                 }
                 if (hasPraise != null)
                 {

@@ -255,6 +255,7 @@ public class MyFriendsWnd:GUIBase
                             {
                                 GameCenter.messageMng.AddClientMsg(41, friendName);
                                 addInput.value = string.Empty;
+                                return;
                             }
                         }
 
@@ -281,6 +282,7 @@ public class MyFriendsWnd:GUIBase
                             {
                                 GameCenter.messageMng.AddClientMsg(41, friendName);
                                 addInput.value = string.Empty;
+                                return;
                             }
                         }
 
@@ -307,6 +309,7 @@ public class MyFriendsWnd:GUIBase
                             {
                                 GameCenter.messageMng.AddClientMsg(41, friendName);
                                 addInput.value = string.Empty;
+                                return;
                             }
                         }
 

@@ -1,7 +1,9 @@
 /*
  * The player's friends and blocked players as the server sends them, and the checks other parts
- * make against them (is this player a friend, is this player blocked).
+ * make against them (is this player a friend, praised today, online; is this player blocked);
+ * whether history came that the player has not looked at.
  */
+using System;
 using System.Collections.Generic;
 using st.net.NetBase;
 
@@ -9,6 +11,12 @@ public class NewMyFriendMng
 {
     public List<friends_info> myFriendsList = new List<friends_info>();
     public List<blacklist_list> blackList = new List<blacklist_list>();
+
+    /// <summary>
+    /// 有未查看的历史信息（主界面的历史按钮）
+    /// </summary>
+    public bool HasHistory { get; set; }
+    public Action OnHistoryInfoUpdate;
 
     public static NewMyFriendMng CreateNew()
     {
@@ -30,14 +38,17 @@ public class NewMyFriendMng
     {
         myFriendsList.Clear();
         blackList.Clear();
+        HasHistory = false;
         MsgHander.Regist(0xD290, S2C_FriendsList);
         MsgHander.Regist(0xD291, S2C_BlackList);
+        MsgHander.Regist(0xD293, S2C_HistoryList);
     }
 
     protected void UnRegist()
     {
         MsgHander.UnRegist(0xD290, S2C_FriendsList);
         MsgHander.UnRegist(0xD291, S2C_BlackList);
+        MsgHander.UnRegist(0xD293, S2C_HistoryList);
     }
 
     protected void S2C_FriendsList(Pt _pt)
@@ -56,6 +67,44 @@ public class NewMyFriendMng
         {
             blackList = info.blacklist_list;
         }
+    }
+
+    protected void S2C_HistoryList(Pt _pt)
+    {
+        pt_history_list_d293 info = _pt as pt_history_list_d293;
+        if (info != null && info.history_info_list.Count > 0)
+        {
+            HasHistory = true;
+            if (OnHistoryInfoUpdate != null)
+            {
+                OnHistoryInfoUpdate();
+            }
+        }
+    }
+
+    protected friends_info GetFriendByName(string _name)
+    {
+        return myFriendsList.Find(delegate(friends_info _friend) { return _friend.name == _name; });
+    }
+
+    public bool CheckPlayerIsMyFriends(string _name)
+    {
+        return GetFriendByName(_name) != null;
+    }
+
+    /// <summary>
+    /// 今天是否已给该好友点赞
+    /// </summary>
+    public bool CheckPlayerIsPraiseByName(string _name)
+    {
+        friends_info friend = GetFriendByName(_name);
+        return friend != null && friend.thumb_up == 1;
+    }
+
+    public bool CheckPlayerIsOnlineByName(string _name)
+    {
+        friends_info friend = GetFriendByName(_name);
+        return friend != null && friend.state == 1;
     }
 
     public bool CheckPlayerIsMyFriendsByID(ulong _playerID)

@@ -13,4 +13,13 @@ public class TimeStamp
         DateTime time = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(_seconds).ToLocalTime();
         return time.ToString("yyyy年MM月dd日 HH:mm");
     }
+
+    /// <summary>
+    /// 例：2016-05-03 12:30（按文字排序即按时间排序）
+    /// </summary>
+    public static string TimeToString(int _seconds)
+    {
+        DateTime time = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(_seconds).ToLocalTime();
+        return time.ToString("yyyy-MM-dd HH:mm");
+    }
 }
