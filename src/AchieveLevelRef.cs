@@ -1,4 +1,5 @@
 public class AchieveLevelRef
 {
 	public int level;
+	public string des;
 }

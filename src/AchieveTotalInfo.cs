@@ -1,5 +1,6 @@
 /*
- * The main player's achievements as a whole: its achievement level.
+ * The main player's achievements as a whole: its achievement level and that level's description
+ * (achieveLevel table).
  */
 public class AchieveTotalInfo
 {
@@ -13,5 +14,17 @@ public class AchieveTotalInfo
     public int CurAchieveLevel
     {
         get { return curAchieveLevel; }
+    }
+
+    /// <summary>
+    /// 当前成就等级的描述（没有等级时为空）
+    /// </summary>
+    public string CurAchieveDes
+    {
+        get
+        {
+            AchieveLevelRef refData = ConfigMng.Instance.GetAchieveLevelRef(curAchieveLevel);
+            return refData == null ? string.Empty : refData.des;
+        }
     }
 }

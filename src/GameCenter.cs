@@ -488,6 +488,8 @@ public class GameCenter : MonoBehaviour
 
     public static ToppkMng toppkMng;
 
+    public static BattleFieldMng battleFieldMng;
+
     public static AbyssMng abyssMng;
 
     public static KingSquareMng kingSquareMng;
@@ -504,6 +506,7 @@ public class GameCenter : MonoBehaviour
         settlementMng = SettlementMng.CreateNew();
         trialFarmMng = TrialFarmMng.CreateNew();
         toppkMng = ToppkMng.CreateNew();
+        battleFieldMng = BattleFieldMng.CreateNew();
         abyssMng = AbyssMng.CreateNew();
         kingSquareMng = KingSquareMng.CreateNew();
         commonHeroEquipMng = CommonHeroEquipMng.CreateNew();

@@ -28,7 +28,7 @@ public class HpWarning : MonoBehaviour
                 // gives 0.4 and it stays hidden.
                 float thisValue = Mathf.Clamp01(((float)curHp / (float)maxHp));
 
-                hp.SetActive(thisValue <= 0.3);
+                hp.SetActive(thisValue <= 0.3f);
             }
             else
             {

@@ -73,6 +73,16 @@ public class MainPlayer : PlayerBase
         get { return curFSMState; }
     }
 
+    public int MaxHp
+    {
+        get { return actorInfo.MaxHP; }
+    }
+
+    public int curHp
+    {
+        get { return actorInfo.CurHP; }
+    }
+
     protected override void Init()
     {
         base.Init();

@@ -1,8 +1,8 @@
 /*
  * The main player: entering the game (pt_usr_info_b102 builds MainPlayerInfo, pt_req_load_scene_b104
- * puts it into a scene), the server's value updates, the server's clock, which functions the task
- * line has opened and the red points of the function buttons. The managers of the player's own
- * data (bag, tasks, guild, expeditions) hang on it.
+ * puts it into a scene), the server's value updates and buffs (pt_update_buff_b110), the server's
+ * clock, which functions the task line has opened and the red points of the function buttons. The
+ * managers of the player's own data (bag, tasks, guild, expeditions) hang on it.
  */
 using System;
 using System.Collections.Generic;
@@ -72,6 +72,7 @@ public class MainPlayerMng
         MsgHander.Regist(0xB102, S2C_MainPlayerInfo);
         MsgHander.Regist(0xB104, S2C_LoadScene);
         MsgHander.Regist(0xB105, S2C_UpdateProperty);
+        MsgHander.Regist(0xB110, S2C_UpdateBuff);
     }
 
     protected void UnRegist()
@@ -79,6 +80,7 @@ public class MainPlayerMng
         MsgHander.UnRegist(0xB102, S2C_MainPlayerInfo);
         MsgHander.UnRegist(0xB104, S2C_LoadScene);
         MsgHander.UnRegist(0xB105, S2C_UpdateProperty);
+        MsgHander.UnRegist(0xB110, S2C_UpdateBuff);
         mainPlayerInfo = null;
         openFunList.Clear();
         redPointList.Clear();
@@ -250,6 +252,16 @@ public class MainPlayerMng
         {
             mainPlayerInfo.ChangeValue(pt.property_list[i]);
         }
+    }
+
+    /// <summary>
+    /// 主角身上的buff
+    /// </summary>
+    protected void S2C_UpdateBuff(Pt _pt)
+    {
+        pt_update_buff_b110 pt = _pt as pt_update_buff_b110;
+        if (pt == null || mainPlayerInfo == null) return;
+        mainPlayerInfo.UpdateBuff(pt.buff_list);
     }
     #endregion
 }

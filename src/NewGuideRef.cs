@@ -6,4 +6,6 @@ public class NewGuideRef
 	public int level;
 	public int widgetID;
 	public int islock;
+	public int direction;
+	public string text;
 }

@@ -27,7 +27,7 @@ public class ObtainObject : MonoBehaviour {
 
         obtainName.text = sourceInfo.sourceName;
         // The system name comes from the open-system config, looked up by the source's sysId.
-        OpenSysRef opsInfo = ConfigMng.Instance.GetSysOpenRefBySysID(sourceInfo.sysId);
+        SysOpenRef opsInfo = ConfigMng.Instance.GetSysOpenRefBySysID(sourceInfo.sysId);
         obtainSysName.text = opsInfo.sysName;
         obtainIcon.spriteName = sourceInfo.pic;
     }

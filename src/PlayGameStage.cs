@@ -1,7 +1,8 @@
 /*
  * The stage of a scene the main player plays in: the scene's id and kind, its logic map, its fly
  * points, the main player standing where the server put it, and the npcs, other players and pets
- * SceneMng holds, which it follows while it lasts; rewards got in it open the box window.
+ * SceneMng holds, which it follows while it lasts (SceneMng tells when it is loaded); rewards got
+ * in it open the box window.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -46,6 +47,10 @@ public class PlayGameStage : GameStage
         SceneMng.OnDelInterObj += RemoveObject;
         GameCenter.sceneMng.ClearScene();
         GameCenter.sceneMng.InitSceneNPCInstances(sceneID);
+        if (GameCenter.sceneMng.SceneStateChange != null)
+        {
+            GameCenter.sceneMng.SceneStateChange(true);
+        }
     }
 
     protected void OnDestroy()

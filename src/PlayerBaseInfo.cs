@@ -1,8 +1,8 @@
 /*
  * A player character as the game shows it (the account's characters at login, the main player,
  * other players): name, class, camp, levels and values from PlayerBaseData, the class's config row
- * (PlayerCharConfig) and the equipment the class wears by default. Value changes from the server
- * come through ChangeValue and are told by OnBaseUpdate / OnPropertyUpdate.
+ * (PlayerCharConfig), the equipment the class wears by default and the buffs on it. Value changes
+ * from the server come through ChangeValue and are told by OnBaseUpdate / OnPropertyUpdate.
  */
 using System;
 using System.Collections.Generic;
@@ -26,9 +26,9 @@ public class PlayerBaseInfo : ActorInfo
     /// </summary>
     protected Dictionary<EquipSlot, EquipmentInfo> defaultDictionary = new Dictionary<EquipSlot, EquipmentInfo>();
     /// <summary>
-    /// 身上的buff
+    /// 身上的buff（buff配置ID → BuffInfo）
     /// </summary>
-    protected List<int> buffList = new List<int>();
+    protected FDictionary buffList = new FDictionary();
 
     protected PlayerBaseInfo()
     {
@@ -95,6 +95,31 @@ public class PlayerBaseInfo : ActorInfo
     public virtual void CleanBuff()
     {
         buffList.Clear();
+    }
+
+    public FDictionary BuffList
+    {
+        get { return buffList; }
+    }
+
+    /// <summary>
+    /// 服务器发来身上现有的buff
+    /// </summary>
+    public void UpdateBuff(List<st.net.NetBase.buff_list> _list)
+    {
+        buffList.Clear();
+        for (int i = 0; i < _list.Count; i++)
+        {
+            buffList[(int)_list[i].buff_id] = new BuffInfo(_list[i]);
+        }
+    }
+
+    /// <summary>
+    /// 最大血量（属性HPLIMIT）
+    /// </summary>
+    public int MaxHP
+    {
+        get { return serverData.propertyValueDic.ContainsKey(ActorPropertyTag.HPLIMIT) ? serverData.propertyValueDic[ActorPropertyTag.HPLIMIT] : 0; }
     }
 
     public string Name

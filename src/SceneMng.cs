@@ -23,6 +23,10 @@ public class SceneMng
     /// 对象离开场景（类型，ID）
     /// </summary>
     public static Action<ObjectType, ulong> OnDelInterObj;
+    /// <summary>
+    /// 场景加载完（是否成功）
+    /// </summary>
+    public Action<bool> SceneStateChange;
 
     protected FDictionary npcInfoDictionary = new FDictionary();
     protected FDictionary opcInfoDictionary = new FDictionary();

@@ -4,4 +4,5 @@ public class SysOpenRef
 	public int openTask;
 	public int step;
 	public int sysId;
+	public string sysName;
 }
