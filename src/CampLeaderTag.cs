@@ -4,4 +4,5 @@
 public enum CampLeaderTag
 {
     NONE = 0,
+    CAMP_OFFICE_LEADER = 1,
 }

@@ -14,6 +14,12 @@ public class CampMng
     /// 收到国战时间
     /// </summary>
     public Action OnGetTimerEvent;
+    /// <summary>
+    /// 阵营召集冷却变化
+    /// </summary>
+    public Action OnRefreshCallTimeEvent;
+    protected int callCDtime;
+    protected float callCDAt;
 
     public static CampMng CreateNew()
     {
@@ -35,13 +41,16 @@ public class CampMng
     {
         MsgHander.Regist(0xB109, S2C_CampInfo);
         MsgHander.Regist(0xB10A, S2C_CountryWarTime);
+        MsgHander.Regist(0xB111, S2C_CallTime);
     }
 
     protected void UnRegist()
     {
         MsgHander.UnRegist(0xB109, S2C_CampInfo);
         MsgHander.UnRegist(0xB10A, S2C_CountryWarTime);
+        MsgHander.UnRegist(0xB111, S2C_CallTime);
         myCampInfo = null;
+        callCDtime = 0;
     }
 
     /// <summary>
@@ -68,6 +77,24 @@ public class CampMng
         get { return countryWarTime; }
     }
 
+    /// <summary>
+    /// 阵营召集还要冷却的秒数，0为可召集
+    /// </summary>
+    public int CallCDtime
+    {
+        get { return Math.Max(0, callCDtime - (int)(UnityEngine.Time.realtimeSinceStartup - callCDAt)); }
+    }
+
+    /// <summary>
+    /// 阵营官员召集全阵营
+    /// </summary>
+    public void C2S_CallEveryBody()
+    {
+        pt_action_d002 msg = new pt_action_d002();
+        msg.action = (int)MsgAcitonType.CallEveryBody;
+        NetMsgMng.SendMsg(msg);
+    }
+
     public void C2S_AskCountryWarTime()
     {
         pt_action_d002 msg = new pt_action_d002();
@@ -80,6 +107,18 @@ public class CampMng
         pt_camp_info_b109 pt = _pt as pt_camp_info_b109;
         if (pt == null) return;
         myCampInfo = new CampInfo(pt);
+    }
+
+    protected void S2C_CallTime(Pt _pt)
+    {
+        pt_camp_call_time_b111 pt = _pt as pt_camp_call_time_b111;
+        if (pt == null) return;
+        callCDtime = (int)pt.cd;
+        callCDAt = UnityEngine.Time.realtimeSinceStartup;
+        if (OnRefreshCallTimeEvent != null)
+        {
+            OnRefreshCallTimeEvent();
+        }
     }
 
     protected void S2C_CountryWarTime(Pt _pt)

@@ -44,6 +44,16 @@ public class ChangeLineMng
         return curLine;
     }
 
+    /// <summary>
+    /// 请求主角所在的线
+    /// </summary>
+    public void C2S_RequestLineDate()
+    {
+        pt_action_d002 msg = new pt_action_d002();
+        msg.action = (int)MsgAcitonType.AskLineInfo;
+        NetMsgMng.SendMsg(msg);
+    }
+
     protected void S2C_LineInfo(Pt _pt)
     {
         pt_line_info_b10e pt = _pt as pt_line_info_b10e;

@@ -15,6 +15,15 @@ public class CommonHeroEquipMng
     public List<int> HeroAwakeRedPoint = new List<int>();
     public List<int> EquipImpRedPoint = new List<int>();
     public List<int> GsImpRedPoint = new List<int>();
+    /// <summary>
+    /// 有新的口令红包
+    /// </summary>
+    public System.Action OnNewPasswordRedEvent;
+    /// <summary>
+    /// 口令红包状态变化
+    /// </summary>
+    public System.Action OnPasswordRedStateUpdate;
+    protected PasswordRedBagState passwordRedState = PasswordRedBagState.NoGet;
 
     public static CommonHeroEquipMng CreateNew()
     {
@@ -34,6 +43,7 @@ public class CommonHeroEquipMng
         MsgHander.Regist(0xD16A, S2C_GotHeroAwakeRewards);
         MsgHander.Regist(0xD16B, S2C_GotImproveRewards);
         MsgHander.Regist(0xD16C, S2C_GotRewardTaken);
+        MsgHander.Regist(0xD197, S2C_PasswordRedState);
     }
 
     protected void UnRegist()
@@ -41,6 +51,8 @@ public class CommonHeroEquipMng
         MsgHander.UnRegist(0xD16A, S2C_GotHeroAwakeRewards);
         MsgHander.UnRegist(0xD16B, S2C_GotImproveRewards);
         MsgHander.UnRegist(0xD16C, S2C_GotRewardTaken);
+        MsgHander.UnRegist(0xD197, S2C_PasswordRedState);
+        passwordRedState = PasswordRedBagState.NoGet;
         HeroAwakeRedPoint.Clear();
         EquipImpRedPoint.Clear();
         GsImpRedPoint.Clear();
@@ -94,6 +106,30 @@ public class CommonHeroEquipMng
     /// <summary>
     /// 领取成功（sort：1装备，2战力，其余英雄觉醒）
     /// </summary>
+    /// <summary>
+    /// 有可领的口令红包
+    /// </summary>
+    public bool HasNewPasswordRedBag
+    {
+        get { return passwordRedState == PasswordRedBagState.CanGot; }
+    }
+
+    protected void S2C_PasswordRedState(Pt _pt)
+    {
+        pt_password_red_state_d197 pt = _pt as pt_password_red_state_d197;
+        if (pt == null) return;
+        bool isNew = !HasNewPasswordRedBag && (PasswordRedBagState)pt.state == PasswordRedBagState.CanGot;
+        passwordRedState = (PasswordRedBagState)pt.state;
+        if (isNew && OnNewPasswordRedEvent != null)
+        {
+            OnNewPasswordRedEvent();
+        }
+        else if (!isNew && OnPasswordRedStateUpdate != null)
+        {
+            OnPasswordRedStateUpdate();
+        }
+    }
+
     protected void S2C_GotRewardTaken(Pt _pt)
     {
         pt_equip_and_entourage_succeed_d16c pt = _pt as pt_equip_and_entourage_succeed_d16c;

@@ -1011,6 +1011,34 @@ public partial class ConfigMng
 			});
 	}
 
+	public void InitAbyssBoxRefTable()
+	{
+		pendings ++;
+		abyssBoxRefTable.Clear();
+		abyssBoxRefSceneTable.Clear();
+		AssetMng.instance.LoadAsset<AbyssBoxRefTable>(AssetMng.GetPathWithoutExtension("Config/", AssetPathType.PersistentDataPath) + "abyssBox" + extension, 
+			(_table,_result)=>
+			{
+				pendings --;
+				if(_result == EResult.Success)
+				{
+					for (int i = 0; i < _table.infoList.Count; i++)
+					{
+						abyssBoxRefTable[_table.infoList[i].id] = _table.infoList[i];
+						abyssBoxRefSceneTable[_table.infoList[i].sceneId] = _table.infoList[i];
+					}
+				}
+			});
+	}
+
+	/// <summary>
+	/// 场景的深渊宝箱，没有为null
+	/// </summary>
+	public AbyssBoxRef GetAbyssBoxRefBySceneID(int _sceneID)
+	{
+		return abyssBoxRefSceneTable[_sceneID] as AbyssBoxRef;
+	}
+
 	//根据场景ID获取爬塔关卡
 	public BoxingClubRef GetBoxingClubSceneRef(int _sceneID)
 	{

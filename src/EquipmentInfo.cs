@@ -155,6 +155,34 @@ public class EquipmentInfo
     public int StarUpCost { get { return CurStarRef == null ? 0 : CurStarRef.cost; } }
 
     /// <summary>
+    /// 使用效果
+    /// </summary>
+    public EquipActionType ActionType { get { return refData == null ? EquipActionType.none : refData.action; } }
+
+    /// <summary>
+    /// 得到时可弹出更好物品提示
+    /// </summary>
+    public bool IsCanTip { get { return refData != null && refData.isTip; } }
+
+    /// <summary>
+    /// 限时物品（得到后要等一段时间才能用）
+    /// </summary>
+    public bool IsNeedCountTime { get { return serverData != null && serverData.countTime > 0; } }
+
+    /// <summary>
+    /// 限时物品还要等的秒数
+    /// </summary>
+    public int CountTime { get { return serverData == null ? 0 : Mathf.Max(0, (int)serverData.countTime - (int)Time.time); } }
+
+    /// <summary>
+    /// 比_other战力高
+    /// </summary>
+    public bool IsBetter(EquipmentInfo _other)
+    {
+        return _other == null || GS > _other.GS;
+    }
+
+    /// <summary>
     /// 战力：基础战力按星级和强化加成，再加上随机属性战力
     /// </summary>
     public int GS

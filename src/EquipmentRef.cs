@@ -16,5 +16,7 @@ public class EquipmentRef
 	public int quickBuy;
 	public int synthesisItem;
 	public OpenShow openShow;
+	public EquipActionType action;
+	public bool isTip;
 	public List<AttributePair> attributes = new List<AttributePair>();
 }

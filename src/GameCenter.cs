@@ -72,6 +72,7 @@ public class GameCenter : MonoBehaviour
         ConfigMng config = ConfigMng.Instance;
         config.InitActivereMinderRefTable();
         config.InitBoxingClubRefTable();
+        config.InitAbyssBoxRefTable();
         config.InitAdventureStoreRefTable();
         config.InitBattleFieldRefTable();
         config.InitBuyGoldRefTable();
@@ -480,6 +481,12 @@ public class GameCenter : MonoBehaviour
 
     public static TaskMng taskMng;
 
+    public static SkillMng skillMng;
+
+    public static MallMng mallMng;
+
+    public static AbyssBoxMng abyssBoxMng;
+
     public static DungeonMng dungeonMng;
 
     public static SettlementMng settlementMng;
@@ -507,6 +514,8 @@ public class GameCenter : MonoBehaviour
         trialFarmMng = TrialFarmMng.CreateNew();
         toppkMng = ToppkMng.CreateNew();
         battleFieldMng = BattleFieldMng.CreateNew();
+        mallMng = MallMng.CreateNew();
+        abyssBoxMng = AbyssBoxMng.CreateNew();
         abyssMng = AbyssMng.CreateNew();
         kingSquareMng = KingSquareMng.CreateNew();
         commonHeroEquipMng = CommonHeroEquipMng.CreateNew();
@@ -521,6 +530,8 @@ public class GameCenter : MonoBehaviour
         mainPlayerMng.inventoryMng = inventoryMng;
         taskMng = TaskMng.CreateNew(mainPlayerMng);
         mainPlayerMng.taskMng = taskMng;
+        taskMng.updateSingleTask += mainPlayerMng.UpdateNewFunByTask;
+        skillMng = SkillMng.CreateNew(mainPlayerMng);
     }
 
 
@@ -550,6 +561,10 @@ public class GameCenter : MonoBehaviour
 
     public static RelicMng relicMng;
 
+    public static SystemFindBackMng systemFindBackMng;
+
+    public static SystemSettingMng systemSettingMng;
+
     /// <summary>
     /// 创建活动相关的管理器（在物品管理器之后）；读主角信息的在主角信息建好时创建
     /// </summary>
@@ -559,6 +574,8 @@ public class GameCenter : MonoBehaviour
         relicMng = RelicMng.CreateNew();
         gmActivityMng = GMActivityMng.CreateNew();
         starReputationMng = StarReputationMng.CreateNew();
+        systemFindBackMng = SystemFindBackMng.CreateNew();
+        systemSettingMng = SystemSettingMng.CreateNew();
     }
 
     /// <summary>

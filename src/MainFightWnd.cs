@@ -593,7 +593,7 @@ public class MainFightWnd : GUIBase
 	
 	private void OnClickFriendHietory(GameObject _obj)
 	{
-		if(GameCenter.uIMng.GetGui<NewFriendMainWnd>() != null)
+		if(GameCenter.uIMng.GetGui<MyFriendsWnd>() != null)
 		{
 			GameCenter.uIMng.ReleaseGUI(GUIType.FRIEND);
 		}

@@ -15,13 +15,17 @@ public class MainPlayer : PlayerBase
     {
         NORMAL = 1,
         TASK_PATH_FIND = 2,
-        DART_ALONG = 3,
+        ALONGDARK = 3,
     }
 
     /// <summary>
     /// 选中的目标变了
     /// </summary>
     public Action OnTargetChange;
+    /// <summary>
+    /// 开始（true）或停止（false）护送镖车
+    /// </summary>
+    public Action<bool> DartAlongEvent;
     protected SmartActor curTarget;
     protected EventType curFSMState = EventType.NORMAL;
     protected State taskPathFind;
@@ -53,6 +57,14 @@ public class MainPlayer : PlayerBase
     {
         get { return base.actorInfo as MainPlayerInfo; }
         set { base.actorInfo = value; }
+    }
+
+    /// <summary>
+    /// 职业
+    /// </summary>
+    public int Prof
+    {
+        get { return actorInfo.Prof; }
     }
 
     public SmartActor CurTarget
@@ -110,9 +122,10 @@ public class MainPlayer : PlayerBase
         taskPathFind.onExit += ExitTaskPathFindState;
         taskPathFind.onAction += UpdateTaskPathFindState;
         dartAlong = new State("dartAlong", stateMachine);
-        dartAlong.onEnter += delegate(State _from, State _to, Event _event) { curFSMState = EventType.DART_ALONG; };
+        dartAlong.onEnter += delegate(State _from, State _to, Event _event) { curFSMState = EventType.ALONGDARK; if (DartAlongEvent != null) DartAlongEvent(true); };
+        dartAlong.onExit += delegate(State _from, State _to, Event _event) { if (DartAlongEvent != null) DartAlongEvent(false); };
         State[] states = new State[] { normal, taskPathFind, dartAlong };
-        EventType[] events = new EventType[] { EventType.NORMAL, EventType.TASK_PATH_FIND, EventType.DART_ALONG };
+        EventType[] events = new EventType[] { EventType.NORMAL, EventType.TASK_PATH_FIND, EventType.ALONGDARK };
         for (int i = 0; i < states.Length; i++)
         {
             for (int j = 0; j < states.Length; j++)
@@ -221,7 +234,7 @@ public class MainPlayer : PlayerBase
     /// </summary>
     public void DarkALong()
     {
-        stateMachine.Send((int)EventType.DART_ALONG);
+        stateMachine.Send((int)EventType.ALONGDARK);
     }
 
     /// <summary>

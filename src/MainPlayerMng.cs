@@ -50,6 +50,18 @@ public class MainPlayerMng
     /// 正在播放新功能开启
     /// </summary>
     public bool IsInSysFunOpen;
+    /// <summary>
+    /// 播放新功能开启（SysOpenRef的ID）
+    /// </summary>
+    public Action<int> DoOpenFun;
+    /// <summary>
+    /// 正在播放开启的功能，0为没有
+    /// </summary>
+    protected int sysFunOpenID;
+    /// <summary>
+    /// 等待播放开启的功能
+    /// </summary>
+    protected List<int> sysFunQueue = new List<int>();
 
     public static MainPlayerMng CreateNew()
     {
@@ -84,6 +96,9 @@ public class MainPlayerMng
         mainPlayerInfo = null;
         openFunList.Clear();
         redPointList.Clear();
+        sysFunQueue.Clear();
+        sysFunOpenID = 0;
+        IsInSysFunOpen = false;
     }
 
     public MainPlayerInfo MainPlayerInfo
@@ -115,6 +130,14 @@ public class MainPlayerMng
         get { return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(CurTime).ToLocalTime(); }
     }
 
+    /// <summary>
+    /// 服务器当前时间（时:分）
+    /// </summary>
+    public string TimeNow
+    {
+        get { return TimeDate.ToString("HH:mm"); }
+    }
+
     #region 功能开启
     /// <summary>
     /// 功能_type的第_index个开启项是否已开启；没有开启条件的功能一直开启
@@ -138,17 +161,68 @@ public class MainPlayerMng
     /// </summary>
     public void UpdateNewFun()
     {
+        UpdateNewFun(false);
+    }
+
+    /// <summary>
+    /// 主线任务更新：新开启的功能还要逐个播放开启
+    /// </summary>
+    public void UpdateNewFunByTask(TaskInfo _info)
+    {
+        if (_info.TaskType == TaskType.Main)
+        {
+            UpdateNewFun(true);
+        }
+    }
+
+    protected void UpdateNewFun(bool _play)
+    {
         List<SysOpenRef> list = ConfigMng.Instance.SysOpenList();
         for (int i = 0; i < list.Count; i++)
         {
             if (!openFunList.Contains(list[i].id) && taskMng.IsTaskState(list[i].openTask, list[i].step))
             {
                 openFunList.Add(list[i].id);
+                if (_play)
+                {
+                    sysFunQueue.Add(list[i].id);
+                }
                 if (UpdateOpenFun != null)
                 {
                     UpdateOpenFun(list[i].id);
                 }
             }
+        }
+        PlayNextSysFun();
+    }
+
+    /// <summary>
+    /// 正在播放开启的功能，0为没有
+    /// </summary>
+    public int SysFunOpenID
+    {
+        get { return sysFunOpenID; }
+    }
+
+    /// <summary>
+    /// 当前功能开启播放完，播放下一个
+    /// </summary>
+    public void FinishCurSysID()
+    {
+        sysFunOpenID = 0;
+        IsInSysFunOpen = false;
+        PlayNextSysFun();
+    }
+
+    protected void PlayNextSysFun()
+    {
+        if (sysFunOpenID != 0 || sysFunQueue.Count == 0) return;
+        sysFunOpenID = sysFunQueue[0];
+        sysFunQueue.RemoveAt(0);
+        IsInSysFunOpen = true;
+        if (DoOpenFun != null)
+        {
+            DoOpenFun(sysFunOpenID);
         }
     }
     #endregion

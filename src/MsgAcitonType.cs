@@ -22,6 +22,8 @@ public enum MsgAcitonType
     GetDart=1723,
     AskOPCPreview=1724,
     PetPickUp=1725,
+    AskLineInfo=1726,
+    CallEveryBody=1727,
 
     //宠物
     AskPetList=11,

@@ -1,8 +1,8 @@
 /*
  * The stage of a scene the main player plays in: the scene's id and kind, its logic map, its fly
  * points, the main player standing where the server put it, and the npcs, other players and pets
- * SceneMng holds, which it follows while it lasts (SceneMng tells when it is loaded); rewards got
- * in it open the box window.
+ * SceneMng holds, which it follows while it lasts; once it is the current stage it opens the main
+ * screen and SceneMng tells it is loaded; rewards got in it open the box window.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -47,6 +47,17 @@ public class PlayGameStage : GameStage
         SceneMng.OnDelInterObj += RemoveObject;
         GameCenter.sceneMng.ClearScene();
         GameCenter.sceneMng.InitSceneNPCInstances(sceneID);
+    }
+
+    /// <summary>
+    /// 场景载入完（已是当前阶段）：打开主界面，再通知场景载入成功
+    /// </summary>
+    protected void Start()
+    {
+        GameCenter.uIMng.SwitchToUI(GUIType.MAINFIGHT, GUIType.NONE);
+        GameCenter.uIMng.SwitchToUI(GUIType.SKILLRELEASE, GUIType.NONE);
+        GameCenter.uIMng.SwitchToUI(GUIType.TASK, GUIType.NONE);
+        GameCenter.uIMng.SwitchToUI(GUIType.LITTLEMAP, GUIType.NONE);
         if (GameCenter.sceneMng.SceneStateChange != null)
         {
             GameCenter.sceneMng.SceneStateChange(true);

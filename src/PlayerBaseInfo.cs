@@ -122,6 +122,14 @@ public class PlayerBaseInfo : ActorInfo
         get { return serverData.propertyValueDic.ContainsKey(ActorPropertyTag.HPLIMIT) ? serverData.propertyValueDic[ActorPropertyTag.HPLIMIT] : 0; }
     }
 
+    /// <summary>
+    /// 担任的阵营官职
+    /// </summary>
+    public CampLeaderTag CampLeaderID
+    {
+        get { return serverData.campLeaderID; }
+    }
+
     public string Name
     {
         get { return serverData.name; }

@@ -5,4 +5,10 @@ public class SysOpenRef
 	public int step;
 	public int sysId;
 	public string sysName;
+	public int position;
+	public int guildId;
+	public string icon;
+	public string des;
+	public string text;
+	public int openLvl;
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 public class TaskStepRef
 {
 	public TaskType sort;
+	public string name;
 	public TaskNpc takeFromNpc = new TaskNpc();
 	public int task;
 	public int step;

@@ -1,13 +1,35 @@
 /*
- * The tooltips (item and equipment details) shown over the windows. None of the tooltips of the
- * wider game is in this slice, so none is ever open to close.
+ * The item tooltip: one at a time, from the view Item/ItemTooltip under the UI root, with the
+ * item's name in its quality's colour, its level needed and its count; a click on it or
+ * CloseAllTooltip closes it.
  */
+using UnityEngine;
+
 public static class ToolTipMng
 {
-    /// <summary>
-    /// 关闭所有的提示框
-    /// </summary>
+    static GameObject curTooltip;
+
+    public static void ShowEquipmentTooltip(EquipmentInfo _info)
+    {
+        CloseAllTooltip();
+        curTooltip = Object.Instantiate(exResources.GetResource(ResourceType.GUI, "Item/ItemTooltip")) as GameObject;
+        curTooltip.transform.parent = GameCenter.uIMng.uIRoot.transform;
+        curTooltip.transform.localPosition = new Vector3(0, 0, -(int)GUIZLayer.TIP / 100f);
+        curTooltip.transform.localScale = Vector3.one;
+        curTooltip.name = "ItemTooltip";
+        curTooltip.SetActive(true);
+        curTooltip.transform.Find("name").GetComponent<UILabel>().text = _info.ItemStrColor + _info.ItemName;
+        curTooltip.transform.Find("level").GetComponent<UILabel>().text = _info.UseReqLevel.ToString();
+        curTooltip.transform.Find("count").GetComponent<UILabel>().text = _info.StackCurCount.ToString();
+        UIEventListener.Get(curTooltip).onClick = delegate(GameObject _obj) { CloseAllTooltip(); };
+    }
+
     public static void CloseAllTooltip()
     {
+        if (curTooltip != null)
+        {
+            Object.Destroy(curTooltip);
+            curTooltip = null;
+        }
     }
 }

@@ -10,6 +10,16 @@ public class UITimer : MonoBehaviour
     public delegate void VoidDelegate(GameObject go);
 
     /// <summary>
+    /// 显示方式：Electron为时:分:秒
+    /// </summary>
+    public enum TimeShowMode
+    {
+        Electron,
+    }
+
+    public TimeShowMode timeShowMode = TimeShowMode.Electron;
+
+    /// <summary>
     /// 倒计时结束
     /// </summary>
     public VoidDelegate onTimeOut;
@@ -33,6 +43,14 @@ public class UITimer : MonoBehaviour
     public void StartIntervalTimer(int _seconds)
     {
         StartTimer(_seconds + (int)Time.realtimeSinceStartup);
+    }
+
+    /// <summary>
+    /// 倒计时的结束时间（Time.realtimeSinceStartup）
+    /// </summary>
+    public int GetTargetTime()
+    {
+        return (int)endTime;
     }
 
     void Update()

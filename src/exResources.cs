@@ -1,6 +1,6 @@
 /*
- * Loads the game's resources by kind: a GUI prefab of path P lies at GUI/P, a texture at TEXTURE/P,
- * a pet's model at MONSTER/P.
+ * Loads the game's resources by kind: a GUI prefab of path P lies at GUI/P, a texture at TEXTURE/P
+ * (loaded as a texture), a pet's model at MONSTER/P.
  */
 using UnityEngine;
 
@@ -8,7 +8,8 @@ public class exResources
 {
     public static Object GetResource(ResourceType _type, string _path)
     {
-        return Resources.Load(_type.ToString() + "/" + _path);
+        // 贴图按贴图读（没有的是空白贴图）
+        return Resources.Load(_type.ToString() + "/" + _path, _type == ResourceType.TEXTURE ? typeof(Texture2D) : typeof(Object));
     }
 
     /// <summary>

@@ -1,0 +1,5 @@
+public class AbyssBoxRef
+{
+	public int id;
+	public int sceneId;
+}

@@ -1,0 +1,6 @@
+/*
+ * The game's grid: an NGUI grid whose cells ItemUI.CreatNew places by their index.
+ */
+public class UIExGrid : UIGrid
+{
+}
