@@ -1,6 +1,7 @@
 /*
  * Base of every window that UIMng opens: opening activates it, takes the sub window it was asked
- * for, binds events, then lets the window fill itself; closing unbinds and deactivates it.
+ * for, binds events, then lets the window fill itself and opens that sub window where the window
+ * did not; closing unbinds and deactivates it.
  */
 using UnityEngine;
 
@@ -51,7 +52,22 @@ public class GUIBase : MonoBehaviour
         HandEvent(true);
         OnOpen();
         InitSubWndState();
+        // 窗口自己没有打开要打开的子界面时打开它
+        if (curSubGUIType != SubGUIType.NONE && !IsSubWndOpen(curSubGUIType))
+        {
+            curSubGUIType = SwitchToSubWnd(curSubGUIType);
+        }
         return this;
+    }
+
+    protected bool IsSubWndOpen(SubGUIType _type)
+    {
+        SubWnd[] subs = GetComponentsInChildren<SubWnd>(true);
+        for (int i = 0; i < subs.Length; i++)
+        {
+            if (subs[i].type == _type && subs[i].gameObject.activeSelf) return true;
+        }
+        return false;
     }
 
     public GUIBase CloseUI()

@@ -1,7 +1,7 @@
 /*
  * Client messages: the text of a message id comes from ErrorCodeConfig ("{0}", "{1}"... replaced by
- * the words given); each message, with its button callbacks, joins messageList, the list the
- * message window shows, and is written to the log. The server's error notices
+ * the words given); each message, with its button callbacks, joins messageList, is written to the
+ * log and opens the message window, which shows the latest. The server's error notices
  * (pt_error_info_d001) show the message of their error code.
  */
 using System;
@@ -118,10 +118,19 @@ public class MessageMng
         AddClientMsg(12, _info.ItemName);
     }
 
+    /// <summary>
+    /// 物品不足之类的消息：代入物品_itemID的名字
+    /// </summary>
+    public void AddClientMsg(int _id, int _itemID, bool _isTip)
+    {
+        AddClientMsg(_id, new EquipmentInfo(_itemID, EquipmentBelongTo.PREVIEW).ItemName);
+    }
+
     protected void Show(MessageST _mess)
     {
         messageList.Add(_mess);
         Debug.Log(_mess.text);
+        GameCenter.uIMng.GenGUI(GUIType.MESSAGE, true);
     }
 
     protected void S2C_ErrorInfo(Pt _info)

@@ -76,12 +76,14 @@ public class UIToggle : MonoBehaviour
     public int group;
     public bool optionCanBeNone;
     public List<EventDelegate> onChange = new List<EventDelegate>();
+    // Set in the view: the toggle turns on as it starts, raising onChange.
+    public bool startsActive;
     bool mIsActive, mStarted, mAwake;
 
     void Awake() { mAwake = true; }
     void OnEnable() { list.Add(this); }
     void OnDisable() { list.Remove(this); }
-    void Start() { mStarted = true; }
+    void Start() { mStarted = true; if (startsActive && !mIsActive) Set(true); }
 
     // As in NGUI, a started toggle of a group cannot be switched off directly unless
     // optionCanBeNone: another one of its group has to be switched on.

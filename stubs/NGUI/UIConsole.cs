@@ -6,7 +6,10 @@
  *   click <path>         touches the object at that path (names from a scene root, '/' between):
  *                        OnPress(true), OnPress(false), OnClick, as touch input sends them
  *   type <path> <text>   sets the input's value and submits it
+ *   open <GUIType> [<SubGUIType>]   opens a window as a button of a window not in this slice would
+ *                        (GameCenter.uIMng.SwitchToUI)
  *   quit                 Execute returns false
+ * In a path, name#n is the n-th active child of that name (1 the first), for same-named clones.
  */
 using System.IO;
 using UnityEngine;
@@ -25,7 +28,8 @@ public static class UIConsole
             foreach (GameObject go in SceneManager.GetActiveScene().GetRootGameObjects()) Show(go.transform, 0, output);
         else if (cmd == "click") Click(rest, output);
         else if (cmd == "type") Type(rest, output);
-        else if (cmd != "") output.WriteLine("commands: show | click <path> | type <path> <text> | quit");
+        else if (cmd == "open") Open(rest, output);
+        else if (cmd != "") output.WriteLine("commands: show | click <path> | type <path> <text> | open <GUIType> [<SubGUIType>] | quit");
         return true;
     }
 
@@ -61,14 +65,31 @@ public static class UIConsole
 
     static Transform Find(Transform t, string[] names, int i)
     {
-        if (!t.gameObject.activeSelf || t.name != names[i]) return null;
+        if (!t.gameObject.activeSelf || t.name != names[i].Split('#')[0]) return null;
         if (i == names.Length - 1) return t;
+        string[] next = names[i + 1].Split('#');
+        int n = next.Length > 1 ? int.Parse(next[1]) : 0;
         for (int c = 0; c < t.childCount; c++)
         {
-            Transform found = Find(t.GetChild(c), names, i + 1);
-            if (found != null) return found;
+            Transform child = t.GetChild(c);
+            if (n > 0 && (!child.gameObject.activeSelf || child.name != next[0] || --n > 0)) continue;
+            Transform found = Find(child, names, i + 1);
+            if (found != null || next.Length > 1) return found;
         }
         return null;
+    }
+
+    static void Open(string rest, TextWriter output)
+    {
+        string[] types = rest.Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
+        GUIType type;
+        SubGUIType sub = SubGUIType.NONE;
+        if (types.Length == 0 || !System.Enum.TryParse(types[0], out type) || (types.Length > 1 && !System.Enum.TryParse(types[1], out sub)))
+        {
+            output.WriteLine("no window type " + rest);
+            return;
+        }
+        GameCenter.uIMng.SwitchToUI(type, sub);
     }
 
     static void Click(string path, TextWriter output)
