@@ -9,9 +9,19 @@ using Xunit;
 /// <summary>Starts the program as the host does and drives it between frames.</summary>
 public static class Game
 {
+    /// <summary>Ends the previous game: its windows close as the game closes them, so their handlers
+    /// leave the managers, then the scene is emptied.</summary>
+    public static void Reset()
+    {
+        if (GameCenter.uIMng != null)
+            foreach (GUIBase wnd in GameCenter.uIMng.GetComponentsInChildren<GUIBase>())
+                if (wnd.gameObject.activeSelf) wnd.CloseUI();
+        EngineLoop.Reset();
+    }
+
     public static void Start()
     {
-        EngineLoop.Reset();
+        Reset();
         Program.Boot();
         Frames(2);
     }

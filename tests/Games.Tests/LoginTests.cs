@@ -75,12 +75,15 @@ public class LoginTests : IDisposable
         pages[1].SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
         Game.Until(() => Got("web /rpc/handle?Act=ServerList&GameID=14&Page=1"));
 
-        ServerChoiceItem first = wnd.serverFather.GetComponentsInChildren<ServerChoiceItem>()[0];
-        Assert.Equal("First", first.nameLab.text);
-        first.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+        Assert.Equal("First", wnd.serverFather.GetComponentsInChildren<ServerChoiceItem>()[0].nameLab.text);
+        Game.Do("click UIRoot/LoginWnd/choice/servers/ServerChoiceItem(Clone)#1");
         Assert.Equal("[b]First", Text("LoginWnd/platform/choiceBtn/server"));
         Assert.Equal("[b](Idle)", Text("LoginWnd/platform/choiceBtn/status"));
         Assert.Null(UIConsole.Find("UIRoot/LoginWnd/choice"));
+        Game.Do("click UIRoot/LoginWnd/platform/choiceBtn");
+        Game.Until(() => UIConsole.Find("UIRoot/LoginWnd/choice/servers/ServerChoiceItem(Clone)#2") != null);
+        Game.Do("click UIRoot/LoginWnd/choice/servers/ServerChoiceItem(Clone)#2");
+        Assert.Equal("[b]Second", Text("LoginWnd/platform/choiceBtn/server"));
     }
 
     [Fact]

@@ -165,7 +165,7 @@ public class SocialTests : IDisposable
     [Fact]
     public void TimerShowsTheTimeLeftAndTimesOutOnce()
     {
-        EngineLoop.Reset();
+        Game.Reset();
         GameObject go = new GameObject("timer");
         UILabel label = go.AddComponent<UILabel>();
         UITimer timer = go.AddComponent<UITimer>();

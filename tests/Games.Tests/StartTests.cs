@@ -8,7 +8,7 @@ public class StartTests
     [Fact]
     public void HostBootsLoadsTablesShowsTreeAndQuits()
     {
-        EngineLoop.Reset();
+        Game.Reset();
         BlockingCollection<string> lines = new BlockingCollection<string>();
         lines.Add("show");
         lines.Add("quit");

@@ -13,7 +13,7 @@ public class WidgetTests
     [Fact]
     public void NumberTweensCountToTheirEndAndFinishOnce()
     {
-        EngineLoop.Reset();
+        Game.Reset();
         UILabel num = Make("num", null).AddComponent<UILabel>();
         num.text = "10";
         int finished = 0;
@@ -36,7 +36,7 @@ public class WidgetTests
     [Fact]
     public void FillTweenDrivesFillAmountOrScaleAndHidesAnEmptyBar()
     {
-        EngineLoop.Reset();
+        Game.Reset();
         UISprite filled = Make("filled", null).AddComponent<UISprite>();
         filled.type = UIBasicSprite.Type.Filled;
         TweenFill.Begin(filled.gameObject, 1f, 1f, 0.25f);
@@ -59,7 +59,7 @@ public class WidgetTests
     [Fact]
     public void SetGrayGreysTheParentAndChildrenAndRestoresThem()
     {
-        EngineLoop.Reset();
+        Game.Reset();
         GameObject father = Make("father", null);
         UISpriteEx fatherSprite = father.AddComponent<UISpriteEx>();
         UISpriteEx child = Make("child", father.transform).AddComponent<UISpriteEx>();
@@ -77,7 +77,7 @@ public class WidgetTests
     [Fact]
     public void LongPressFiresAtOnceThenAfterItsHoldTimeUntilStopped()
     {
-        EngineLoop.Reset();
+        Game.Reset();
         ButtonLongPress press = Make("press", null).AddComponent<ButtonLongPress>();
         int fired = 0;
         press.OnPressEvent = () => fired++;
@@ -97,7 +97,7 @@ public class WidgetTests
     [Fact]
     public void DragButtonsMoveTheScrollViewByAStepEachClick()
     {
-        EngineLoop.Reset();
+        Game.Reset();
         GameObject root = Make("root", null);
         UIScrollView scroll = Make("scroll", root.transform).AddComponent<UIScrollView>();
         UIButton left = Make("left", root.transform).AddComponent<UIButton>();
@@ -122,7 +122,7 @@ public class WidgetTests
     [Fact]
     public void CheckGapKeepsItsGapBesideTheTargetAndReturnsWhenItGoes()
     {
-        EngineLoop.Reset();
+        Game.Reset();
         GameObject parent = Make("panel", null);
         UIWidget target = Make("target", parent.transform).AddComponent<UIWidget>();
         target.pivot = UIWidget.Pivot.TopLeft;

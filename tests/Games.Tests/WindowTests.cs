@@ -7,14 +7,14 @@ public class WindowTests
     public void QuitBoxCancelReleasesItAndQuitEndsTheProgram()
     {
         Game.Start();
-        GameCenter.uIMng.SwitchToUI(GUIType.QUITWND);
+        Game.Do("open QUITWND");
         Assert.Contains("QuitBox", Game.Do("show"));
 
         Game.Do("click UIRoot/QuitBox/cancel");
         Assert.Null(GameCenter.uIMng.GetGui<QuitBox>());
         Assert.False(EngineLoop.QuitRequested);
 
-        GameCenter.uIMng.SwitchToUI(GUIType.QUITWND);
+        Game.Do("open QUITWND");
         Game.Do("click UIRoot/QuitBox/quit");
         Assert.True(EngineLoop.QuitRequested);
     }
@@ -49,10 +49,14 @@ public class WindowSwitchTests
         Assert.False(recycle.transform.Find("recycle").gameObject.activeSelf);
         Assert.False(recycle.recycleTog.value);
 
-        GameCenter.uIMng.SwitchToUI(GUIType.INFORMATION);
+        Game.Do("open INFORMATION");
         Assert.NotNull(GameCenter.uIMng.GetGui<StateWnd>());
         Assert.Null(GameCenter.uIMng.GetGui<RecycleWnd>());
         Assert.NotNull(GameCenter.uIMng.GetGui<QuitBox>());
         Assert.Equal(GUIType.INFORMATION, GameCenter.uIMng.CurOpenType);
+
+        // a window opened with a sub-window that it only marks on its tab opens that sub-window
+        Game.Do("open RECYCLE SYNTHESIS");
+        Assert.True(UIConsole.Find("UIRoot/Recycle_pane/synthesis") != null && UIConsole.Find("UIRoot/Recycle_pane/recycle") == null);
     }
 }
