@@ -4,4 +4,5 @@
 public enum ActionTypeAfterReach
 {
     NONE = 0,
+    WildeTreature = 1,  //到达寻宝点后挖宝
 }

@@ -1,4 +1,5 @@
 public class ArcheologyEnemyRef
 {
 	public int id;
+	public string name;
 }

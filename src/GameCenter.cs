@@ -561,6 +561,8 @@ public class GameCenter : MonoBehaviour
 
     public static RelicMng relicMng;
 
+    public static SearchTreasureMng searchTreasureMng;
+
     public static SystemFindBackMng systemFindBackMng;
 
     public static SystemSettingMng systemSettingMng;
@@ -593,5 +595,6 @@ public class GameCenter : MonoBehaviour
         mainPlayerMng.heroExpeditionMng = heroExpeditionMng;
         newbieGuideMng = NewbieGuideMng.CreateNew(mainPlayerMng);
         treasureBookMng = TreasureBookMng.CreateNew(mainPlayerMng);
+        searchTreasureMng = SearchTreasureMng.CreateNew(mainPlayerMng);
     }
 }

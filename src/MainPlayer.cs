@@ -1,7 +1,7 @@
 /*
  * The player's own character in the scene. Its state machine has three states: normal, tracing a
- * route (the steps PathFindUtility queued: it walks to each step's object or position in turn, and
- * at a fly point asks to fly on) and escorting a cart. Tracing a task or an npc builds the route
+ * route (the steps PathFindUtility queued: it walks to each step's object or position in turn, at
+ * a fly point asks to fly on, and at a treasure point opens the dig) and escorting a cart. Tracing a task or an npc builds the route
  * and starts tracing; stopping goes back to normal.
  */
 using System;
@@ -157,6 +157,10 @@ public class MainPlayer : PlayerBase
     protected void UpdateTaskPathFindState(State _curState)
     {
         if (moveFSM.isMoving) return;
+        if (curPath != null && curPath.actionTypeAfterReach == ActionTypeAfterReach.WildeTreature)
+        {
+            GameCenter.uIMng.SwitchToUI(GUIType.DURINGDIGTREATURE);
+        }
         if (curPath != null && curPath.target is FlyPoint)
         {
             GameCenter.flyShoesMng.C2S_AskFlyToScene((curPath.target as FlyPoint).refData.targetScene);
@@ -190,7 +194,7 @@ public class MainPlayer : PlayerBase
             return false;
         }
         traceTask = _info;
-        StartTrace();
+        GoTrace();
         return true;
     }
 
@@ -201,11 +205,14 @@ public class MainPlayer : PlayerBase
     {
         if (PathFindUtility.TraceToNpc(_npcID))
         {
-            StartTrace();
+            GoTrace();
         }
     }
 
-    protected void StartTrace()
+    /// <summary>
+    /// 沿已排好的路线寻路
+    /// </summary>
+    public void GoTrace()
     {
         if (curFSMState == EventType.TASK_PATH_FIND)
         {
@@ -215,6 +222,17 @@ public class MainPlayer : PlayerBase
         else
         {
             stateMachine.Send((int)EventType.TASK_PATH_FIND);
+        }
+    }
+
+    /// <summary>
+    /// 寻路去寻宝点，到达后做_type的事
+    /// </summary>
+    public void TraceToArchaeologyPos(int _sceneID, Vector3 _pos, ActionTypeAfterReach _type)
+    {
+        if (PathFindUtility.BuildCurFocusTaskPath(_sceneID, _pos, _type))
+        {
+            GoTrace();
         }
     }
 
