@@ -1,6 +1,6 @@
 /*
- * Holds the cameras the game reads: the UI camera under the UI root; and the current scene's
- * logic map.
+ * Holds the cameras the game reads: the UI camera under the UI root; the current scene's logic
+ * map; and what the scene camera frames (the main player, or an npc in talk with its offset).
  */
 using UnityEngine;
 
@@ -11,11 +11,34 @@ public class CameraMng
     /// 当前场景的逻辑图（小地图的底图）
     /// </summary>
     public Texture2D curLogicMapTex2D;
+    /// <summary>
+    /// 场景相机对准的对象，及对NPC时的偏移（x, y, 距离）
+    /// </summary>
+    public Transform focusTarget;
+    public Vector3 focusOffset;
 
     public static CameraMng CreateNew(Camera _uiCamera)
     {
         CameraMng mng = new CameraMng();
         mng.uiCamera = _uiCamera;
         return mng;
+    }
+
+    /// <summary>
+    /// 相机在_time秒内转向NPC
+    /// </summary>
+    public void FocusOn(NPC _npc, float _x, float _y, float _distance, float _time)
+    {
+        focusTarget = _npc.transform;
+        focusOffset = new Vector3(_x, _y, _distance);
+    }
+
+    /// <summary>
+    /// 相机在_time秒内回到主角
+    /// </summary>
+    public void FocusOn(MainPlayer _player, float _time)
+    {
+        focusTarget = _player == null ? null : _player.transform;
+        focusOffset = Vector3.zero;
     }
 }

@@ -1,6 +1,7 @@
 /*
- * The camps: the main player's camp info (pt_camp_info_b109) and the country war's state and time
- * left (asked for, answered by pt_country_war_time_b10a, told by OnGetTimerEvent).
+ * The camps: the main player's camp info (pt_camp_info_b109, told by OnGetCountryEvent) and the
+ * country war's state and time left (asked for, answered by pt_country_war_time_b10a, told by
+ * OnGetTimerEvent).
  */
 using System;
 using st.net.NetBase;
@@ -14,6 +15,10 @@ public class CampMng
     /// 收到国战时间
     /// </summary>
     public Action OnGetTimerEvent;
+    /// <summary>
+    /// 收到我的阵营信息（守方阵营、国战状态）
+    /// </summary>
+    public Action OnGetCountryEvent;
     /// <summary>
     /// 阵营召集冷却变化
     /// </summary>
@@ -107,6 +112,10 @@ public class CampMng
         pt_camp_info_b109 pt = _pt as pt_camp_info_b109;
         if (pt == null) return;
         myCampInfo = new CampInfo(pt);
+        if (OnGetCountryEvent != null)
+        {
+            OnGetCountryEvent();
+        }
     }
 
     protected void S2C_CallTime(Pt _pt)

@@ -503,6 +503,10 @@ public class GameCenter : MonoBehaviour
 
     public static CommonHeroEquipMng commonHeroEquipMng;
 
+    public static ChapterMng chapterMng;
+
+    public static WildBossMng wildBossMng;
+
     /// <summary>
     /// 创建物品、任务、副本相关的管理器（Awake中调用，在主角管理器之后）；背包和任务管理器读主角信息，
     /// 在主角信息建好时创建
@@ -522,7 +526,7 @@ public class GameCenter : MonoBehaviour
     }
 
     /// <summary>
-    /// 主角信息建好（进入游戏）时创建或重建背包和任务管理器
+    /// 主角信息建好（进入游戏）时创建或重建背包和任务管理器，及章节和野外BOSS管理器
     /// </summary>
     static void CreatePlayerItemMngs()
     {
@@ -532,6 +536,8 @@ public class GameCenter : MonoBehaviour
         mainPlayerMng.taskMng = taskMng;
         taskMng.updateSingleTask += mainPlayerMng.UpdateNewFunByTask;
         skillMng = SkillMng.CreateNew(mainPlayerMng);
+        chapterMng = ChapterMng.CreateNew();
+        wildBossMng = WildBossMng.CreateNew();
     }
 
 

@@ -7,7 +7,7 @@ public static class InventoryUtility
     public static GUIType NextWndType = GUIType.NONE;
     public static SubGUIType NextSubWndType = SubGUIType.NONE;
 
-    public static void SetNextWndType(GUIType _type, SubGUIType _subType)
+    public static void SetNextWndType(GUIType _type = GUIType.NONE, SubGUIType _subType = SubGUIType.NONE)
     {
         NextWndType = _type;
         NextSubWndType = _subType;

@@ -1,8 +1,9 @@
 /*
  * The player's own character in the scene. Its state machine has three states: normal, tracing a
  * route (the steps PathFindUtility queued: it walks to each step's object or position in turn, at
- * a fly point asks to fly on, and at a treasure point opens the dig) and escorting a cart. Tracing a task or an npc builds the route
- * and starts tracing; stopping goes back to normal.
+ * a fly point asks to fly on, and at a treasure point opens the dig) and escorting a cart. Tracing
+ * a task, an npc or a field boss builds the route and starts tracing; stopping goes back to normal.
+ * A route that ends at an npc makes it the target and opens the talk with it.
  */
 using System;
 using UnityEngine;
@@ -26,6 +27,10 @@ public class MainPlayer : PlayerBase
     /// 开始（true）或停止（false）护送镖车
     /// </summary>
     public Action<bool> DartAlongEvent;
+    /// <summary>
+    /// 开始移动（true）
+    /// </summary>
+    public Action<bool> OnMoveStart;
     protected SmartActor curTarget;
     protected EventType curFSMState = EventType.NORMAL;
     protected State taskPathFind;
@@ -65,6 +70,11 @@ public class MainPlayer : PlayerBase
     public int Prof
     {
         get { return actorInfo.Prof; }
+    }
+
+    public int Level
+    {
+        get { return actorInfo.Level; }
     }
 
     public SmartActor CurTarget
@@ -167,11 +177,22 @@ public class MainPlayer : PlayerBase
             GoNormal();
             return;
         }
+        if (curPath != null && curPath.target is NPC && PathFindUtility.RestPathCount == 0)
+        {
+            NPC npc = curPath.target as NPC;
+            GoNormal();
+            TalkTo(npc);
+            return;
+        }
         curPath = PathFindUtility.PopTaskPath();
         if (curPath == null || !curPath.TryGenTarget())
         {
             GoNormal();
             return;
+        }
+        if (OnMoveStart != null)
+        {
+            OnMoveStart(true);
         }
         moveFSM.MoveTo(curPath.target != null ? curPath.target.transform.position : curPath.targetPos);
     }
@@ -207,6 +228,28 @@ public class MainPlayer : PlayerBase
         {
             GoTrace();
         }
+    }
+
+    /// <summary>
+    /// 寻路去打野外BOSS
+    /// </summary>
+    public void GoTraceWildBoss(int _bossID)
+    {
+        PathFindUtility.TraceWildBoss(_bossID);
+        if (PathFindUtility.RestPathCount > 0)
+        {
+            GoTrace();
+        }
+    }
+
+    /// <summary>
+    /// 走到了NPC跟前：选中它，打开与它的对话
+    /// </summary>
+    protected void TalkTo(NPC _npc)
+    {
+        CurTarget = _npc;
+        GameCenter.taskMng.SetNPCDialogActive(false);
+        GameCenter.uIMng.SwitchToUI(GUIType.NPCDIALOGUE);
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 public class MonsterRef
 {
 	public int id;
+	public string res = string.Empty;
 }

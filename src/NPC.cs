@@ -1,5 +1,6 @@
 /*
- * An npc standing in the scene, built from its NPCInfo; its id is the info's instance id.
+ * An npc standing in the scene, built from its NPCInfo; its id is the info's instance id. How the
+ * camera frames it in talk comes from the row of its kind.
  */
 using UnityEngine;
 
@@ -18,5 +19,25 @@ public class NPC : SmartActor
     {
         base.Awake();
         typeID = ObjectType.NPC;
+    }
+
+    protected NPCTypeRef TypeRef
+    {
+        get { return ConfigMng.Instance.GetNPCTypeRef((actorInfo as NPCInfo).Type); }
+    }
+
+    public float FocusX
+    {
+        get { return TypeRef == null ? 0f : TypeRef.focusX; }
+    }
+
+    public float FocusY
+    {
+        get { return TypeRef == null ? 0f : TypeRef.focusY; }
+    }
+
+    public float FocusDistance
+    {
+        get { return TypeRef == null ? 0f : TypeRef.focusDistance; }
     }
 }

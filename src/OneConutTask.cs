@@ -162,9 +162,9 @@ public class OneConutTask : MonoBehaviour {
             TextReplaceConfigRef refTextRef = ConfigMng.Instance.GetTextReplaceConfigRef(12);
             TextReplaceConfigRef refTextEndRef = ConfigMng.Instance.GetTextReplaceConfigRef(13);
             // The first text gets #0# replaced by curPostCount. The second is shown instead when
-            // there is no task or curCountryCount is above 10.
+            // there is no task or curPostCount is above 10.
             if (refTextRef != null && refTextEndRef != null)
-                taskCount.text = "[b]" + (CurInfo != null && GameCenter.taskMng.curCountryCount <= 10 ? refTextRef.textReplace.Replace("#0#", _curPostNum.ToString()) : refTextEndRef.textReplace);
+                taskCount.text = "[b]" + (CurInfo != null && GameCenter.taskMng.curPostCount <= 10 ? refTextRef.textReplace.Replace("#0#", _curPostNum.ToString()) : refTextEndRef.textReplace);
         }
         Refresh();
     }

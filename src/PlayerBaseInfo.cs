@@ -92,6 +92,14 @@ public class PlayerBaseInfo : ActorInfo
         serverData.guildName = _name;
     }
 
+    /// <summary>
+    /// 公会名，没有公会为空串
+    /// </summary>
+    public string GuildName
+    {
+        get { return serverData.guildName; }
+    }
+
     public virtual void CleanBuff()
     {
         buffList.Clear();

@@ -4,4 +4,6 @@ public class PlayerExpRef
 	public int exp;
 	public int dailyReward;
 	public int resetDailyCost;
+	public int dailyCoin;
+	public int dailyExp;
 }

@@ -60,7 +60,7 @@ public class PostRewardWnd : GUIBase
     {
         base.OnClose();
         InventoryUtility.SetNextWndType();
-        GameCenter.taskMng.OnRefreshTaskWndGird();
+        if (GameCenter.taskMng.OnRefreshTaskWndGird != null) GameCenter.taskMng.OnRefreshTaskWndGird();
     }
 
     /// <summary>

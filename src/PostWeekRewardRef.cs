@@ -2,4 +2,5 @@ public class PostWeekRewardRef
 {
 	public int id;
 	public int dropid;
+	public int condition;
 }

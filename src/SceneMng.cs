@@ -74,6 +74,14 @@ public class SceneMng
     }
 
     /// <summary>
+    /// 实例ID为_id的NPC，没有为null
+    /// </summary>
+    public NPCInfo GetNPCInfo(ulong _id)
+    {
+        return npcInfoDictionary[_id] as NPCInfo;
+    }
+
+    /// <summary>
     /// 其他玩家（ID→OtherPlayerInfo）
     /// </summary>
     public FDictionary OPCInfoDictionary

@@ -1,6 +1,6 @@
 /*
  * One seven-day or daily target of the player: its id, the progress and whether its reward was
- * taken (state 1).
+ * taken, for a daily target whether it is done (state 1).
  */
 using st.net.NetBase;
 
@@ -35,6 +35,22 @@ public class SevenTargetInfo
     }
 
     public bool HasReceive
+    {
+        get { return hasReceive; }
+    }
+
+    /// <summary>
+    /// 每日目标的进度
+    /// </summary>
+    public int EveryTargetNum
+    {
+        get { return targetNum; }
+    }
+
+    /// <summary>
+    /// 每日目标是否已完成
+    /// </summary>
+    public bool EveryTargetState
     {
         get { return hasReceive; }
     }

@@ -55,6 +55,8 @@ public class TargetItemSubWnd : SubWnd
     protected override void OnOpen()
     {
         base.OnOpen();
+        //七日目标界面不在本片中：子界面自己请求，收到后显示当天的目标
+        GameCenter.sevenTargetMng.C2S_RequestTargetMainInfo();
     }
 
     protected override void OnClose()
@@ -125,6 +127,14 @@ public class TargetItemSubWnd : SubWnd
     }
     private void Refresh()
     {
+        //没有选定目标时显示当天的
+        foreach (TargetMainRef today in ConfigMng.Instance.GetTargetMainRefTable().Values)
+        {
+            if (curinfoTargetMainRef == null && today.days == GameCenter.sevenTargetMng.TargetDays)
+            {
+                UpdataInfo(today);
+            }
+        }
         if (curinfoTargetMainRef != null)
         {
             curInfo = GameCenter.sevenTargetMng.GetSevenTargetInfoById(curinfoTargetMainRef.id);

@@ -1,6 +1,7 @@
 /*
  * One task of the player: id, step, state and condition progress from the server, everything else
- * from the task table row of its step (step 0, every step done, reads the first step's row). The
+ * from the task table row of its step (step 0, every step done, reads the first step's row): its
+ * name, texts, the npcs' words and head icons, and the coin and experience it gives. The
  * rewards of each step come in their own message and are kept per step.
  */
 using UnityEngine;
@@ -141,4 +142,25 @@ public class TaskInfo
     public List<TaskConditionRef> ConditionRefList { get { return refData == null ? new List<TaskConditionRef>() : refData.conditionList; } }
 
     public int ConditionCount { get { return ConditionRefList.Count; } }
+
+    public string TaskName { get { return refData == null ? string.Empty : refData.name; } }
+
+    public string TaskDescription { get { return refData == null ? string.Empty : refData.des; } }
+
+    /// <summary>
+    /// 任务目标
+    /// </summary>
+    public string TaskGoalText { get { return refData == null ? string.Empty : refData.target; } }
+
+    public string TakeFromNPCDialogText { get { return refData == null ? string.Empty : refData.takeFromNpc.dialog; } }
+
+    public string CommitToNPCDialogText { get { return refData == null ? string.Empty : refData.commitNpc.dialog; } }
+
+    public string TakeFromNPCHeadIcon { get { return refData == null ? string.Empty : refData.takeFromNpc.headIcon; } }
+
+    public string CommitNPCHeadIcon { get { return refData == null ? string.Empty : refData.commitNpc.headIcon; } }
+
+    public int RewardCoin { get { return refData == null ? 0 : refData.coin; } }
+
+    public int RewardExp { get { return refData == null ? 0 : refData.exp; } }
 }

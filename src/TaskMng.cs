@@ -497,7 +497,6 @@ public class TaskMng
 					UpdataCampInfoAndStar();
 					
 					SetCurCountryFightInfo();
-					FindPathAfterTaskFinish(result);
 					
 					if(taskData.state == 3)		//任务已完成
 					{

@@ -8,6 +8,10 @@ using UnityEngine;
 public enum TaskStateType
 {
     UnTake = 0,
+    /// <summary>
+    /// 未接（支线任务的未接即UnTake）
+    /// </summary>
+    UnAccept = 0,
     Process = 1,
     Finished = 2,
 }

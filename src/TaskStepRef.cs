@@ -3,7 +3,11 @@ using System.Collections.Generic;
 public class TaskStepRef
 {
 	public TaskType sort;
-	public string name;
+	public string name = string.Empty;
+	public string des = string.Empty;
+	public string target = string.Empty;
+	public int coin;
+	public int exp;
 	public TaskNpc takeFromNpc = new TaskNpc();
 	public int task;
 	public int step;

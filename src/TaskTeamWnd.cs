@@ -268,14 +268,14 @@ public class TaskTeamWnd : GUIBase
         GameCenter.taskMng.OnTaskListUpdate -= RefreshTask;
         GameCenter.chapterMng.OnChapterEvent -= SetStartPlayerAnimationAlongGuilde;
         GameCenter.taskMng.GetStarAndCountEvent -= RefreshPostTask;
-        GameCenter.taskMng.GetCampStarAndCountEvent -= RefreshCampTask;
+        GameCenter.taskMng.CampTaskChangeEvent -= RefreshCampTask;
         GameCenter.taskMng.AddNewTask -= SetAnimation;
         GameCenter.searchTreasureMng.UpdataSearchTreasureInfoEvent -= SetAnimationAlongTreatrue;
         GameCenter.newbieGuideMng.SetTaskTeamToggle -= SetCurToggleByOther;
         GameCenter.taskMng.CountryFightTaskChangeEvent -= RefreshTask;
         GameCenter.campMng.OnGetCountryEvent -= UpdataCountryFightTask;
         GameCenter.guildMng.GuildeOperatorEvent -= RefreshTask;
-        GameCenter.wildBossMng.OnWildBossInfoUpdate -= RefreshWildBoss;
+        GameCenter.wildBossMng.OnWildBossInfoUpdate -= DisplayWildBoss;
         GameCenter.wildBossMng.OnWildBossBlackListEvent -= RefreshWildBoss;
         GameCenter.searchTreasureMng.UpdataSearchTreasureInfoEvent -= RefreshTask;
     }

@@ -1,6 +1,7 @@
 /*
- * The player's team and the teams nearby, as the server sends them, and the team requests: join a
- * team by its leader, invite a player, advertise the team.
+ * The player's team and the teams nearby, as the server sends them (a member already listed is
+ * updated in place), and the team requests: ask the teams nearby, join a team by its leader,
+ * invite a player, advertise the team.
  */
 using System;
 using st.net.NetBase;
@@ -63,6 +64,14 @@ public class TeamMng
         get { return teamId; }
     }
 
+    /// <summary>
+    /// 队长ID
+    /// </summary>
+    public uint LeaderId
+    {
+        get { return leaderId; }
+    }
+
     public bool isInTeam
     {
         get { return teamId != 0; }
@@ -100,10 +109,21 @@ public class TeamMng
         {
             teamId = (int)info.team_id;
             leaderId = info.leader_id;
-            teammatesDic.Clear();
+            FDictionary oldDic = teammatesDic;
+            teammatesDic = new FDictionary();
             for (int i = 0; i < info.team_member_list.Count; i++)
             {
-                teammatesDic[(ulong)info.team_member_list[i].uid] = new TeamMenberInfo(info.team_member_list[i]);
+                team_member_list member = info.team_member_list[i];
+                TeamMenberInfo mate = oldDic[(ulong)member.uid] as TeamMenberInfo;
+                if (mate != null)
+                {
+                    mate.Update(member);
+                }
+                else
+                {
+                    mate = new TeamMenberInfo(member);
+                }
+                teammatesDic[(ulong)member.uid] = mate;
             }
             if (onTeammateUpdateEvent != null)
             {
@@ -128,6 +148,16 @@ public class TeamMng
                 onUpdateNearTeam();
             }
         }
+    }
+
+    /// <summary>
+    /// 请求附近的队伍
+    /// </summary>
+    public void C2S_NearTeam()
+    {
+        pt_action_d002 msg = new pt_action_d002();
+        msg.action = (int)TeamAction.NEAR;
+        NetMsgMng.SendMsg(msg);
     }
 
     /// <summary>

@@ -1,5 +1,5 @@
 /*
- * One member of a team: id, name, level and profession.
+ * One member of a team: id, name, level, profession and hit points (now and full).
  */
 namespace st.net.NetBase
 {
@@ -9,6 +9,8 @@ namespace st.net.NetBase
         public string name;
         public uint lev;
         public uint prof;
+        public uint hp;
+        public uint limit_hp;
 
         public void fromBinary(ByteReader reader)
         {
@@ -16,6 +18,8 @@ namespace st.net.NetBase
             name = reader.Read_str();
             lev = reader.Read_uint();
             prof = reader.Read_uint();
+            hp = reader.Read_uint();
+            limit_hp = reader.Read_uint();
         }
 
         public void toBinary(ByteWriter writer)
@@ -24,6 +28,8 @@ namespace st.net.NetBase
             writer.write_str(name);
             writer.write_int(lev);
             writer.write_int(prof);
+            writer.write_int(hp);
+            writer.write_int(limit_hp);
         }
     }
 }

@@ -1,0 +1,6 @@
+/*
+ * The kind of a field boss, as its boss table row gives it.
+ */
+public enum BossType
+{
+}
