@@ -50,7 +50,7 @@ public class OpenServiceItemUI : MonoBehaviour
                 dateLab.text = _info.Level.ToString();
             }
 
-            if (GameCenter.openServiceMng.LevelState == OpenServiceReward.NotHasTime)
+            if (GameCenter.openServiceMng.LevelState == OpenServiceReward.NoReceive)
             {
                 if (GameCenter.openServiceMng.IsLevelEnough)
                 {
@@ -134,7 +134,7 @@ public class OpenServiceItemUI : MonoBehaviour
             openServiceWarfareInfo = _info;
             RefWarfareItem(_info);
 
-            if (GameCenter.openServiceMng.WarfareState == OpenServiceReward.NotHasTime)
+            if (GameCenter.openServiceMng.WarfareState == OpenServiceReward.NoReceive)
             {
                 if (canObj != null)
                 {
@@ -226,7 +226,7 @@ public class OpenServiceItemUI : MonoBehaviour
                 dateLab.text = _info.Fighting.ToString();
             }
 
-            if (GameCenter.openServiceMng.HeroState == OpenServiceReward.NotHasTime)
+            if (GameCenter.openServiceMng.HeroState == OpenServiceReward.NoReceive)
             {
                 if (GameCenter.openServiceMng.HasFourStarHero)
                 {
@@ -316,7 +316,7 @@ public class OpenServiceItemUI : MonoBehaviour
                 dateLab.text = _info.Fighting.ToString();
             }
 
-            if (GameCenter.openServiceMng.GsState == OpenServiceReward.NotHasTime)
+            if (GameCenter.openServiceMng.GsState == OpenServiceReward.NoReceive)
             {
                 if (GameCenter.openServiceMng.IsGsEnough)
                 {
