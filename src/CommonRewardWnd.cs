@@ -488,7 +488,7 @@ public class CommonRewardWnd : GUIBase
             exchangeTimeLab.gameObject.SetActive(true);
             if (curExchangeInfo.HasEnd > 0)
             {
-                exchangeTimeLab.StartTimer((int)(curExchangeInfo.HasEnd - TimeStamp.TimeNowToInt()));
+                exchangeTimeLab.StartIntervalTimer((int)(curExchangeInfo.HasEnd - TimeStamp.TimeNowToInt()));
                 exchangeTimeLab.onTimeOut = delegate(GameObject x)
                 {
                     exchangeTimeLab.gameObject.SetActive(false);
@@ -511,7 +511,7 @@ public class CommonRewardWnd : GUIBase
             festivalTimeLab.gameObject.SetActive(true);
             if (curFestivalInfo.HasEnd > 0)
             {
-                festivalTimeLab.StartTimer((int)(curFestivalInfo.HasEnd - TimeStamp.TimeNowToInt()));
+                festivalTimeLab.StartIntervalTimer((int)(curFestivalInfo.HasEnd - TimeStamp.TimeNowToInt()));
                 festivalTimeLab.onTimeOut = delegate(GameObject x)
                 {
                     festivalTimeLab.gameObject.SetActive(false);

@@ -12,4 +12,6 @@ public class DrawRef
 	public int dropTimes;
 	public int freeInterval;
 	public bool canHalfPrice;
+	public List<int> desList;
+	public List<int> expensiveList;
 }

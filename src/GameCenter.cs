@@ -563,6 +563,8 @@ public class GameCenter : MonoBehaviour
 
     public static SystemFindBackMng systemFindBackMng;
 
+    public static DailyEventHelperMng dailyEventHelperMng;
+
     public static SystemSettingMng systemSettingMng;
 
     /// <summary>
@@ -572,14 +574,13 @@ public class GameCenter : MonoBehaviour
     {
         entourageMng = EntourageMng.CreateNew();
         relicMng = RelicMng.CreateNew();
-        gmActivityMng = GMActivityMng.CreateNew();
         starReputationMng = StarReputationMng.CreateNew();
         systemFindBackMng = SystemFindBackMng.CreateNew();
         systemSettingMng = SystemSettingMng.CreateNew();
     }
 
     /// <summary>
-    /// 主角信息建好（进入游戏）时创建或重建读主角信息的活动管理器
+    /// 主角信息建好（进入游戏）时创建或重建读主角信息的活动管理器，和一创建就发请求的GM活动管理器（连上之前发的请求会丢）
     /// </summary>
     static void CreatePlayerEventMngs()
     {
@@ -593,5 +594,7 @@ public class GameCenter : MonoBehaviour
         mainPlayerMng.heroExpeditionMng = heroExpeditionMng;
         newbieGuideMng = NewbieGuideMng.CreateNew(mainPlayerMng);
         treasureBookMng = TreasureBookMng.CreateNew(mainPlayerMng);
+        gmActivityMng = GMActivityMng.CreateNew();
+        dailyEventHelperMng = DailyEventHelperMng.CreateNew(mainPlayerMng);
     }
 }

@@ -176,7 +176,7 @@ public class GiftItem : MonoBehaviour
         float pY = (firstGrid.cellHeight / 2 * (rRow - 1));
         // Rows step down from a top offset of half a cell height per extra row.
         float pX1 = (col - 1) * firstGrid.cellWidth + pX;
-        float pY1 = -(row - 1) * firstGrid.cellWidth + pY;
+        float pY1 = -(row - 1) * firstGrid.cellHeight + pY;
         return new Vector3(pX1, pY1, 0);
     }
 }

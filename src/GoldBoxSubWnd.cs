@@ -35,6 +35,7 @@ public class GoldBoxSubWnd : GUIBase
 		 
 		requestTenCoin.text = goldBoxinfo.tenPrice.ToString(); 
 		
+		RefreshReward();
 	}
 	
 	void OnEnable()
@@ -52,8 +53,6 @@ public class GoldBoxSubWnd : GUIBase
 		requestOneCoin.text = goldBoxinfo.openPrice.ToString();
 		 
 		requestTenCoin.text = goldBoxinfo.tenPrice.ToString(); 
-		
-		RefreshReward();
     }
 	
 	protected override void OnClose()

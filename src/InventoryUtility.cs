@@ -7,6 +7,11 @@ public static class InventoryUtility
     public static GUIType NextWndType = GUIType.NONE;
     public static SubGUIType NextSubWndType = SubGUIType.NONE;
 
+    public static void SetNextWndType()
+    {
+        SetNextWndType(GUIType.NONE, SubGUIType.NONE);
+    }
+
     public static void SetNextWndType(GUIType _type, SubGUIType _subType)
     {
         NextWndType = _type;

@@ -56,6 +56,14 @@ public class ItemUI : MonoBehaviour
         return item;
     }
 
+    /// <summary>
+    /// 点击时是否显示物品提示
+    /// </summary>
+    public bool ShowTooltip
+    {
+        set { showTooltip = value; }
+    }
+
     void Awake()
     {
         UIEventListener.Get(gameObject).onClick = OnClickItem;
@@ -78,6 +86,20 @@ public class ItemUI : MonoBehaviour
         {
             itemName.text = _info == null ? string.Empty : _info.ItemStrColor + _info.ItemName;
         }
+    }
+
+    public void ShowName()
+    {
+        if (itemName != null) itemName.gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// 服务器下发了这件物品的详细数据：显示它，并在提示里显示
+    /// </summary>
+    public void GetItemDetailData(EquipmentInfo _info)
+    {
+        FillInfo(_info);
+        if (showTooltip) ToolTipMng.ShowEquipmentTooltip(_info);
     }
 
     protected void OnClickItem(GameObject _obj)

@@ -2,7 +2,8 @@
  * The stage of a scene the main player plays in: the scene's id and kind, its logic map, its fly
  * points, the main player standing where the server put it, and the npcs, other players and pets
  * SceneMng holds, which it follows while it lasts; once it is the current stage it opens the main
- * screen and SceneMng tells it is loaded; rewards got in it open the box window.
+ * screen and SceneMng tells it is loaded; rewards got in it open the box window (chest draws the
+ * random-chest reward window).
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -87,11 +88,17 @@ public class PlayGameStage : GameStage
     }
 
     /// <summary>
-    /// 领到奖励：记下物品，打开得到物品的界面
+    /// 领到奖励：记下物品，打开得到物品的界面；抽宝箱得到的放进背包管理器的随机宝箱物品，打开开箱奖励界面
     /// </summary>
     public void RandomBoxReward(List<EquipmentInfo> _list)
     {
         boxRewardList = _list;
+        if (GameCenter.inventoryMng.gifttype == GiftType.EffectRewardBox)
+        {
+            GameCenter.inventoryMng.randomChestList = new List<EquipmentInfo>(_list);
+            GameCenter.uIMng.GenGUI(GUIType.RANDOMCHESTBOX, true);
+            return;
+        }
         GameCenter.uIMng.GenGUI(GUIType.BOXGOTITEM, true);
     }
 

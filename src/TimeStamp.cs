@@ -1,10 +1,19 @@
 /*
- * Server times (seconds since 1970) as text for the player, in local time.
+ * Server times (seconds since 1970) as text for the player, in local time; the time now in the
+ * same seconds.
  */
 using System;
 
 public class TimeStamp
 {
+    /// <summary>
+    /// 现在（1970年起的秒数）
+    /// </summary>
+    public static int TimeNowToInt()
+    {
+        return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+    }
+
     /// <summary>
     /// 例：2016年05月03日 12:30
     /// </summary>

@@ -3,12 +3,13 @@
  * game server over TCP (the client's own framing, MySocketNet) and the web service over HTTP
  * (rpc/handle?Act=...). It holds no rules: every reply comes from the script (see example.json),
  * and it prints every message it receives and every web call.
- *   script: { "connect": [messages], "answers": { key: [messages] }, "web": { Act: json body } }
+ *   script: { "connect": [messages], "answers": { key: [messages] }, "web": { Act or path: json body } }
  *   message: { "pt_class_name": { field: value, list: [ { record field: value } ] } }
  *   key: a received message's class name or hex id ("D016"), or either with ":action" for
  *        messages with an action field; the most particular key wins.
- *   A web body's text "$TCP_PORT" becomes the game server's port; an Act not in the script is
- *   answered 404 with no body.
+ *   A web call without Act is keyed by its path ("aut/getRechargeTop"). A web body's text
+ *   "$TCP_PORT" becomes the game server's port; a call not in the script is answered 404 with
+ *   no body.
  */
 using System;
 using System.Collections.Concurrent;
@@ -198,9 +199,9 @@ namespace GameServer
                 while (true)
                 {
                     HttpListenerContext context = http.GetContext();
-                    string act = context.Request.QueryString["Act"];
+                    string act = context.Request.QueryString["Act"] ?? context.Request.Url.AbsolutePath.Trim('/');
                     Print("web " + context.Request.Url.PathAndQuery);
-                    JsonNode body = web == null || act == null ? null : web[act];
+                    JsonNode body = web == null ? null : web[act];
                     byte[] bytes = body == null ? new byte[0] : Encoding.UTF8.GetBytes(body.ToJsonString(json).Replace("$TCP_PORT", TcpPort.ToString()));
                     context.Response.StatusCode = body == null ? 404 : 200;
                     context.Response.ContentType = "application/json";

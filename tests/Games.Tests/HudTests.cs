@@ -41,7 +41,7 @@ public class HudTests : IDisposable
         finally { EngineLoop.ResRoot = null; }
     }
 
-    static T View<T>(string name) where T : Component
+    internal static T View<T>(string name) where T : Component
     {
         GameObject go = (GameObject)UnityEngine.Object.Instantiate(FromData(() => Resources.Load("GUI/" + name)));
         go.name = name;
