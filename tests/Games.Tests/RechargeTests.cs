@@ -157,7 +157,9 @@ public class RechargeTests : IDisposable
     {
         Enter(Events());
         Game.Do("open JACKETPOTGOLDBOX");
+        Game.Do("open JACKETPOTGOLDBOX");
         Assert.Equal("500|4500", Text("UIRoot/GoldBox/oneBtn/price") + "|" + Text("UIRoot/GoldBox/tenBtn/price"));
+        // opened twice, it previews draw 4's items once
         Assert.Equal(3, UIConsole.Find("UIRoot/GoldBox/items").transform.childCount + UIConsole.Find("UIRoot/GoldBox/seniorItems").transform.childCount);
         Game.Do("click UIRoot/GoldBox/oneBtn");
         Game.Until(() => Game.Received(server, "pt_action_two_int_d012", "\"action\":1400,", "\"data_One\":4,", "\"data_Two\":1,"));
