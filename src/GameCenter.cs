@@ -404,6 +404,8 @@ public class GameCenter : MonoBehaviour
 
     public static ChangeLineMng changeLineMng;
 
+    public static AbilityMng abilityMng;
+
     /// <summary>
     /// 模型下载完成前的替身
     /// </summary>
@@ -424,6 +426,7 @@ public class GameCenter : MonoBehaviour
         petMng = PetMng.CreateNew();
         littleMapMng = LittleMapMng.CreateNew();
         changeLineMng = ChangeLineMng.CreateNew();
+        abilityMng = AbilityMng.CreateNew();
     }
 
     /// <summary>

@@ -80,6 +80,14 @@ public class ItemUI : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// 显示物品名字
+    /// </summary>
+    public void ShowName()
+    {
+        if (itemName != null) itemName.gameObject.SetActive(true);
+    }
+
     protected void OnClickItem(GameObject _obj)
     {
         if (onClick != null)
