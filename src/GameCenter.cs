@@ -404,6 +404,8 @@ public class GameCenter : MonoBehaviour
 
     public static ChangeLineMng changeLineMng;
 
+    public static AbilityMng abilityMng;
+
     /// <summary>
     /// 模型下载完成前的替身
     /// </summary>
@@ -424,6 +426,7 @@ public class GameCenter : MonoBehaviour
         petMng = PetMng.CreateNew();
         littleMapMng = LittleMapMng.CreateNew();
         changeLineMng = ChangeLineMng.CreateNew();
+        abilityMng = AbilityMng.CreateNew();
     }
 
     /// <summary>
@@ -561,6 +564,8 @@ public class GameCenter : MonoBehaviour
 
     public static RelicMng relicMng;
 
+    public static SearchTreasureMng searchTreasureMng;
+
     public static SystemFindBackMng systemFindBackMng;
 
     public static DailyEventHelperMng dailyEventHelperMng;
@@ -594,6 +599,7 @@ public class GameCenter : MonoBehaviour
         mainPlayerMng.heroExpeditionMng = heroExpeditionMng;
         newbieGuideMng = NewbieGuideMng.CreateNew(mainPlayerMng);
         treasureBookMng = TreasureBookMng.CreateNew(mainPlayerMng);
+        searchTreasureMng = SearchTreasureMng.CreateNew(mainPlayerMng);
         gmActivityMng = GMActivityMng.CreateNew();
         dailyEventHelperMng = DailyEventHelperMng.CreateNew(mainPlayerMng);
     }

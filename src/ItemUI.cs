@@ -88,6 +88,9 @@ public class ItemUI : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// 显示物品名字
+    /// </summary>
     public void ShowName()
     {
         if (itemName != null) itemName.gameObject.SetActive(true);

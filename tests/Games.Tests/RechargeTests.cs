@@ -153,16 +153,20 @@ public class RechargeTests : IDisposable
     }
 
     [Fact]
-    public void GoldBoxShowsDrawFourPricesAndDrawsOnceButNotTenPastTheGold()
+    public void GoldBoxShowsDrawFourPricesAndDrawsOnceIntoTheRewardPopupButNotTenPastTheGold()
     {
-        Enter(Events());
+        Enter(Events() + @", ""pt_action_two_int_d012:1400"": [ { ""pt_draw_d127"": { ""draw_item_list"": [ { ""draw_item_type"": 2001, ""draw_item_num"": 4 } ] } } ]");
         Game.Do("open JACKETPOTGOLDBOX");
         Game.Do("open JACKETPOTGOLDBOX");
         Assert.Equal("500|4500", Text("UIRoot/GoldBox/oneBtn/price") + "|" + Text("UIRoot/GoldBox/tenBtn/price"));
         // opened twice, it previews draw 4's items once
         Assert.Equal(3, UIConsole.Find("UIRoot/GoldBox/items").transform.childCount + UIConsole.Find("UIRoot/GoldBox/seniorItems").transform.childCount);
         Game.Do("click UIRoot/GoldBox/oneBtn");
-        Game.Until(() => Game.Received(server, "pt_action_two_int_d012", "\"action\":1400,", "\"data_One\":4,", "\"data_Two\":1,"));
+        Game.Until(() => Shown("UIRoot/NewItems"));
+        Assert.True(Game.Received(server, "pt_action_two_int_d012", "\"action\":1400,", "\"data_One\":4,", "\"data_Two\":1,"));
+        Assert.Equal("Iron|OK", UIConsole.Find("UIRoot/NewItems/items").GetComponentInChildren<ItemUI>().EQInfo.ItemName + "|" + Text("UIRoot/NewItems/btn/label"));
+        Game.Do("click UIRoot/NewItems/btn");
+        Assert.False(Shown("UIRoot/NewItems"));
 
         Game.Do("click UIRoot/GoldBox/tenBtn");
         Assert.Equal("Not enough Gold", GameCenter.messageMng.messageList.Last().text);
