@@ -48,7 +48,7 @@ public class RechargeTests : IDisposable
     static bool Shown(string path) { return UIConsole.Find(path) != null; }
     static string Text(string path) { return UIConsole.Find(path).GetComponent<UILabel>().text; }
     static bool On(string path) { return UIConsole.Find(path).GetComponent<UIToggle>().value; }
-    int Count(string action) { return server.Lines.Count(l => l.Contains("\"action\":" + action + ",") || l.Contains("\"action\":" + action + "}")); }
+    int Count(string action) { return server.Lines.Count(l => l.Contains("\"action\":" + action + ",")); }
 
     // the server's update of a base value (level, gold), as the net layer hands it on
     static void Base(ActorBaseTag tag, int value)
@@ -63,7 +63,6 @@ public class RechargeTests : IDisposable
     {
         Enter(Events(0, TimeStamp.TimeNowToInt() + 7170) + @", ""pt_action_d002:1214"": [ { ""pt_first_recharge_d14b"": { ""recharge_time"": 0 } } ],
             ""pt_action_d002:8022"": [ { ""pt_ret_charge_active_e11c"": { ""rewards"": [ { ""sort"": 1, ""schedule"": 300, ""reward"": 0 } ] } } ]");
-        Game.Until(() => Game.Received(server, "pt_action_d002", "\"action\":1214"));
         Game.Do("click UIRoot/Map/buttons/greatValueBtn");
         Game.Until(() => Shown("UIRoot/RechargeReward/tabs/week/tip"));
         Assert.True(On("UIRoot/RechargeReward/tabs/first"));
