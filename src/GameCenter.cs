@@ -404,6 +404,8 @@ public class GameCenter : MonoBehaviour
 
     public static ChangeLineMng changeLineMng;
 
+    public static AbilityMng abilityMng;
+
     /// <summary>
     /// 模型下载完成前的替身
     /// </summary>
@@ -424,6 +426,7 @@ public class GameCenter : MonoBehaviour
         petMng = PetMng.CreateNew();
         littleMapMng = LittleMapMng.CreateNew();
         changeLineMng = ChangeLineMng.CreateNew();
+        abilityMng = AbilityMng.CreateNew();
     }
 
     /// <summary>
@@ -571,6 +574,8 @@ public class GameCenter : MonoBehaviour
 
     public static SystemFindBackMng systemFindBackMng;
 
+    public static DailyEventHelperMng dailyEventHelperMng;
+
     public static SystemSettingMng systemSettingMng;
 
     /// <summary>
@@ -580,14 +585,13 @@ public class GameCenter : MonoBehaviour
     {
         entourageMng = EntourageMng.CreateNew();
         relicMng = RelicMng.CreateNew();
-        gmActivityMng = GMActivityMng.CreateNew();
         starReputationMng = StarReputationMng.CreateNew();
         systemFindBackMng = SystemFindBackMng.CreateNew();
         systemSettingMng = SystemSettingMng.CreateNew();
     }
 
     /// <summary>
-    /// 主角信息建好（进入游戏）时创建或重建读主角信息的活动管理器
+    /// 主角信息建好（进入游戏）时创建或重建读主角信息的活动管理器，和一创建就发请求的GM活动管理器（连上之前发的请求会丢）
     /// </summary>
     static void CreatePlayerEventMngs()
     {
@@ -602,5 +606,7 @@ public class GameCenter : MonoBehaviour
         newbieGuideMng = NewbieGuideMng.CreateNew(mainPlayerMng);
         treasureBookMng = TreasureBookMng.CreateNew(mainPlayerMng);
         searchTreasureMng = SearchTreasureMng.CreateNew(mainPlayerMng);
+        gmActivityMng = GMActivityMng.CreateNew();
+        dailyEventHelperMng = DailyEventHelperMng.CreateNew(mainPlayerMng);
     }
 }
