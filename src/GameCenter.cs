@@ -576,7 +576,6 @@ public class GameCenter : MonoBehaviour
     void CreateEventMngs()
     {
         entourageMng = EntourageMng.CreateNew();
-        relicMng = RelicMng.CreateNew();
         gmActivityMng = GMActivityMng.CreateNew();
         starReputationMng = StarReputationMng.CreateNew();
         systemFindBackMng = SystemFindBackMng.CreateNew();
@@ -599,5 +598,6 @@ public class GameCenter : MonoBehaviour
         newbieGuideMng = NewbieGuideMng.CreateNew(mainPlayerMng);
         treasureBookMng = TreasureBookMng.CreateNew(mainPlayerMng);
         searchTreasureMng = SearchTreasureMng.CreateNew(mainPlayerMng);
+        relicMng = RelicMng.CreateNew();
     }
 }

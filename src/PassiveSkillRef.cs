@@ -1,4 +1,5 @@
 public class PassiveSkillRef
 {
 	public int id;
+	public string des;
 }

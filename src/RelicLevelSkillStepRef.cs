@@ -1,4 +1,5 @@
 public class RelicLevelSkillStepRef
 {
 	public int level;
+	public int skillId;
 }

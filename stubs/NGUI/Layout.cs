@@ -1,7 +1,8 @@
 /*
  * Stand-in for NGUI's layout and panels (UIGrid, UITable, UIPanel, UIScrollView, SpringPanel,
- * UICenterOnChild, UIRoot, UIAnchor) and the helpers NGUITools and NGUIMath. Positions are numbers:
- * a panel's clip region is its view size around clipOffset.
+ * UICenterOnChild, UIRoot, UIAnchor), the game's UIPanelEx and UISortBehavior, and the helpers
+ * NGUITools and NGUIMath. Positions are numbers: a panel's clip region is its view size around
+ * clipOffset.
  */
 using UnityEngine;
 
@@ -125,6 +126,16 @@ public class UIPanel : UIRect
         if (fits ? max > amax : max < amax) return amax - max;
         return 0f;
     }
+}
+
+// The game's panel.
+public class UIPanelEx : UIPanel { }
+
+// The game's: draws an effect in front of a widget of a panel (nothing is drawn here).
+public class UISortBehavior : MonoBehaviour
+{
+    public UIPanelEx panel;
+    public UIWidget widgetInFrontOfMe;
 }
 
 public class UIScrollView : MonoBehaviour

@@ -15,11 +15,11 @@ public class RelicTests : IDisposable
         if (server != null) server.Stop();
     }
 
-    // the player (class 3, 12 diamonds in all) enters scene 1 at (10, 0, 20)
-    void Enter(string answers)
+    // the player (class 3, 100 gold, 12 diamonds in all) enters scene 1 at (10, 0, 20)
+    void Enter(int level, string answers)
     {
         server = Game.StartWithServer(@"{ ""connect"": [
-            { ""pt_usr_info_b102"": { ""uid"": 9, ""name"": ""Kai"", ""prof"": 3, ""level"": 1, ""coin"": 100, ""diamond"": 5, ""bind_diamond"": 7 } },
+            { ""pt_usr_info_b102"": { ""uid"": 9, ""name"": ""Kai"", ""prof"": 3, ""level"": " + level + @", ""coin"": 100, ""diamond"": 5, ""bind_diamond"": 7 } },
             { ""pt_req_load_scene_b104"": { ""scene"": 1, ""x"": 10, ""y"": 0, ""z"": 20 } } ], ""answers"": " + answers + " }");
         Game.Until(() => GameCenter.curGameStage is CityStage && GameCenter.curMainPlayer != null);
     }
@@ -41,16 +41,65 @@ public class RelicTests : IDisposable
             + @", ""add_rewards_succeed"": " + succeed + @", ""refresh_time"": 1 } } ]";
     }
 
-    void Click(string path, int action)
+    void Click(string path, int action, int data = -1)
     {
         Game.Do("click UIRoot/" + path);
-        Game.Until(() => Game.Received(server, "pt_action_d002", "\"action\":" + action));
+        Game.Until(() => data < 0 ? Game.Received(server, "pt_action_d002", "\"action\":" + action)
+            : Game.Received(server, "pt_action_int_d003", "\"action\":" + action + ",", "\"data\":" + data + ","));
+    }
+
+    static string Relic(int id, int lev, int debris)
+    {
+        return "{ \"relic_id\": " + id + ", \"lev\": " + lev + ", \"debris\": " + debris + " }";
+    }
+
+    [Fact]
+    public void RelicsShowTheirStateAndTheSwordAndSendGetLevelActivateAndRepair()
+    {
+        Enter(30, @"{ ""pt_action_d002:4"": [ { ""pt_relic_list_d1c0"": { ""act_id"": 1, ""relic_list"": [ " + Relic(1, 2, 8) + ", " + Relic(2, 0, 10) + ", " + Relic(3, 0, 3) + @" ] } } ],
+            ""pt_action_d002:1327"": [ { ""pt_glory_sword_d1c1"": { ""lev"": 1 } } ],
+            ""pt_action_int_d003:5"": [ { ""pt_relic_list_d1c0"": { ""act_id"": 1, ""relic_list"": [ " + Relic(2, 1, 0) + " ] } } ] }");
+        Game.Until(() => GameCenter.relicMng.AllCount == 3 && GameCenter.relicMng.RubbishSwordLev == 1);
+        Game.Do("open ANCIENTRELIC");
+        string wnd = "Ancient_legacy_ui (Texture)/", r = wnd + "relics/relic";
+        // the owned crown is active and can level (8 of 8 debris); the chalice can be got; the mirror is gray
+        Assert.Equal(new object[] { "[b]Lv.2", "[b]10/10", "[b]3/10", true, true, false, true, false, UISpriteEx.ColorGray.Gray, "[b]1/3", "[b]Gold found +10%" },
+            new object[] { Text(r + "1/num"), Text(r + "2/num"), Text(r + "3/num"), Shown(r + "1/redPoint"), Shown(r + "2/redPoint"), Shown(r + "3/redPoint"),
+                Shown(r + "1/active"), Shown(r + "2/active"), UIConsole.Find("UIRoot/" + r + "3/pic").GetComponent<UISpriteEx>().IsGray,
+                Text(wnd + "allCount"), Text(wnd + "activeEffect") });
+        // totals of the owned crown at level 2: power 100 * 2, HP 50 + 10; the sword at level 1: power 30 + the crown's 10
+        Game.Do("click UIRoot/" + wnd + "relicBtn");
+        Game.Do("click UIRoot/" + wnd + "sword/propBtn");
+        Assert.Equal(new[] { "200", "[b]HP", "[b]60", "[b]1", "[b]20", "[b]40", "Sword stone", "[b][ff0000]0/2", "+40 \n+10 \n", "HP\nIntellect\n", "HP+7" },
+            new[] { Text(wnd + "relicAttach/value"), Text(wnd + "relicAttach/grid/Ancient_Att(Clone)/name"), Text(wnd + "relicAttach/grid/Ancient_Att(Clone)/value"),
+                Text(wnd + "sword/lev"), Text(wnd + "sword/cost"), Text(wnd + "sword/value"), Text(wnd + "sword/itemName"), Text(wnd + "sword/itemNum"),
+                Text(wnd + "swordAttach/values"), Text(wnd + "swordAttach/names"), Text(wnd + "swordAttach/grid/Single_shuxing(Clone)/prop") });
+        Assert.False(Shown(wnd + "sword/upBtn/redPoint"));
+        Game.Do("click UIRoot/" + wnd + "sword/upBtn");
+        Assert.Equal("Not enough Sword stone", GameCenter.messageMng.messageList.Last().text);
+
+        // the chalice's popup shows its first skill; sure asks for it, and getting it closes the popup
+        Game.Do("click UIRoot/" + r + "2");
+        Assert.Equal(new[] { "[b]Chalice", "[b]Heals 1% a second" }, new[] { Text(wnd + "getNewRelic/name"), Text(wnd + "getNewRelic/skill") });
+        Click(wnd + "getNewRelic/sure", 5, 2);
+        Game.Until(() => !Shown(wnd + "getNewRelic") && Text(r + "2/num") == "[b]Lv.1");
+
+        // the crown opens its level-up window: level up, cancel its active skill, and repair (step 1: 2 debris, 50 gold, to 10%)
+        Game.Do("click UIRoot/" + r + "1");
+        string up = "Relic (Texture)/";
+        Assert.Equal(new[] { "Crown", "2", "[b]8/8", "[b]Gold found +10%", "[b]HP", "[b]60", "[b]70" }, new[] { Text(up + "name"), Text(up + "up/lv"), Text(up + "up/num"),
+            Text(up + "skill"), Text(up + "props/Relic_OpenProp(Clone)/name"), Text(up + "props/Relic_OpenProp(Clone)/value"), Text(up + "props/Relic_OpenProp(Clone)/next") });
+        Click(up + "up/upBtn", 6, 1);
+        Click(up + "activeBtns", 8, 1);
+        Game.Do("click UIRoot/" + up + "switch");
+        Assert.Equal(new[] { "[b]8/2", "0%", "10%", "50" }, new[] { Text(up + "fix/notFull/num2"), Text(up + "fix/notFull/curPlan"), Text(up + "fix/notFull/nextPlan"), Text(up + "fix/notFull/cost") });
+        Click(up + "fix/notFull/fixBtn", 86, 1);
     }
 
     [Fact]
     public void TreasureHuntShowsThePointRaisesTheMultipleHiresReloadsAndDigsForTheChest()
     {
-        Enter(@"{ ""pt_action_d002:1460"": " + Hunt(1, 2, 0, 0) + @", ""pt_action_d002:1465"": " + Hunt(1, 2, 1, 1)
+        Enter(1, @"{ ""pt_action_d002:1460"": " + Hunt(1, 2, 0, 0) + @", ""pt_action_d002:1465"": " + Hunt(1, 2, 1, 1)
             + @", ""pt_action_d002:1461"": " + Hunt(1, 10, 1, 1) + @", ""pt_action_d002:1462"": " + Hunt(2, 3, 0, 0)
             + @", ""pt_action_d002:1464"": [ { ""pt_archaeology_reward_d131"": { ""draw_item_list"": [ { ""draw_item_type"": 2001, ""draw_item_num"": 4 } ] } } ] }");
         Game.Until(() => GameCenter.searchTreasureMng.curAdventureInfo != null);
