@@ -43,6 +43,12 @@ public class ArtifactForgeWnd : GUIBase
 
     void Start()
     {
+         classDic.Clear();
+         LRefresh();
+    }
+    void OnEnable()
+    {
+        isFrist = false;
         if (forgeBtn != null)
         {
             UIEventListener.Get(forgeBtn).onClick += ClickForge;
@@ -62,8 +68,6 @@ public class ArtifactForgeWnd : GUIBase
         GameCenter.artifactMng.OnChangeEvent += RRefresh;  // 对事件添加事件
         GameCenter.artifactMng.OnChangeEvent += LRefresh;
         GameCenter.artifactMng.OnInitEvent += Inits;
-         classDic.Clear();
-         LRefresh();
     }
     void OnDisable()
     {
@@ -86,10 +90,6 @@ public class ArtifactForgeWnd : GUIBase
         GameCenter.artifactMng.OnChangeEvent -= RRefresh;  // 移除事件
         GameCenter.artifactMng.OnChangeEvent -= LRefresh;
         GameCenter.artifactMng.OnInitEvent -= Inits;
-    }
-    void OnEnable()
-    {
-        isFrist = false;
     }
     void LRefresh()
     {

@@ -140,4 +140,31 @@ public class RelicTests : IDisposable
         Assert.Equal(new object[] { 2001, 4 }, new object[] { chest[0].EID, chest[0].StackCurCount });
         Assert.False(Shown("Dig_hole"));
     }
+
+    [Fact]
+    public void TreasureMultipleStopsAfterAFailedTryOrAtTheTopAndRewardsFollowTheClass()
+    {
+        Game.Start();
+        // point 1's multiples 1, 2, 3: two tries, the last failed, leave step 1; two that rose reach the top
+        SearchTreasureInfo failed = new SearchTreasureInfo(1, 10, 6, 2, 0), top = new SearchTreasureInfo(1, 3, 6, 2, 1);
+        Assert.Equal(new object[] { 2, 3, "30%", 40, true, true }, new object[] { failed.RewardMutiple, failed.NextRewardMutiple,
+            failed.RefreshSuccessRate, failed.RefreshMultipleFee, failed.IsStopMultipleRefresh, failed.isEnd });
+        Assert.Equal(new object[] { 3, 3, true, false }, new object[] { top.RewardMutiple, top.NextRewardMutiple, top.IsStopMultipleRefresh, top.isEnd });
+        Assert.Equal(new[] { 2001, 3001 }, failed.RewardList.Select(e => e.EID).ToArray());
+    }
+
+    [Fact]
+    public void RelicLevelsAndRestoreStepsFollowTheirRows()
+    {
+        Game.Start();
+        RelicInfo relic = new RelicInfo(1);
+        relic.Update(new st.net.NetBase.relic_info { lev = 1, debris = 5, fix_lv = 1 });
+        // level 1 needs 5 debris; restore step 1 reached 10%, step 2 (4 debris, 80 gold) reaches 20%
+        Assert.Equal(new object[] { 5, true, 3, 10, 20, 20, 4, 80, false }, new object[] { relic.UpNeedNum, relic.RelicCanUp, relic.MaxLev,
+            relic.CurFixLv, relic.NextProtrty, relic.MaxFixLv, relic.FixChipNum, relic.GoldNum, relic.CanGet });
+        relic.Update(new st.net.NetBase.relic_info { lev = 3, debris = 50, fix_lv = 2 });
+        Assert.Equal(new object[] { false, 20, 20, 0 }, new object[] { relic.RelicCanUp, relic.CurFixLv, relic.NextProtrty, relic.FixChipNum });
+        relic.Update(new st.net.NetBase.relic_info { lev = 0, debris = 10 });
+        Assert.True(relic.CanGet && !relic.ServerHasGot && !relic.RelicCanUp);
+    }
 }
