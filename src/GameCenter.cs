@@ -584,7 +584,6 @@ public class GameCenter : MonoBehaviour
     void CreateEventMngs()
     {
         entourageMng = EntourageMng.CreateNew();
-        relicMng = RelicMng.CreateNew();
         starReputationMng = StarReputationMng.CreateNew();
         systemFindBackMng = SystemFindBackMng.CreateNew();
         systemSettingMng = SystemSettingMng.CreateNew();
@@ -608,5 +607,6 @@ public class GameCenter : MonoBehaviour
         searchTreasureMng = SearchTreasureMng.CreateNew(mainPlayerMng);
         gmActivityMng = GMActivityMng.CreateNew();
         dailyEventHelperMng = DailyEventHelperMng.CreateNew(mainPlayerMng);
+        relicMng = RelicMng.CreateNew();
     }
 }
