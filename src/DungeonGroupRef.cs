@@ -7,4 +7,5 @@ public class DungeonGroupRef
 	public int hardLev;
 	public int heroLev;
 	public int freeTimes;
+	public int light;
 }

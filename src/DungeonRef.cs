@@ -10,4 +10,9 @@ public class DungeonRef
 	public List<int> dropListShow = new List<int>();
 	public int mosterModelID;
 	public DungeonsType dungeonsType;
+	public int cost;
+	public int front;
+	public string dungenName;
+	public int first;
+	public int firstnum;
 }

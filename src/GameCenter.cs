@@ -404,6 +404,10 @@ public class GameCenter : MonoBehaviour
 
     public static ChangeLineMng changeLineMng;
 
+    public static RebornMng rebornMng;
+
+    public static CountDownMng countDownMng;
+
     /// <summary>
     /// 模型下载完成前的替身
     /// </summary>
@@ -424,6 +428,8 @@ public class GameCenter : MonoBehaviour
         petMng = PetMng.CreateNew();
         littleMapMng = LittleMapMng.CreateNew();
         changeLineMng = ChangeLineMng.CreateNew();
+        rebornMng = RebornMng.CreateNew();
+        countDownMng = CountDownMng.CreateNew();
     }
 
     /// <summary>
@@ -503,6 +509,8 @@ public class GameCenter : MonoBehaviour
 
     public static CommonHeroEquipMng commonHeroEquipMng;
 
+    public static StoryDungeonMng storyDungeonMng;
+
     /// <summary>
     /// 创建物品、任务、副本相关的管理器（Awake中调用，在主角管理器之后）；背包和任务管理器读主角信息，
     /// 在主角信息建好时创建
@@ -532,6 +540,7 @@ public class GameCenter : MonoBehaviour
         mainPlayerMng.taskMng = taskMng;
         taskMng.updateSingleTask += mainPlayerMng.UpdateNewFunByTask;
         skillMng = SkillMng.CreateNew(mainPlayerMng);
+        storyDungeonMng = StoryDungeonMng.CreateNew(mainPlayerMng);
     }
 
 
@@ -565,6 +574,8 @@ public class GameCenter : MonoBehaviour
 
     public static SystemSettingMng systemSettingMng;
 
+    public static EioMng eioMng;
+
     /// <summary>
     /// 创建活动相关的管理器（在物品管理器之后）；读主角信息的在主角信息建好时创建
     /// </summary>
@@ -576,6 +587,7 @@ public class GameCenter : MonoBehaviour
         starReputationMng = StarReputationMng.CreateNew();
         systemFindBackMng = SystemFindBackMng.CreateNew();
         systemSettingMng = SystemSettingMng.CreateNew();
+        eioMng = EioMng.CreateNew();
     }
 
     /// <summary>

@@ -190,7 +190,7 @@ public class MainPlayer : PlayerBase
             return false;
         }
         traceTask = _info;
-        StartTrace();
+        GoTrace();
         return true;
     }
 
@@ -201,11 +201,14 @@ public class MainPlayer : PlayerBase
     {
         if (PathFindUtility.TraceToNpc(_npcID))
         {
-            StartTrace();
+            GoTrace();
         }
     }
 
-    protected void StartTrace()
+    /// <summary>
+    /// 沿PathFindUtility建好的路线寻路
+    /// </summary>
+    public void GoTrace()
     {
         if (curFSMState == EventType.TASK_PATH_FIND)
         {

@@ -8,4 +8,6 @@ public enum NetMsgId
     id_sc_target_succeed_receive = 0xD185,  //pt_seven_day_target_succeed_d185
     id_sc_instance_win = 0xD20E,            //pt_copy_win_d20e
     id_sc_arena_result = 0xD22E,            //pt_arena_result_d22e
+    id_sc_reborn_times = 0xD1A0,            //pt_reborn_times_d1a0
+    id_sc_reborn = 0xD1A1,                  //pt_reborn_d1a1
 }

@@ -137,6 +137,18 @@ public class SmartActor : InteractiveObject
         }
     }
 
+    /// <summary>
+    /// 复活：站起来
+    /// </summary>
+    public void Relive()
+    {
+        isDead = false;
+        if (aet != null)
+        {
+            aet.StartStateMachine();
+        }
+    }
+
     public void StopMovingTo()
     {
         if (moveFSM != null)

@@ -8,4 +8,8 @@ public class VIPexpRef
 	public int exWantedTimes;
 	public int exArchTimes;
 	public int exTaskUseTimes;
+	public int buycost;
+	public int dungeonSweep;
+	public int exDungeonTimes;
+	public float expOffline;
 }

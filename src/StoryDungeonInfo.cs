@@ -1,0 +1,19 @@
+/*
+ * One story dungeon as the main player's class sees it.
+ */
+public class StoryDungeonInfo
+{
+    protected StoryDungeonRef refData;
+    protected int prof;
+
+    public StoryDungeonInfo(StoryDungeonRef _ref, int _prof)
+    {
+        refData = _ref;
+        prof = _prof;
+    }
+
+    public int id
+    {
+        get { return refData.id; }
+    }
+}
