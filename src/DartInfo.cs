@@ -65,11 +65,8 @@ public class DartInfo
     {
         get 
         {
-            // The clamp stores maxTimes minus the count, kept within 0..maxTimes, back into
-            // process, which RemainCount and IsCountBeyondMax also read; e.g. process 1 with
-            // maxTimes 3 shows [b]2/3 and leaves process at 2.
-            process = Mathf.Clamp(maxTimes - process,0, maxTimes);//处理服务器传输错误的值。大于maxTimes的。
-            return "[b]" + process + "/" + maxTimes;
+            int left = Mathf.Clamp(maxTimes - process,0, maxTimes);//处理服务器传输错误的值。大于maxTimes的。
+            return "[b]" + left + "/" + maxTimes;
         }
     }
 
@@ -113,10 +110,6 @@ public class DartInfo
     /// </summary>
     public int LeftTimes { get { return maxTimes - leftTimes; } }
 
-    /// <summary>
-    /// Both counters take the same server value, but leftTimes is written only here, so LeftTimes
-    /// stays maxTimes minus that value even after Times rewrites process.
-    /// </summary>
     public void UpdataeProcess(int _process)
     {
         process = _process;

@@ -151,6 +151,16 @@ public class DartMng
     }
 
     /// <summary>
+    /// 押镖中做别的事：先询问，确认后执行_callBack，返回true；不在押镖中返回false
+    /// </summary>
+    public bool JugeActionIsLegal(Action _callBack)
+    {
+        if (!isDuringDart) return false;
+        GameCenter.messageMng.AddClientMsg(376, delegate(object[] a) { _callBack(); }, delegate(object[] a) { });
+        return true;
+    }
+
+    /// <summary>
     /// 领镖车
     /// </summary>
     public void C2S_GetDart()

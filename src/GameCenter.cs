@@ -549,6 +549,8 @@ public class GameCenter : MonoBehaviour
 
     public static HeroExpeditionMng heroExpeditionMng;
 
+    public static HeroKillerMng heroKillerMng;
+
     public static NewbieGuideMng newbieGuideMng;
 
     public static TreasureBookMng treasureBookMng;
@@ -591,6 +593,7 @@ public class GameCenter : MonoBehaviour
         moveSandMng = MoveSandMng.CreateNew(mainPlayerMng);
         heroExpeditionMng = HeroExpeditionMng.CreateNew(mainPlayerMng);
         mainPlayerMng.heroExpeditionMng = heroExpeditionMng;
+        heroKillerMng = HeroKillerMng.CreateNew(mainPlayerMng);
         newbieGuideMng = NewbieGuideMng.CreateNew(mainPlayerMng);
         treasureBookMng = TreasureBookMng.CreateNew(mainPlayerMng);
     }

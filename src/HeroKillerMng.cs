@@ -48,6 +48,8 @@ public class HeroKillerMng
     protected void Init(MainPlayerMng _mng)
     {
         MsgHander.Regist(0xD415, S2C_GetHeroChanllengeData);
+        MsgHander.Regist(0xE117, S2C_GetServerData);
+        MsgHander.Regist(0xE118, S2C_AskContinueKill);
         curCheckpoint = 1;
         curLevDiff = 1;
     }
@@ -55,6 +57,8 @@ public class HeroKillerMng
     protected void UnRegist(MainPlayerMng _mng)
     {
         MsgHander.UnRegist(0xD415, S2C_GetHeroChanllengeData);
+        MsgHander.UnRegist(0xE117, S2C_GetServerData);
+        MsgHander.UnRegist(0xE118, S2C_AskContinueKill);
         curCheckpoint = 1;
         curLevDiff = 1;
     }

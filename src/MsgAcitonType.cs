@@ -25,6 +25,18 @@ public enum MsgAcitonType
     AskLineInfo=1726,
     CallEveryBody=1727,
 
+    //战场
+    BattleUseNum=1760,
+    MatchBattle=1761,
+    TeamateLeaderEnter=1762,
+
+    //爬塔（拳击会）
+    ClimbTowerData=1763,
+    ClimbTowerReset=1764,
+    ClimbTowerChallenge=1765,
+    ClimbTowerSweep=1766,
+    ClimbTowerFirstReward=1767,
+
     //宠物
     AskPetList=11,
     ActivePet=12,

@@ -1,0 +1,6 @@
+/*
+ * The battlefield window's record page (SubGUIType.BATTLERECORD).
+ */
+public class BattleRecordSubWnd : SubWnd
+{
+}
