@@ -376,7 +376,7 @@ public class DungeonWnd : GUIBase
 						//选择的章节第五个没有开启.则难度为0,关卡为第四个的最大值
 						if ((i == (len - 1)) && (GameCenter.dungeonMng.CurPassId >= data.normalLev))
 						{
-							GameCenter.dungeonMng.CurDungeonGroupID = GameCenter.dungeonMng.curChooseChapter.idList[4];
+							GameCenter.dungeonMng.CurDungeonGroupID = GameCenter.dungeonMng.curChooseChapter.idList[len - 1];
 						}
 						else
 						{

@@ -66,13 +66,26 @@ public class EioMng
     {
         MsgHander.Regist(0xD158, S2C_NeedInfo);
         MsgHander.Regist(0xD159, S2C_GetExp);
+        GameCenter.sceneMng.SceneStateChange += OnSceneStateChange;
     }
 
     void UnRegiest()
     {
         MsgHander.UnRegist(0xD158, S2C_NeedInfo);
         MsgHander.UnRegist(0xD159, S2C_GetExp);
+        GameCenter.sceneMng.SceneStateChange -= OnSceneStateChange;
         isFirstTime = true;
+    }
+
+    /// <summary>
+    /// 进入场景后请求离线经验（只请求一次）
+    /// </summary>
+    void OnSceneStateChange(bool _loaded)
+    {
+        if (_loaded)
+        {
+            C2S_NeedExp();
+        }
     }
 
     private void S2C_NeedInfo(st.net.NetBase.Pt _pt)

@@ -66,17 +66,14 @@ public class EioWnd : GUIBase
 			timeLabelTwo.text = GameCenter.eioMng.TimeMinute.ToString();
 		}
 		// With zero minutes, the minute label and timeLabelThree are hidden, leaving only the
-		// hours shown.
-		if (GameCenter.eioMng.TimeMinute <= 0)
+		// hours shown; with minutes they show again.
+		if (timeLabelTwo != null)
 		{
-			if (timeLabelTwo != null)
-			{
-				timeLabelTwo.gameObject.SetActive(false);
-			}
-			if (timeLabelThree != null)
-			{
-				timeLabelThree.gameObject.SetActive(false);
-			}
+			timeLabelTwo.gameObject.SetActive(GameCenter.eioMng.TimeMinute > 0);
+		}
+		if (timeLabelThree != null)
+		{
+			timeLabelThree.gameObject.SetActive(GameCenter.eioMng.TimeMinute > 0);
 		}
 		//----------需要的银币和元宝
 		ParaConfigRef curDateOne = ConfigMng.Instance.GetParaRef(814);

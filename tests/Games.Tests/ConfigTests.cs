@@ -40,7 +40,7 @@ public class ConfigTests
         Assert.Empty(mng.GetDropItemListByDropId(99));
 
         // a table without a file loaded empty
-        Assert.Equal(0, mng.GetMoveSandRefTable().Count);
+        Assert.Equal(0, mng.GetNPCAIRefTable().Count);
     }
 
     [Fact]

@@ -11,6 +11,9 @@ public static class Game
 {
     public static void Start()
     {
+        // windows the last test left open unbind their events: the game's managers outlive a boot
+        GameObject root = GameObject.Find("UIRoot");
+        if (root != null) foreach (GUIBase gui in root.GetComponentsInChildren<GUIBase>()) gui.CloseUI();
         EngineLoop.Reset();
         Program.Boot();
         Frames(2);
