@@ -1,6 +1,7 @@
 /*
  * Holds the cameras the game reads: the UI camera under the UI root; the current scene's logic
- * map; and what the scene camera frames (the main player, or an npc in talk with its offset).
+ * map; what the scene camera frames (the main player, or an npc in talk with its offset); and
+ * whether the main camera shows the scene gray (while the main player is dead).
  */
 using UnityEngine;
 
@@ -16,6 +17,10 @@ public class CameraMng
     /// </summary>
     public Transform focusTarget;
     public Vector3 focusOffset;
+    /// <summary>
+    /// 主摄像机灰显
+    /// </summary>
+    public bool isMainCameraGray;
 
     public static CameraMng CreateNew(Camera _uiCamera)
     {
@@ -40,5 +45,13 @@ public class CameraMng
     {
         focusTarget = _player == null ? null : _player.transform;
         focusOffset = Vector3.zero;
+    }
+
+    /// <summary>
+    /// 主摄像机灰显（主角死亡时）
+    /// </summary>
+    public void MainCameraSetGray(bool _gray)
+    {
+        isMainCameraGray = _gray;
     }
 }

@@ -39,15 +39,13 @@ public class GameCenter : MonoBehaviour
         CreateSocialMngs();
         CreateItemMngs();
         CreateEventMngs();
-        MainPlayerMng.OnCreateNew -= CreatePlayerMngs;
-        MainPlayerMng.OnCreateNew += CreatePlayerMngs;
         GoUpdateAsset();
     }
 
     /// <summary>
-    /// 主角信息建好（进入游戏）时创建或重建读主角信息的管理器：公会、背包和任务，再是读它们的活动管理器
+    /// 主角信息建好（进入游戏）时、通知新主角之前，创建或重建读主角信息的管理器：公会、背包和任务，再是读它们的活动管理器
     /// </summary>
-    private static void CreatePlayerMngs()
+    public static void CreatePlayerMngs()
     {
         CreateGuildMng();
         CreatePlayerItemMngs();
@@ -405,6 +403,9 @@ public class GameCenter : MonoBehaviour
     public static ChangeLineMng changeLineMng;
 
     public static AbilityMng abilityMng;
+    public static RebornMng rebornMng;
+
+    public static CountDownMng countDownMng;
 
     /// <summary>
     /// 模型下载完成前的替身
@@ -427,6 +428,8 @@ public class GameCenter : MonoBehaviour
         littleMapMng = LittleMapMng.CreateNew();
         changeLineMng = ChangeLineMng.CreateNew();
         abilityMng = AbilityMng.CreateNew();
+        rebornMng = RebornMng.CreateNew();
+        countDownMng = CountDownMng.CreateNew();
     }
 
     /// <summary>
@@ -509,6 +512,7 @@ public class GameCenter : MonoBehaviour
     public static ChapterMng chapterMng;
 
     public static WildBossMng wildBossMng;
+    public static StoryDungeonMng storyDungeonMng;
 
     /// <summary>
     /// 创建物品、任务、副本相关的管理器（Awake中调用，在主角管理器之后）；背包和任务管理器读主角信息，
@@ -541,6 +545,7 @@ public class GameCenter : MonoBehaviour
         skillMng = SkillMng.CreateNew(mainPlayerMng);
         chapterMng = ChapterMng.CreateNew();
         wildBossMng = WildBossMng.CreateNew();
+        storyDungeonMng = StoryDungeonMng.CreateNew(mainPlayerMng);
     }
 
 
@@ -557,6 +562,8 @@ public class GameCenter : MonoBehaviour
     public static MoveSandMng moveSandMng;
 
     public static HeroExpeditionMng heroExpeditionMng;
+
+    public static HeroKillerMng heroKillerMng;
 
     public static NewbieGuideMng newbieGuideMng;
 
@@ -578,6 +585,8 @@ public class GameCenter : MonoBehaviour
 
     public static SystemSettingMng systemSettingMng;
 
+    public static EioMng eioMng;
+
     /// <summary>
     /// 创建活动相关的管理器（在物品管理器之后）；读主角信息的在主角信息建好时创建
     /// </summary>
@@ -587,6 +596,7 @@ public class GameCenter : MonoBehaviour
         starReputationMng = StarReputationMng.CreateNew();
         systemFindBackMng = SystemFindBackMng.CreateNew();
         systemSettingMng = SystemSettingMng.CreateNew();
+        eioMng = EioMng.CreateNew();
     }
 
     /// <summary>
@@ -602,6 +612,7 @@ public class GameCenter : MonoBehaviour
         moveSandMng = MoveSandMng.CreateNew(mainPlayerMng);
         heroExpeditionMng = HeroExpeditionMng.CreateNew(mainPlayerMng);
         mainPlayerMng.heroExpeditionMng = heroExpeditionMng;
+        heroKillerMng = HeroKillerMng.CreateNew(mainPlayerMng);
         newbieGuideMng = NewbieGuideMng.CreateNew(mainPlayerMng);
         treasureBookMng = TreasureBookMng.CreateNew(mainPlayerMng);
         searchTreasureMng = SearchTreasureMng.CreateNew(mainPlayerMng);

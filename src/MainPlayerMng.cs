@@ -294,6 +294,8 @@ public class MainPlayerMng
         openFunList.Clear();
         redPointList.Clear();
         mainPlayerInfo = new MainPlayerInfo(pt);
+        // 读主角信息的管理器先建好，它们也听新主角的通知
+        GameCenter.CreatePlayerMngs();
         if (OnCreateNew != null)
         {
             OnCreateNew();

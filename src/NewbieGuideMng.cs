@@ -260,6 +260,9 @@ public class NewbieGuideMng
     public void UpdateNewFun()
     {
 		TaskInfo info = GameCenter.taskMng.GetMailTaskInfo();
+		//任务列表还没到（或主线已做完）时没有主线任务
+		if(info == null)
+			return;
 		foreach(NewGuideRef input in newbieGuideDic.Values)
 		{
 			if(!haveDoneGuide.Contains(input.id) && input.taskID == info.Step && input.taskStep == (int)info.TaskState && input.level <= GameCenter.mainPlayerMng.MainPlayerInfo.Level)

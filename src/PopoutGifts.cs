@@ -1,5 +1,6 @@
 /*
- * The popup that deals reward cards (GiftItem); here only the mode it deals them in.
+ * The popup that shows a gift got: its effect, the plain item look and the gift's item; and the
+ * mode it deals reward cards (GiftItem) in.
  */
 using UnityEngine;
 
@@ -12,4 +13,7 @@ public class PopoutGifts : MonoBehaviour
         /// </summary>
         IMMEDIATE,
     }
+    public GameObject effect1;
+    public GameObject commonitem;
+    public ItemUI equie;
 }

@@ -128,16 +128,6 @@ public class UIPanel : UIRect
     }
 }
 
-// The game's panel.
-public class UIPanelEx : UIPanel { }
-
-// The game's: draws an effect in front of a widget of a panel (nothing is drawn here).
-public class UISortBehavior : MonoBehaviour
-{
-    public UIPanelEx panel;
-    public UIWidget widgetInFrontOfMe;
-}
-
 public class UIScrollView : MonoBehaviour
 {
     public enum Movement { Horizontal, Vertical, Unrestricted }
