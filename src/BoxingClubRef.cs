@@ -5,4 +5,9 @@ public class BoxingClubRef
 {
 	public int id;
 	public int sceneId;
+	public string boxName;
+	public int boxLevel;
+	public int gs;
+	public int customsReward;
+	public int firstReward;
 }

@@ -1039,6 +1039,19 @@ public partial class ConfigMng
 		return abyssBoxRefSceneTable[_sceneID] as AbyssBoxRef;
 	}
 
+	/// <summary>
+	/// 爬塔第_id层，没有为null
+	/// </summary>
+	public BoxingClubRef GetBoxingClubRef(int _id)
+	{
+		return boxingClubRefTable[_id] as BoxingClubRef;
+	}
+
+	public FDictionary GetBoxingClubRefTable()
+	{
+		return boxingClubRefTable;
+	}
+
 	//根据场景ID获取爬塔关卡
 	public BoxingClubRef GetBoxingClubSceneRef(int _sceneID)
 	{

@@ -495,6 +495,8 @@ public class GameCenter : MonoBehaviour
 
     public static ToppkMng toppkMng;
 
+    public static BoxingClubMng boxingClubMng;
+
     public static BattleFieldMng battleFieldMng;
 
     public static AbyssMng abyssMng;
@@ -513,6 +515,7 @@ public class GameCenter : MonoBehaviour
         settlementMng = SettlementMng.CreateNew();
         trialFarmMng = TrialFarmMng.CreateNew();
         toppkMng = ToppkMng.CreateNew();
+        boxingClubMng = BoxingClubMng.CreateNew();
         battleFieldMng = BattleFieldMng.CreateNew();
         mallMng = MallMng.CreateNew();
         abyssBoxMng = AbyssBoxMng.CreateNew();

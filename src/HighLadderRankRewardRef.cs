@@ -1,4 +1,6 @@
 public class HighLadderRankRewardRef
 {
 	public int id;
+	public string des;
+	public int reward;
 }

@@ -2,7 +2,8 @@
  * The stage of a scene the main player plays in: the scene's id and kind, its logic map, its fly
  * points, the main player standing where the server put it, and the npcs, other players and pets
  * SceneMng holds, which it follows while it lasts; once it is the current stage it opens the main
- * screen and SceneMng tells it is loaded; rewards got in it open the box window.
+ * screen (and a battlefield's fight info) and SceneMng tells it is loaded; rewards got in it open
+ * the box window.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -58,6 +59,10 @@ public class PlayGameStage : GameStage
         GameCenter.uIMng.SwitchToUI(GUIType.SKILLRELEASE, GUIType.NONE);
         GameCenter.uIMng.SwitchToUI(GUIType.TASK, GUIType.NONE);
         GameCenter.uIMng.SwitchToUI(GUIType.LITTLEMAP, GUIType.NONE);
+        if (sceneType == SceneType.BATTLEFIELD)
+        {
+            GameCenter.uIMng.SwitchToUI(GUIType.BATTLEFIGHTINFO, GUIType.NONE);
+        }
         if (GameCenter.sceneMng.SceneStateChange != null)
         {
             GameCenter.sceneMng.SceneStateChange(true);
