@@ -5,4 +5,5 @@ public class AuthorityRef
 	public int notice;
 	public int donate;
 	public int invitation;
+	public int development;
 }

@@ -2,4 +2,5 @@ public class CampRef
 {
 	public int campId;
 	public string campDes;
+	public string campName;
 }

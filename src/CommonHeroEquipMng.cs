@@ -1,7 +1,8 @@
 /*
  * The hero and equipment improvement welfare, as far as the HUD needs it: the rewards that can be
  * taken (hero awakening, equipment improvement, fight power improvement), kept from the reward
- * lists the server sends and dropped when one is taken, and the time left of the activity.
+ * lists the server sends and dropped when one is taken, and the time left of the activity; the
+ * password red bag's state and what the player got from one (shown in the red-packet result window).
  */
 using System.Collections.Generic;
 using st.net.NetBase;
@@ -24,6 +25,13 @@ public class CommonHeroEquipMng
     /// </summary>
     public System.Action OnPasswordRedStateUpdate;
     protected PasswordRedBagState passwordRedState = PasswordRedBagState.NoGet;
+    /// <summary>
+    /// 领取口令红包的结果
+    /// </summary>
+    public System.Action OnPasswordRedResultEvent;
+    public int DiamondNum;
+    public int RedBagNum;
+    public int RedBagTotalNum;
 
     public static CommonHeroEquipMng CreateNew()
     {
@@ -44,6 +52,7 @@ public class CommonHeroEquipMng
         MsgHander.Regist(0xD16B, S2C_GotImproveRewards);
         MsgHander.Regist(0xD16C, S2C_GotRewardTaken);
         MsgHander.Regist(0xD197, S2C_PasswordRedState);
+        MsgHander.Regist(0xD1BA, S2C_PasswordRedResult);
     }
 
     protected void UnRegist()
@@ -52,6 +61,7 @@ public class CommonHeroEquipMng
         MsgHander.UnRegist(0xD16B, S2C_GotImproveRewards);
         MsgHander.UnRegist(0xD16C, S2C_GotRewardTaken);
         MsgHander.UnRegist(0xD197, S2C_PasswordRedState);
+        MsgHander.UnRegist(0xD1BA, S2C_PasswordRedResult);
         passwordRedState = PasswordRedBagState.NoGet;
         HeroAwakeRedPoint.Clear();
         EquipImpRedPoint.Clear();
@@ -128,6 +138,17 @@ public class CommonHeroEquipMng
         {
             OnPasswordRedStateUpdate();
         }
+    }
+
+    protected void S2C_PasswordRedResult(Pt _pt)
+    {
+        pt_password_red_rewards_d1ba pt = _pt as pt_password_red_rewards_d1ba;
+        if (pt == null) return;
+        GameCenter.uIMng.SwitchToUI(GUIType.GUILDREDBOXRESULT);
+        DiamondNum = (int)pt.diamond;
+        RedBagNum = (int)pt.num;
+        RedBagTotalNum = (int)pt.total_num;
+        if (OnPasswordRedResultEvent != null) OnPasswordRedResultEvent();
     }
 
     protected void S2C_GotRewardTaken(Pt _pt)

@@ -2,4 +2,5 @@ public class EntourageRef
 {
 	public int id;
 	public int needSoulId;
+	public string petname;
 }

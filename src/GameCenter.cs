@@ -455,6 +455,8 @@ public class GameCenter : MonoBehaviour
 
     public static MailBoxMng mailBoxMng;
 
+    public static RankingMng rankingMng;
+
     /// <summary>
     /// 创建社交相关的管理器（Awake中调用，在主角管理器之后）
     /// </summary>
@@ -465,6 +467,7 @@ public class GameCenter : MonoBehaviour
         myFriendMng = MyFriendMng.CreateNew();
         newMyFriendMng = NewMyFriendMng.CreateNew();
         mailBoxMng = MailBoxMng.CreateNew();
+        rankingMng = RankingMng.CreateNew();
     }
 
     /// <summary>
@@ -565,6 +568,8 @@ public class GameCenter : MonoBehaviour
 
     public static SystemSettingMng systemSettingMng;
 
+    public static RechargeMng rechargeMng;
+
     /// <summary>
     /// 创建活动相关的管理器（在物品管理器之后）；读主角信息的在主角信息建好时创建
     /// </summary>
@@ -576,6 +581,7 @@ public class GameCenter : MonoBehaviour
         starReputationMng = StarReputationMng.CreateNew();
         systemFindBackMng = SystemFindBackMng.CreateNew();
         systemSettingMng = SystemSettingMng.CreateNew();
+        rechargeMng = RechargeMng.CreateNew();
     }
 
     /// <summary>

@@ -4,6 +4,7 @@
  * applicants, donations, buildings, dungeons).
  */
 using System.Collections.Generic;
+using st.net.NetBase;
 
 public class GuildInfo
 {
@@ -126,5 +127,25 @@ public class GuildInfo
     public void UpdataDungeonPlayer(FDictionary _dic)
     {
         dungeonPlayerDic = _dic;
+    }
+
+    public GuildBuildingData GetGuildBuildingDic(int _id)
+    {
+        return buildingDic[_id] as GuildBuildingData;
+    }
+
+    public GuildNewDungeonData GetGuildNewDungeonDic(int _id)
+    {
+        return newDungeonDic[_id] as GuildNewDungeonData;
+    }
+
+    /// <summary>
+    /// 该副本某件信物的排队信息（没有则为null）
+    /// </summary>
+    public guild_trophy_list GetGuildSpoils(int _sceneID, int _itemID)
+    {
+        GuildDungeonData data = spoilsDic[_sceneID] as GuildDungeonData;
+        if (data == null) return null;
+        return data.spoilsList.Find(x => x.item_id == (uint)_itemID);
     }
 }

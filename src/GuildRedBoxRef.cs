@@ -2,4 +2,5 @@ public class GuildRedBoxRef
 {
 	public int id;
 	public int spend;
+	public int giveNumVal;
 }

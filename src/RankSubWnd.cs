@@ -1,6 +1,6 @@
 /*
- * A ranking tab: on opening it lists its ranking entries (myInfoList, chosen by the subclass in
- * Refresh) as rows under itemParent, one row a rank.
+ * A ranking tab: on opening, and again whenever a ranking list arrives, it lists its ranking
+ * entries (myInfoList, chosen by the subclass in Refresh) as rows under itemParent, one row a rank.
  */
 using UnityEngine;
 using System.Collections.Generic;
@@ -19,6 +19,14 @@ public class RankSubWnd : SubWnd
     protected override void HandEvent(bool _bind)
     {
         base.HandEvent(_bind);
+        if (_bind)
+        {
+            GameCenter.rankingMng.OnRankListUpdate += Refresh;
+        }
+        else
+        {
+            GameCenter.rankingMng.OnRankListUpdate -= Refresh;
+        }
     }
 
     protected override void OnOpen()

@@ -66,7 +66,8 @@ public class RankingSingle : MonoBehaviour
 
                         if( belong != null)
                         {
-                            belong.text = "[b]" + ConfigMng.Instance.GetCampRef(info.RankCamp).campName;
+                            CampRef camp = ConfigMng.Instance.GetCampRef(info.RankCamp);
+                            if (camp != null) belong.text = "[b]" + camp.campName;
                         }
 
                         if( fighting != null)

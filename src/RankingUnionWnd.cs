@@ -82,6 +82,10 @@ public class RankingUnionWnd : RankSubWnd
         {
             myInfoList = GameCenter.rankingMng.admiredList;
         }
+        else if (GameCenter.rankingMng.boxList.Count != 0)
+        {
+            myInfoList = GameCenter.rankingMng.boxList;
+        }
 
         base.Refresh();
     }

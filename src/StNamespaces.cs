@@ -4,3 +4,5 @@ namespace st.net.NetPacket { }
 namespace FSM { }
 namespace Vocation { }
 namespace Property { }
+namespace Games.GlobeDefine { }
+namespace Games.LogicObj { }

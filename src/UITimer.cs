@@ -1,7 +1,7 @@
 /*
  * A countdown label (the game's NGUI widget): started with an end time on the realtime clock or a
- * number of seconds from now, it shows the time left as hh:mm:ss on the UILabel of its object each
- * frame, and once the time is up calls onTimeOut on the next frame.
+ * number of seconds from now, it shows the time left (hh:mm:ss, or in words) on the UILabel of its
+ * object each frame, and once the time is up calls onTimeOut on the next frame.
  */
 using UnityEngine;
 
@@ -10,11 +10,12 @@ public class UITimer : MonoBehaviour
     public delegate void VoidDelegate(GameObject go);
 
     /// <summary>
-    /// 显示方式：Electron为时:分:秒
+    /// 显示方式：Electron为时:分:秒，ChineseForHour为X小时X分X秒
     /// </summary>
     public enum TimeShowMode
     {
         Electron,
+        ChineseForHour,
     }
 
     public TimeShowMode timeShowMode = TimeShowMode.Electron;
@@ -71,7 +72,7 @@ public class UITimer : MonoBehaviour
         UILabel label = GetComponent<UILabel>();
         if (label != null)
         {
-            label.text = string.Format("{0:D2}:{1:D2}:{2:D2}", left / 3600, left % 3600 / 60, left % 60);
+            label.text = string.Format(timeShowMode == TimeShowMode.ChineseForHour ? "{0}小时{1}分{2}秒" : "{0:D2}:{1:D2}:{2:D2}", left / 3600, left % 3600 / 60, left % 60);
         }
     }
 }
