@@ -15,7 +15,7 @@ public class BoxingClubFirstRewardWnd : MonoBehaviour
         UpdatePanel();
     }
 
-    void Enable()
+    void OnEnable()
     {
         UpdatePanel();
     }

@@ -203,11 +203,11 @@ public class BoxingClubWnd : GUIBase
 
     private void ResetWnd()
     {
-        for (int i = 0; i < DropItems.Count; i++)
+        foreach (ItemUI item in DropItems.Values)
         {
-            if (DropItems.ContainsKey(i) && DropItems[i] != null && DropItems[i].gameObject != null)
+            if (item != null && item.gameObject != null)
             {
-                DropItems[i].gameObject.SetActive(false);
+                item.gameObject.SetActive(false);
             }
         }
     }

@@ -105,14 +105,14 @@ public class DartMng
     }
 
     /// <summary>
-    /// 距下一个押镖时段开始的秒数，没有则为0
+    /// 距下一个押镖时段开始的秒数，正在押镖时段内或没有则为0
     /// </summary>
     public int RemainSeconds
     {
         get
         {
             DartInfo info = ProtectDartInfo;
-            if (info == null) return 0;
+            if (info == null || info.IsInTime) return 0;
             DateTime now = info.CurTime;
             if (now < info.OpenTime) return (int)(info.OpenTime - now).TotalSeconds;
             if (now < info.TwoOpentime) return (int)(info.TwoOpentime - now).TotalSeconds;

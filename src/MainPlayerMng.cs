@@ -115,11 +115,11 @@ public class MainPlayerMng
     }
 
     /// <summary>
-    /// 服务器当前时间（秒）
+    /// 服务器当前时间（秒）；与倒计时（UITimer，整秒的Time.realtimeSinceStartup）同一时刻进秒
     /// </summary>
     public int CurTime
     {
-        get { return serverTime + (int)(Time.realtimeSinceStartup - serverTimeAt); }
+        get { return serverTime + (int)Time.realtimeSinceStartup - (int)serverTimeAt; }
     }
 
     /// <summary>

@@ -38,7 +38,7 @@ public class ToppkRankUI : MonoBehaviour {
     }
 
     private void OnDragFinished() {
-        Vector3 constraint = scrollView.panel.CalculateConstrainOffset(scrollView.bounds.min, scrollView.bounds.min);
+        Vector3 constraint = scrollView.panel.CalculateConstrainOffset(scrollView.bounds.min, scrollView.bounds.max);
         if (constraint.y <= 1f) {
             if (curPage < 5) {
                 curPage++;

@@ -1,8 +1,8 @@
 /*
- * Stand-in for NGUI's input controls (UIEventListener, UIButton, UIToggle, UIInput, UIProgressBar,
- * UISlider, UIPopupList). They react to the "OnClick"/"OnPress" messages that touch input sends
- * (the UIConsole sends them) and keep the state the code reads back. A control raises its events
- * once awake: a view's prefab only stores the values it is given.
+ * Stand-in for NGUI's input controls (UIEventListener, UIButton, UIButtonActivate, UIToggle, UIInput,
+ * UIProgressBar, UISlider, UIPopupList). They react to the "OnClick"/"OnPress" messages that touch
+ * input sends (the UIConsole sends them) and keep the state the code reads back. A control raises
+ * its events once awake: a view's prefab only stores the values it is given.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -179,3 +179,12 @@ public class UIProgressBar : MonoBehaviour
 public class UISlider : UIProgressBar { }
 
 public class UIPopupList : MonoBehaviour { }
+
+// A click sets the target object active (or not, by state).
+public class UIButtonActivate : MonoBehaviour
+{
+    public GameObject target;
+    public bool state = true;
+
+    void OnClick() { if (target != null) target.SetActive(state); }
+}
