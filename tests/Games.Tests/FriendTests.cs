@@ -42,7 +42,6 @@ public class FriendTests : IDisposable
                 { ""uid"": 32, ""name"": ""Gus"", ""lev"": 10, ""prof"": 6, ""state"": 1, ""scene_id"": 1 } ] } } ],
             ""pt_action_string_d004:1032"": [ { ""pt_friends_list_d290"": { ""friends_info"": [ " + fifty + @" ] } } ] } }");
         bool history = false;
-        // (not HasHistory: a main screen of an earlier test, still bound to the manager, clears it first)
         GameCenter.newMyFriendMng.OnHistoryInfoUpdate += () => history = true;
         Game.Until(() => GameCenter.curGameStage is CityStage && history);
         GameCenter.uIMng.SwitchToUI(GUIType.FRIEND);

@@ -11,6 +11,9 @@ public static class Game
 {
     public static void Start()
     {
+        // the last test's windows close first, unbinding from the managers that outlive it
+        GameObject root = GameObject.Find("UIRoot");
+        if (root != null) foreach (GUIBase gui in root.GetComponentsInChildren<GUIBase>(true)) gui.CloseUI();
         EngineLoop.Reset();
         Program.Boot();
         Frames(2);
