@@ -461,6 +461,8 @@ public class GameCenter : MonoBehaviour
 
     public static MailBoxMng mailBoxMng;
 
+    public static RankingMng rankingMng;
+
     /// <summary>
     /// 创建社交相关的管理器（Awake中调用，在主角管理器之后）
     /// </summary>
@@ -471,6 +473,7 @@ public class GameCenter : MonoBehaviour
         myFriendMng = MyFriendMng.CreateNew();
         newMyFriendMng = NewMyFriendMng.CreateNew();
         mailBoxMng = MailBoxMng.CreateNew();
+        rankingMng = RankingMng.CreateNew();
     }
 
     /// <summary>
@@ -501,6 +504,8 @@ public class GameCenter : MonoBehaviour
 
     public static ToppkMng toppkMng;
 
+    public static BoxingClubMng boxingClubMng;
+
     public static BattleFieldMng battleFieldMng;
 
     public static AbyssMng abyssMng;
@@ -524,6 +529,7 @@ public class GameCenter : MonoBehaviour
         settlementMng = SettlementMng.CreateNew();
         trialFarmMng = TrialFarmMng.CreateNew();
         toppkMng = ToppkMng.CreateNew();
+        boxingClubMng = BoxingClubMng.CreateNew();
         battleFieldMng = BattleFieldMng.CreateNew();
         mallMng = MallMng.CreateNew();
         abyssBoxMng = AbyssBoxMng.CreateNew();
@@ -586,6 +592,7 @@ public class GameCenter : MonoBehaviour
     public static SystemSettingMng systemSettingMng;
 
     public static EioMng eioMng;
+    public static RechargeMng rechargeMng;
 
     /// <summary>
     /// 创建活动相关的管理器（在物品管理器之后）；读主角信息的在主角信息建好时创建
@@ -597,6 +604,7 @@ public class GameCenter : MonoBehaviour
         systemFindBackMng = SystemFindBackMng.CreateNew();
         systemSettingMng = SystemSettingMng.CreateNew();
         eioMng = EioMng.CreateNew();
+        rechargeMng = RechargeMng.CreateNew();
     }
 
     /// <summary>

@@ -42,7 +42,8 @@ public class TaskTests : IDisposable
 
     static string Text(string path)
     {
-        return UIConsole.Find(path).GetComponent<UILabel>().text;
+        UnityEngine.GameObject go = UIConsole.Find(path);
+        return go == null ? null : go.GetComponent<UILabel>().text;
     }
 
     static int Sent(GameServer.Server server, string name, params string[] parts)
@@ -140,6 +141,7 @@ public class TaskTests : IDisposable
 
         // nearby players: one of the camp can be invited, one of another camp not
         Game.Do("click UIRoot/Team/tabs/players");
+        Game.Until(() => UIConsole.Find("UIRoot/Team/players/grid/player(Clone)#2") != null);
         Game.Do("click UIRoot/Team/players/grid/player(Clone)#1");
         Game.Do("click UIRoot/Team/players/detail/invite");
         Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":1421", "\"data\":41"));
@@ -217,7 +219,7 @@ public class TaskTests : IDisposable
         Game.Until(() => Text("UIRoot/Renwu/chapter/num") == "3/5");
         Assert.Equal("The Road", Text("UIRoot/Renwu/chapter/name"));
         Game.Do("click UIRoot/Renwu/check/boss");
-        Assert.Equal("Ogre King", Text("UIRoot/Renwu/boss/exist/name"));
+        Game.Until(() => Text("UIRoot/Renwu/boss/exist/name") == "Ogre King");
 
         Game.Do("click UIRoot/Renwu/boss/exist/trans");
         Game.Do("click UIRoot/Renwu/boss/exist/trans");
