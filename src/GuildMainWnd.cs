@@ -55,7 +55,7 @@ public class GuildMainWnd : GUIBase
         base.OnClose();
 
         //公会子界面关闭刷新任务界面
-        GameCenter.taskMng.OnRefreshTaskWndGird();
+        if (GameCenter.taskMng.OnRefreshTaskWndGird != null) GameCenter.taskMng.OnRefreshTaskWndGird();
     }
 
     protected override void HandEvent(bool _bind)

@@ -123,7 +123,7 @@ public class RankingMng
             ClearLists();
         }
         pt_req_rank_list_d1b8 msg = new pt_req_rank_list_d1b8();
-        msg.type = (uint)_type;
+        msg.action = (uint)_type;
         NetMsgMng.SendMsg(msg);
     }
 

@@ -1,11 +1,11 @@
 /*
- * Asks for a ranking list (type: RankingDataType).
+ * Asks for a ranking list (action: the RankingDataType asked for).
  */
 using st.net.NetBase;
 
 public class pt_req_rank_list_d1b8 : Pt
 {
-    public uint type = 0;
+    public uint action = 0;
 
     public pt_req_rank_list_d1b8()
     {
@@ -20,13 +20,13 @@ public class pt_req_rank_list_d1b8 : Pt
     public override void fromBinary(byte[] binary)
     {
         reader = new ByteReader(binary);
-        type = reader.Read_uint();
+        action = reader.Read_uint();
     }
 
     public override byte[] toBinary()
     {
         writer = new ByteWriter();
-        writer.write_int(type);
+        writer.write_int(action);
         return writer.data;
     }
 }

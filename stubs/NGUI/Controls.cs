@@ -76,14 +76,19 @@ public class UIToggle : MonoBehaviour
     public int group;
     public bool optionCanBeNone;
     public List<EventDelegate> onChange = new List<EventDelegate>();
-    // Set in the view: the toggle turns on as it starts, raising onChange.
+    // Set in the view: the toggle turns on as it starts, raising onChange, unless one of its group
+    // was turned on before (as in NGUI, where the one set last wins).
     public bool startsActive;
     bool mIsActive, mStarted, mAwake;
 
     void Awake() { mAwake = true; }
     void OnEnable() { list.Add(this); }
     void OnDisable() { list.Remove(this); }
-    void Start() { mStarted = true; if (startsActive && !mIsActive) Set(true); }
+    void Start()
+    {
+        mStarted = true;
+        if (startsActive && !mIsActive && (group == 0 || !list.Exists(t => t.group == group && t.mIsActive))) Set(true);
+    }
 
     // As in NGUI, a started toggle of a group cannot be switched off directly unless
     // optionCanBeNone: another one of its group has to be switched on.

@@ -42,7 +42,8 @@ public class FriendTests : IDisposable
                 { ""uid"": 32, ""name"": ""Gus"", ""lev"": 10, ""prof"": 6, ""state"": 1, ""scene_id"": 1 } ] } } ],
             ""pt_action_string_d004:1032"": [ { ""pt_friends_list_d290"": { ""friends_info"": [ " + fifty + @" ] } } ] } }");
         bool history = false;
-        GameCenter.newMyFriendMng.OnHistoryInfoUpdate += () => history = GameCenter.newMyFriendMng.HasHistory;
+        // the main screen of an earlier test, still bound to the manager kept across boots, may take the flag first
+        GameCenter.newMyFriendMng.OnHistoryInfoUpdate += () => history = true;
         Game.Until(() => GameCenter.curGameStage is CityStage && history);
         GameCenter.uIMng.SwitchToUI(GUIType.FRIEND);
         Game.Until(() => GameCenter.myFriendMng.myFriendsList.Count == 2 && GameCenter.myFriendMng.myEnemyList.Count == 2);
