@@ -404,6 +404,8 @@ public class GameCenter : MonoBehaviour
 
     public static ChangeLineMng changeLineMng;
 
+    public static AbilityMng abilityMng;
+
     /// <summary>
     /// 模型下载完成前的替身
     /// </summary>
@@ -424,6 +426,7 @@ public class GameCenter : MonoBehaviour
         petMng = PetMng.CreateNew();
         littleMapMng = LittleMapMng.CreateNew();
         changeLineMng = ChangeLineMng.CreateNew();
+        abilityMng = AbilityMng.CreateNew();
     }
 
     /// <summary>
@@ -564,7 +567,11 @@ public class GameCenter : MonoBehaviour
 
     public static RelicMng relicMng;
 
+    public static SearchTreasureMng searchTreasureMng;
+
     public static SystemFindBackMng systemFindBackMng;
+
+    public static DailyEventHelperMng dailyEventHelperMng;
 
     public static SystemSettingMng systemSettingMng;
 
@@ -577,7 +584,6 @@ public class GameCenter : MonoBehaviour
     {
         entourageMng = EntourageMng.CreateNew();
         relicMng = RelicMng.CreateNew();
-        gmActivityMng = GMActivityMng.CreateNew();
         starReputationMng = StarReputationMng.CreateNew();
         systemFindBackMng = SystemFindBackMng.CreateNew();
         systemSettingMng = SystemSettingMng.CreateNew();
@@ -585,7 +591,7 @@ public class GameCenter : MonoBehaviour
     }
 
     /// <summary>
-    /// 主角信息建好（进入游戏）时创建或重建读主角信息的活动管理器
+    /// 主角信息建好（进入游戏）时创建或重建读主角信息的活动管理器，和一创建就发请求的GM活动管理器（连上之前发的请求会丢）
     /// </summary>
     static void CreatePlayerEventMngs()
     {
@@ -599,5 +605,8 @@ public class GameCenter : MonoBehaviour
         mainPlayerMng.heroExpeditionMng = heroExpeditionMng;
         newbieGuideMng = NewbieGuideMng.CreateNew(mainPlayerMng);
         treasureBookMng = TreasureBookMng.CreateNew(mainPlayerMng);
+        searchTreasureMng = SearchTreasureMng.CreateNew(mainPlayerMng);
+        gmActivityMng = GMActivityMng.CreateNew();
+        dailyEventHelperMng = DailyEventHelperMng.CreateNew(mainPlayerMng);
     }
 }
