@@ -13,6 +13,8 @@ public class GuildTests : IDisposable
 
     public void Dispose()
     {
+        // the open-server manager outlives the boot: the times given here would make the next test's main screen ask again
+        if (GameCenter.openServiceMng != null) GameCenter.openServiceMng.OpenServiceWholeTimes = GameCenter.openServiceMng.OpenServiceTimes = 0;
         NetMsgMng.Close();
         if (server != null) server.Stop();
     }
@@ -302,5 +304,26 @@ public class GuildTests : IDisposable
         Assert.Empty(queued);
         Game.Do("click Single_loot(Clone)/apply");
         Game.Until(() => Game.Received(server, "pt_action_two_int_d012", "\"action\":1065", "\"data_One\":301", "\"data_Two\":2001"));
+    }
+
+    [Fact]
+    public void OpenServerTabsShowOwnRankRowsAndCountdownAndTheGuildTabItsClassPrizes()
+    {
+        Enter(1, "", @"""pt_action_d002:1430"": [ { ""pt_open_svr_time_limit_d257"": { ""time"": 3570 } } ],
+            ""pt_action_d002:1431"": [ { ""pt_open_svr_five_day_time_d249"": { ""time"": 7170 } } ],
+            ""pt_action_int_d003:1432"": [ { ""pt_open_svr_five_day_data_d24a"": { ""sort"": 2, ""rank"": 3, ""datas"": [ { ""name"": ""Bo"", ""data"": 60 } ] } },
+                { ""pt_open_svr_five_day_data_d24a"": { ""sort"": 3, ""datas"": [ { ""name"": ""Cy"", ""ent_name"": ""Wolf"", ""data"": 900 } ] } } ]");
+        Game.Until(() => GameCenter.openServiceMng.LevelMyRank == 3 && GameCenter.openServiceMng.openHeroInfoList[1].Name == "Cy" && GameCenter.openServiceMng.OpenServiceWholeTimes > 0);
+        Game.Do("open OPENSERVICEACT");
+        const string Level = "Carnival_Activities/levelRank/", Hero = "Carnival_Activities/heroRank/";
+        Assert.Equal(new[] { "3", "Bo", "60" }, new[] { "rank", "rows/r2/name", "rows/r2/value" }.Select(l => Text(Level + l)));
+        Assert.StartsWith("01:59:", Text(Level + "time"));
+        Assert.Equal(new[] { "Iron", "Great sword" }, Items(Level + "rows/r1/items"));
+        Game.Do("click UIRoot/Carnival_Activities/tabs/hero");
+        Assert.True(Shows(Hero + "noRank") && !Shows(Hero + "rank") && !Shows("Carnival_Activities/levelRank"));
+        Assert.Equal(new[] { "Cy", "Wolf", "900" }, new[] { "rows/r2/name", "rows/r2/hero", "rows/r2/value" }.Select(l => Text(Hero + l)));
+        Game.Do("click UIRoot/Carnival_Activities/tabs/guild");
+        Assert.StartsWith("00:59:", Text("Carnival_Activities/guildRank/time"));
+        Assert.Equal(new[] { "Iron", "Great sword" }, Items("Carnival_Activities/guildRank/prizes"));
     }
 }
