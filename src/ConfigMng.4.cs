@@ -239,6 +239,7 @@ public partial class ConfigMng
     {
         pendings++;
         inscriptionClassRefTable.Clear();
+        inscriptionClassRefDic.Clear();
         AssetMng.instance.LoadAsset<InscriptionClassRefTable>(AssetMng.GetPathWithoutExtension("Config/", AssetPathType.PersistentDataPath) + "InscriptionClass" + extension, delegate (InscriptionClassRefTable x, EResult y)
         {
             pendings--;

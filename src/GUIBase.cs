@@ -1,7 +1,7 @@
 /*
  * Base of every window that UIMng opens: opening activates it, takes the sub window it was asked
  * for, binds events, then lets the window fill itself and opens that sub window where the window
- * did not; closing unbinds and deactivates it.
+ * did not; closing unbinds, closes the sub windows still open and deactivates it.
  */
 using UnityEngine;
 
@@ -74,6 +74,9 @@ public class GUIBase : MonoBehaviour
     {
         HandEvent(false);
         OnClose();
+        // 仍打开的子界面随窗口关闭，解绑它们的事件
+        SubWnd[] subs = GetComponentsInChildren<SubWnd>();
+        for (int i = 0; i < subs.Length; i++) subs[i].CloseUI();
         if (needCloaseMainCamera && Camera.main != null) Camera.main.enabled = true;
         gameObject.SetActive(false);
         return this;

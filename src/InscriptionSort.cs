@@ -4,4 +4,5 @@ public enum InscriptionSort
     PowerTwo,//战力二倒序
     BuffPower,//属性战力倒序
     BuffTime,//属性持续时间倒序
+    Percentage,//百分比数值
 }

@@ -151,6 +151,14 @@ public class PlayerBaseInfo : ActorInfo
     }
 
     /// <summary>
+    /// 军衔等级
+    /// </summary>
+    public int MilitaryLv
+    {
+        get { return GetBaseValue(ActorBaseTag.MilitaryLv); }
+    }
+
+    /// <summary>
     /// 创建角色界面展示的技能
     /// </summary>
     public int CreateAbilityID

@@ -95,8 +95,8 @@ public class SkillInscriptionUI : MonoBehaviour
         {
             openBtn.isEnabled = curInfo.OpenFeeIsEnough;
             openCoinNum.text = curInfo.OpenCoinFeeText;
-            openMaterialNum.text = GameCenter.inventoryMng.GetNumberByID(curInfo.CurRef.unlock) + "/" + _info.UpLevelMaterialFeeText;
-            if(GameCenter.inventoryMng.GetNumberByID(curInfo.CurRef.unlock) < int.Parse(_info.UpLevelMaterialFeeText))
+            openMaterialNum.text = GameCenter.inventoryMng.GetNumberByID(curInfo.CurRef.unlock) + "/" + _info.OpenMaterialFeeText;
+            if(GameCenter.inventoryMng.GetNumberByID(curInfo.CurRef.unlock) < int.Parse(_info.OpenMaterialFeeText))
             {
                 openMaterialNum.text = "[ff0000]" + openMaterialNum.text;
             }

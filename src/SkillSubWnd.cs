@@ -140,6 +140,7 @@ public class SkillSubWnd : SubWnd
 
     void RefreshDes(SkillUI _UI)
     {
+        ruinID = 0;
         GameCenter.skillMng.CurSkillInfo = _UI.CurSkillInfo;
         curskillinfo = GameCenter.skillMng.CurSkillInfo;
         DescribeRefresh();

@@ -11,6 +11,9 @@ public static class Game
 {
     public static void Start()
     {
+        // The windows of an earlier boot close first, so that their handlers leave the managers,
+        // which outlive a boot.
+        if (GameCenter.uIMng != null) foreach (GUIBase gui in GameCenter.uIMng.GetComponentsInChildren<GUIBase>()) gui.CloseUI();
         EngineLoop.Reset();
         Program.Boot();
         Frames(2);
