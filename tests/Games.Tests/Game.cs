@@ -11,9 +11,9 @@ public static class Game
 {
     public static void Start()
     {
-        // The windows of an earlier boot close first, so that their handlers leave the managers,
-        // which outlive a boot.
-        if (GameCenter.uIMng != null) foreach (GUIBase gui in GameCenter.uIMng.GetComponentsInChildren<GUIBase>()) gui.CloseUI();
+        // the last test's windows close first, unbinding from the managers that outlive it
+        GameObject root = GameObject.Find("UIRoot");
+        if (root != null) foreach (GUIBase gui in root.GetComponentsInChildren<GUIBase>(true)) gui.CloseUI();
         EngineLoop.Reset();
         Program.Boot();
         Frames(2);

@@ -55,7 +55,7 @@ public class SkillTests : IDisposable
     public void SkillWindowShowsLearnedAndLockedSlotsAndTheSelectedSkill()
     {
         Enter("SKILLUPGRADE");
-        Assert.Equal("[b]Slash|1/2|[b]Whirl|2/3|[b]Quake|35级解锁", Texts(S + "skills/", "slot1/name", "slot1/learned/lv", "slot2/name", "slot2/learned/lv", "slot3/name", "slot3/locked/unlock"));
+        Assert.Equal("[b]Quick slash|1/2|[b]Whirlwind|2/3|[b]Quake|35级解锁", Texts(S + "skills/", "slot1/name", "slot1/learned/lv", "slot2/name", "slot2/learned/lv", "slot3/name", "slot3/locked/unlock"));
         Assert.Contains("takes no touch", Game.Do("click UIRoot/" + S + "skills/slot3"));
         Assert.Equal("[b]50%\n100|[b]75%\n150|Player level 10 required|200", Texts(S, "des", "next", "need", "coin"));
         Game.Do("click UIRoot/" + S + "skills/slot2");
