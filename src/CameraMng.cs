@@ -1,12 +1,16 @@
 /*
- * Holds the cameras the game reads: the UI camera under the UI root; and the current scene's
- * logic map.
+ * Holds the cameras the game reads: the UI camera under the UI root, the preview camera that
+ * draws models into UI textures (made here); and the current scene's logic map.
  */
 using UnityEngine;
 
 public class CameraMng
 {
     public Camera uiCamera;
+    /// <summary>
+    /// 预览模型的摄像机
+    /// </summary>
+    public Camera previewCamera;
     /// <summary>
     /// 当前场景的逻辑图（小地图的底图）
     /// </summary>
@@ -16,6 +20,9 @@ public class CameraMng
     {
         CameraMng mng = new CameraMng();
         mng.uiCamera = _uiCamera;
+        GameObject preview = new GameObject("PreviewCamera");
+        UnityEngine.Object.DontDestroyOnLoad(preview);
+        mng.previewCamera = preview.AddComponent<Camera>();
         return mng;
     }
 }

@@ -503,6 +503,10 @@ public class GameCenter : MonoBehaviour
 
     public static CommonHeroEquipMng commonHeroEquipMng;
 
+    public static SuitMng suitMng;
+
+    public static MountMng mountMng;
+
     /// <summary>
     /// 创建物品、任务、副本相关的管理器（Awake中调用，在主角管理器之后）；背包和任务管理器读主角信息，
     /// 在主角信息建好时创建
@@ -522,7 +526,7 @@ public class GameCenter : MonoBehaviour
     }
 
     /// <summary>
-    /// 主角信息建好（进入游戏）时创建或重建背包和任务管理器
+    /// 主角信息建好（进入游戏）时创建或重建背包和任务管理器，再是套装和坐骑管理器（坐骑读背包）
     /// </summary>
     static void CreatePlayerItemMngs()
     {
@@ -532,6 +536,10 @@ public class GameCenter : MonoBehaviour
         mainPlayerMng.taskMng = taskMng;
         taskMng.updateSingleTask += mainPlayerMng.UpdateNewFunByTask;
         skillMng = SkillMng.CreateNew(mainPlayerMng);
+        suitMng = SuitMng.CreateNew(mainPlayerMng);
+        mainPlayerMng.suitMng = suitMng;
+        mountMng = MountMng.CreateNew(mainPlayerMng);
+        mainPlayerMng.mountMng = mountMng;
     }
 
 

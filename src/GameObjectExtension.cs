@@ -16,4 +16,12 @@ public static class GameObjectExtension
             child.gameObject.SetMaskLayer(_layer);
         }
     }
+
+    /// <summary>
+    /// 物体自己或其子物体上的组件T（_includeInactive为也找未激活的）
+    /// </summary>
+    public static T GetComponentInChildrenFast<T>(this GameObject _go, bool _includeInactive) where T : Component
+    {
+        return _go.GetComponentInChildren<T>(_includeInactive);
+    }
 }

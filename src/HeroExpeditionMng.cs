@@ -266,11 +266,11 @@ public class HeroExpeditionMng
                 return -1;
             else
             {
-                doingTaskShortestTime = 0;
+                doingTaskShortestTime = -1;
                 foreach (var item in HeroDoingTaskDic.Values)
                 {
                     HeroExpeditionInfo _info = item as HeroExpeditionInfo;
-                    if (doingTaskShortestTime > _info.TaskLeftTime || doingTaskShortestTime == 0)
+                    if (doingTaskShortestTime > _info.TaskLeftTime || doingTaskShortestTime == -1)
                     {
                         doingTaskShortestTime = _info.TaskLeftTime;
                     }

@@ -36,6 +36,7 @@ public class HeroTaskWnd : SubWnd
     protected Dictionary<int, NewEntourageItem> myHeadItems = new Dictionary<int, NewEntourageItem>();
     protected Dictionary<int, NewEntourageItem> rentHeadItems = new Dictionary<int, NewEntourageItem>();
     protected Dictionary<int, ItemUI> rewardItems = new Dictionary<int, ItemUI>();
+    protected ItemUI extraItem;
     protected EquipmentInfo rewardEq;
     protected List<HeroExpeditionSingle> myHeroList = new List<HeroExpeditionSingle>();
     protected List<HeroExpeditionSingle> rentHeroList = new List<HeroExpeditionSingle>();
@@ -249,16 +250,11 @@ public class HeroTaskWnd : SubWnd
                 if (extraFather != null)
                 {
                     rewardEq = new EquipmentInfo(_taskInfo.extraRewardID, EquipmentBelongTo.PREVIEW);
-                    if (!rewardItems.ContainsKey(_taskInfo.RewardList.Count))
+                    if (extraItem == null)
                     {
-                        ItemUI temp = ItemUI.CreatNew(extraFather.transform, Vector3.zero, Vector3.one, true);
-                        temp.FillInfo(rewardEq);
-                        rewardItems[_taskInfo.RewardList.Count] = temp;
+                        extraItem = ItemUI.CreatNew(extraFather.transform, Vector3.zero, Vector3.one, true);
                     }
-                    else
-                    {
-                        rewardItems[_taskInfo.RewardList.Count].FillInfo(rewardEq);
-                    }
+                    extraItem.FillInfo(rewardEq);
                 }
             }
         }

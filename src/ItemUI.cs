@@ -11,6 +11,15 @@ public class ItemUI : MonoBehaviour
     public UISprite itemIcon;
     public UILabel itemCount;
     public UILabel itemName;
+    /// <summary>
+    /// 角标数字（强化等级、数量等，由使用的界面写）
+    /// </summary>
+    public UILabel strengthenLv;
+    /// <summary>
+    /// 使用的界面记下的位置与物品ID
+    /// </summary>
+    public int index;
+    public int itemID;
 
     protected EquipmentInfo curInfo;
     protected bool showTooltip = true;
@@ -22,6 +31,12 @@ public class ItemUI : MonoBehaviour
     public EquipmentInfo EQInfo
     {
         get { return curInfo; }
+    }
+
+    public EquipmentInfo equip
+    {
+        get { return curInfo; }
+        set { curInfo = value; }
     }
 
     public static ItemUI CreatNew(Transform _parent)
@@ -78,6 +93,15 @@ public class ItemUI : MonoBehaviour
         {
             itemName.text = _info == null ? string.Empty : _info.ItemStrColor + _info.ItemName;
         }
+    }
+
+    /// <summary>
+    /// 只显示物品，_showTooltip为点击时是否显示物品提示
+    /// </summary>
+    public void JustFillInfo(EquipmentInfo _info, bool _showTooltip)
+    {
+        showTooltip = _showTooltip;
+        FillInfo(_info);
     }
 
     protected void OnClickItem(GameObject _obj)

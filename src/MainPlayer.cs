@@ -67,6 +67,11 @@ public class MainPlayer : PlayerBase
         get { return actorInfo.Prof; }
     }
 
+    public int Level
+    {
+        get { return actorInfo.Level; }
+    }
+
     public SmartActor CurTarget
     {
         get { return curTarget; }

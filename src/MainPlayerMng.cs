@@ -2,7 +2,7 @@
  * The main player: entering the game (pt_usr_info_b102 builds MainPlayerInfo, pt_req_load_scene_b104
  * puts it into a scene), the server's value updates and buffs (pt_update_buff_b110), the server's
  * clock, which functions the task line has opened and the red points of the function buttons. The
- * managers of the player's own data (bag, tasks, guild, expeditions) hang on it.
+ * managers of the player's own data (bag, tasks, guild, expeditions, outfits, mount) hang on it.
  */
 using System;
 using System.Collections.Generic;
@@ -20,6 +20,8 @@ public class MainPlayerMng
     public TaskMng taskMng;
     public GuildMng guildMng;
     public HeroExpeditionMng heroExpeditionMng;
+    public SuitMng suitMng;
+    public MountMng mountMng;
 
     protected MainPlayerInfo mainPlayerInfo;
 

@@ -180,11 +180,10 @@ public class MountMng
         pt_broadcast_ride_info_e114 pt = _pt as pt_broadcast_ride_info_e114;
         if (pt != null)
         {
-            curUse = (int)pt.currskin;
-
             ulong id = pt.uid;
             if (id == GameCenter.curMainPlayer.id)
             {
+                curUse = (int)pt.currskin;
                 MainPlayerInfo info = GameCenter.mainPlayerMng.MainPlayerInfo;
                 if (info != null)
                 {

@@ -31,6 +31,7 @@ public enum MsgAcitonType
     CancelActivePet=13,
     GetPet=31,
     UsingPetMetiers=51,
+    UsePetSkillBook=52,
 
 	//成就
 	AchievementData = 8018,

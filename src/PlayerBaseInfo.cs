@@ -2,7 +2,8 @@
  * A player character as the game shows it (the account's characters at login, the main player,
  * other players): name, class, camp, levels and values from PlayerBaseData, the class's config row
  * (PlayerCharConfig), the equipment the class wears by default and the buffs on it. Value changes
- * from the server come through ChangeValue and are told by OnBaseUpdate / OnPropertyUpdate.
+ * from the server come through ChangeValue and are told by OnBaseUpdate / OnPropertyUpdate. Its
+ * mount as the scene sees it is kept once known.
  */
 using System;
 using System.Collections.Generic;
@@ -29,6 +30,7 @@ public class PlayerBaseInfo : ActorInfo
     /// 身上的buff（buff配置ID → BuffInfo）
     /// </summary>
     protected FDictionary buffList = new FDictionary();
+    protected MountInfo curMountInfo;
 
     protected PlayerBaseInfo()
     {
@@ -51,6 +53,19 @@ public class PlayerBaseInfo : ActorInfo
     protected void ProcessServerData(PlayerBaseData _data)
     {
         serverData = _data;
+    }
+
+    /// <summary>
+    /// 坐骑（场景中看到的）
+    /// </summary>
+    public MountInfo CurMountInfo
+    {
+        get { return curMountInfo; }
+    }
+
+    public void UpdateMount(MountInfo _info)
+    {
+        curMountInfo = _info;
     }
 
     /// <summary>

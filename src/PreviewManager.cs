@@ -1,8 +1,11 @@
 /*
  * Previews of other players: asks the server for a player's details (answered by
  * pt_usr_info_equi_d123, kept as CurAskPlayerInfo), and shows a player's model in a UI texture.
+ * A monster's model (a pet's look) is built as a preview pet in front of the preview camera,
+ * which draws into the UI texture; one model at a time, its downloads tracked until they end.
  */
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using st.net.NetBase;
 
@@ -18,6 +21,14 @@ public class PreviewManager
     protected PlayerBaseInfo curPreviewInfo;
     protected ActorAnimFSM.EventType curPreviewAnim;
     protected UITexture curPreviewTexture;
+    /// <summary>
+    /// 预览中的模型
+    /// </summary>
+    protected GameObject curPreviewModel;
+    /// <summary>
+    /// 未完成的预览模型下载
+    /// </summary>
+    protected List<AssetMng.DownloadID> downLoadTasks = new List<AssetMng.DownloadID>();
 
     public static PreviewManager CreateNew()
     {
@@ -70,6 +81,67 @@ public class PreviewManager
         {
             _callback();
         }
+    }
+
+    /// <summary>
+    /// 在_texture中预览怪物_monsterID的模型，做待机动作_anim
+    /// </summary>
+    public void TryPreviewSingelMonster(int _monsterID, UITexture _texture, PreviewConfigType _type, string _anim)
+    {
+        MonsterRef refData = ConfigMng.Instance.GetMonsterRef(_monsterID);
+        if (refData == null || _texture == null) return;
+        ClearModel();
+        curPreviewTexture = _texture;
+        PreviewPet pet = PreviewPet.CreateDummy(new PetInfo(refData));
+        pet.previewConfigType = _type;
+        pet.idleAnimName = _anim;
+        curPreviewModel = pet.gameObject;
+        pet.StartAsyncCreate(ShowPreviewModel);
+    }
+
+    protected void ShowPreviewModel(PreviewPet _pet)
+    {
+        if (_pet.gameObject != curPreviewModel) return;
+        Camera camera = GameCenter.cameraMng.previewCamera;
+        _pet.transform.parent = camera.transform;
+        _pet.transform.localPosition = _pet.PreviewPosition;
+        _pet.transform.localEulerAngles = _pet.PreviewRotation;
+        if (camera.targetTexture == null)
+        {
+            camera.targetTexture = new RenderTexture(curPreviewTexture.width, curPreviewTexture.height, 24);
+        }
+        curPreviewTexture.mainTexture = camera.targetTexture;
+        curPreviewTexture.gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// 清掉预览的模型，取消未完成的下载
+    /// </summary>
+    public void ClearModel()
+    {
+        for (int i = 0; i < downLoadTasks.Count; i++)
+        {
+            AssetMng.instance.CancelDownload(downLoadTasks[i]);
+        }
+        downLoadTasks.Clear();
+        if (curPreviewModel != null)
+        {
+            UnityEngine.Object.Destroy(curPreviewModel);
+            curPreviewModel = null;
+        }
+    }
+
+    public void PushDownLoadTask(AssetMng.DownloadID _id)
+    {
+        if (_id != null)
+        {
+            downLoadTasks.Add(_id);
+        }
+    }
+
+    public void EndDownLoadTask(AssetMng.DownloadID _id)
+    {
+        downLoadTasks.Remove(_id);
     }
 
     protected void S2C_OPCPreview(Pt _pt)

@@ -90,6 +90,14 @@ public class SceneMng
     }
 
     /// <summary>
+    /// 场景中的玩家_id，不在时为null
+    /// </summary>
+    public OtherPlayerInfo GetOPCInfo(ulong _id)
+    {
+        return opcInfoDictionary[_id] as OtherPlayerInfo;
+    }
+
+    /// <summary>
     /// 换场景：清掉上个场景的玩家与宠物
     /// </summary>
     public void ClearScene()

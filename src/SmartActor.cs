@@ -12,6 +12,13 @@ public class SmartActor : InteractiveObject
     public ActorInfo actorInfo;
     public bool isDead = false;
     protected bool inited_ = false;
+    /// <summary>
+    /// 模型已就绪
+    /// </summary>
+    public bool inited
+    {
+        get { return inited_; }
+    }
     protected bool isDownloading_ = false;
     protected AssetMng.DownloadID pendingDownload;
     public ActorMoveFSM moveFSM;

@@ -1,6 +1,8 @@
 /*
  * The animation state of an actor's model: moving while its mover moves, idle otherwise; after
- * standing idle for randomLimit seconds it plays the random idle clip once.
+ * standing idle for randomLimit seconds it plays the random idle clip once. Move, Idle and
+ * IdleImmediate set the state at once; Movie plays the idle clip for a show (a preview), no
+ * longer following the mover.
  */
 using UnityEngine;
 
@@ -27,6 +29,37 @@ public class SmartActorAnimFSM : ActorAnimFSM
     public void SetMoveSpeed(float _speed)
     {
         moveSpeed = _speed;
+    }
+
+    public void Move()
+    {
+        curState = EventType.Move;
+        curAnimationName = moveName;
+    }
+
+    public void Idle()
+    {
+        curState = EventType.Idle;
+        curAnimationName = inCombat ? combatIdleName : idleName;
+    }
+
+    /// <summary>
+    /// 立刻待机，随机待机重新计时
+    /// </summary>
+    public void IdleImmediate()
+    {
+        Idle();
+        idleSince = Time.time;
+    }
+
+    /// <summary>
+    /// 展示：只播待机动画，不再跟随移动
+    /// </summary>
+    public void Movie()
+    {
+        isRunning = false;
+        curState = EventType.Idle;
+        curAnimationName = idleName;
     }
 
     protected override EventType NextState()

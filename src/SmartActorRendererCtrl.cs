@@ -26,6 +26,22 @@ public class SmartActorRendererCtrl : MonoBehaviour
         gameObject.SetMaskLayer(originalLayer);
     }
 
+    /// <summary>
+    /// 模型换到层_layer（本来的层不变）
+    /// </summary>
+    public void SetLayer(int _layer)
+    {
+        gameObject.SetMaskLayer(_layer);
+    }
+
+    /// <summary>
+    /// 显示或隐藏模型（_fade为渐变，这里没有渐变，立刻生效）
+    /// </summary>
+    public void Show(bool _show, bool _fade)
+    {
+        gameObject.SetActive(_show);
+    }
+
     public void Init(ActorInfo _info, FXCtrl _fxCtrl)
     {
         actorInfo = _info;

@@ -1,6 +1,6 @@
 /*
  * Stand-in for NGUI's layout and panels (UIGrid, UITable, UIPanel, UIScrollView, SpringPanel,
- * UICenterOnChild, UIRoot, UIAnchor) and the helpers NGUITools and NGUIMath. Positions are numbers:
+ * UICenterOnChild, UIWrapContent, UIRoot, UIAnchor) and the helpers NGUITools and NGUIMath. Positions are numbers:
  * a panel's clip region is its view size around clipOffset.
  */
 using UnityEngine;
@@ -235,6 +235,30 @@ public class UICenterOnChild : MonoBehaviour
             }
             return best;
         }
+    }
+}
+
+// Lays its children out itemSize apart along the scroll view's direction, in the order they stand.
+public class UIWrapContent : MonoBehaviour
+{
+    public int itemSize = 100;
+
+    public void SortBasedOnScrollMovement()
+    {
+        UIScrollView sv = NGUITools.FindInParents<UIScrollView>(gameObject);
+        bool vertical = sv != null && sv.movement == UIScrollView.Movement.Vertical;
+        Transform[] children = new Transform[transform.childCount];
+        for (int i = 0; i < children.Length; i++) children[i] = transform.GetChild(i);
+        // stable: children standing at the same place keep their order
+        Transform[] list = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.OrderBy(children, t => vertical ? -t.localPosition.y : t.localPosition.x));
+        for (int i = 0; i < list.Length; i++)
+            list[i].localPosition = vertical ? new Vector3(0f, -i * itemSize, 0f) : new Vector3(i * itemSize, 0f, 0f);
+    }
+
+    // Moves the children that scrolled out of the panel's view round to the other end; without
+    // scrolling past the content, as here, every child stays.
+    public void WrapContent()
+    {
     }
 }
 

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class MasteryConfigRefTable : AssetTable
+{
+	public List<MasteryConfigRef> infoList = new List<MasteryConfigRef>();
+}

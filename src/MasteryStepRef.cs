@@ -1,0 +1,10 @@
+public class MasteryStepRef
+{
+	public int level;
+	/// <summary>
+	/// 从此级升级：消耗的物品（或资源）及数量，要的玩家等级
+	/// </summary>
+	public int resType;
+	public int resNum;
+	public int playerLevel;
+}

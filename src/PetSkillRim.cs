@@ -1,0 +1,33 @@
+/*
+ * A skill slot of a pet: the rim in the colour of the learnt book's grade, the book's icon, name
+ * and property; an empty slot shows none of them.
+ */
+using UnityEngine;
+
+public class PetSkillRim : MonoBehaviour
+{
+    /// <summary>
+    /// 各颜色的边框（按RimColor，None不用）
+    /// </summary>
+    public GameObject[] rims = new GameObject[4];
+    public UISprite petSkillIcon;
+    public UILabel skillName;
+    public UILabel skillProp;
+
+    /// <summary>
+    /// 显示（_show）颜色为_color的技能槽，或清空它
+    /// </summary>
+    public void SetActive(RimColor _color, bool _show)
+    {
+        for (int i = 0; i < rims.Length; i++)
+        {
+            if (rims[i] != null)
+            {
+                rims[i].SetActive(_show && i == (int)_color);
+            }
+        }
+        petSkillIcon.gameObject.SetActive(_show);
+        skillName.gameObject.SetActive(_show);
+        skillProp.gameObject.SetActive(_show);
+    }
+}
