@@ -7,9 +7,9 @@ using UnityEngine;
 public class PetSkillRim : MonoBehaviour
 {
     /// <summary>
-    /// 各颜色的边框（按RimColor，None不用）
+    /// 蓝、紫、橙色的边框（RimColor减1）
     /// </summary>
-    public GameObject[] rims = new GameObject[4];
+    public GameObject[] rims = new GameObject[3];
     public UISprite petSkillIcon;
     public UILabel skillName;
     public UILabel skillProp;
@@ -23,7 +23,7 @@ public class PetSkillRim : MonoBehaviour
         {
             if (rims[i] != null)
             {
-                rims[i].SetActive(_show && i == (int)_color);
+                rims[i].SetActive(_show && i == (int)_color - 1);
             }
         }
         petSkillIcon.gameObject.SetActive(_show);

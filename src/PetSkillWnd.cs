@@ -204,8 +204,8 @@ public class PetSkillWnd : SubWnd
         if (k >= 12)
         {
             tempParent.gameObject.SetActive(false);
-            noSkillBook.SetActive(true);
         }
+        noSkillBook.SetActive(k >= 12);
         tempParent.Reposition();
         // The slot section uses the pet manager's chosen pet. If none is chosen, the grid is still
         // rebuilt.
@@ -341,7 +341,7 @@ public class PetSkillWnd : SubWnd
                 skillName = tempInfo.ItemName;
                 for (int i = 0; i < ConfigMng.Instance.GetPetSkillRef(id).skillPropList.Count; i++)
                 {
-                    skillProp = "[b]" + ConfigMng.Instance.GetAttributeTypeName((ActorPropertyTag)ConfigMng.Instance.GetPetSkillRef(id).skillPropList[i].skillId) + " + " + ConfigMng.Instance.GetPetSkillRef(id).skillPropList[i].skillNum;
+                    skillProp = (i > 0 ? skillProp + "\n" : string.Empty) + "[b]" + ConfigMng.Instance.GetAttributeTypeName((ActorPropertyTag)ConfigMng.Instance.GetPetSkillRef(id).skillPropList[i].skillId) + " + " + ConfigMng.Instance.GetPetSkillRef(id).skillPropList[i].skillNum;
                 }
             }
         }
@@ -381,7 +381,7 @@ public class PetSkillWnd : SubWnd
                     {
                         for (int i = 0; i < ConfigMng.Instance.GetPetSkillRef(temp.index).skillPropList.Count; i++)
                         {
-                            curSkillProp.text = "[b]" + ConfigMng.Instance.GetAttributeTypeName((ActorPropertyTag)ConfigMng.Instance.GetPetSkillRef(temp.index).skillPropList[i].skillId) + " + " + ConfigMng.Instance.GetPetSkillRef(temp.index).skillPropList[i].skillNum;
+                            curSkillProp.text = (i > 0 ? curSkillProp.text + "\n" : string.Empty) + "[b]" + ConfigMng.Instance.GetAttributeTypeName((ActorPropertyTag)ConfigMng.Instance.GetPetSkillRef(temp.index).skillPropList[i].skillId) + " + " + ConfigMng.Instance.GetPetSkillRef(temp.index).skillPropList[i].skillNum;
                         }
                     }
                 }

@@ -1,7 +1,8 @@
 /*
  * Stand-in for Unity's Resources: loads from EngineLoop.ResRoot. A view file <path>.json (README
  * "Views") becomes a prefab GameObject tree, outside the scene and without lifecycle; a file of
- * any extension becomes a TextAsset; other assets (textures...) are blank placeholders.
+ * any extension becomes a TextAsset; a texture has the size of its PNG file (no pixels); other
+ * assets, and textures without a file, are blank placeholders.
  */
 using System;
 using System.Collections;
@@ -35,10 +36,18 @@ namespace UnityEngine
             {
                 string file = FindFile(path);
                 Object o = t == typeof(Object) || typeof(TextAsset).IsAssignableFrom(t)
-                    ? (file == null ? null : new TextAsset(File.ReadAllBytes(file))) : Cloner.Placeholder(t, "", null);
+                    ? (file == null ? null : new TextAsset(File.ReadAllBytes(file)))
+                    : file != null && t == typeof(Texture2D) ? PngSize(file) : Cloner.Placeholder(t, "", null);
                 if (o != null) o.name = Path.GetFileName(path);
                 return o;
             });
+        }
+
+        // A PNG's width and height, from its header.
+        static Texture2D PngSize(string file)
+        {
+            byte[] b = File.ReadAllBytes(file);
+            return new Texture2D(b[16] << 24 | b[17] << 16 | b[18] << 8 | b[19], b[20] << 24 | b[21] << 16 | b[22] << 8 | b[23]);
         }
 
         static Object Cached(string key, Func<Object> load)

@@ -1,0 +1,186 @@
+// Pets, the mount and heroes against the server stand-in, from the boot on.
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class PetTests : IDisposable
+{
+    GameServer.Server server;
+
+    public void Dispose()
+    {
+        NetMsgMng.Close();
+        if (server != null) server.Stop();
+    }
+
+    // the main player (level 30) enters the city
+    const string Player = @"{ ""pt_usr_info_b102"": { ""uid"": 9, ""name"": ""Kai"", ""prof"": 3, ""level"": 30 } }, { ""pt_req_load_scene_b104"": { ""scene"": 1 } }";
+    // the pets: the owl got, the cat out (book 1 in its first slot), the fox not got
+    const string Pets = @"""pt_action_d002:11"": [ { ""pt_pet_list_d1f0"": { ""pet_list"": [ { ""type"": 2, ""state"": 1, ""fighting"": 300, ""fullness"": 100 },
+        { ""type"": 1, ""state"": 2, ""fighting"": 500, ""fullness"": 40, ""skill_list"": [ { ""id"": 1, ""book"": 1 } ] }, { ""type"": 3 } ] } } ]";
+
+    void Start(string connect, string answers = "")
+    {
+        server = Game.StartWithServer(@"{ ""connect"": [ " + Player + connect + @" ], ""answers"": { " + answers + " } }");
+        Game.Until(() => GameCenter.curGameStage is CityStage && GameCenter.curMainPlayer != null);
+    }
+
+    static string Label(string path)
+    {
+        return UIConsole.Find(path).GetComponent<UILabel>().text;
+    }
+
+    static string Labels(params string[] paths)
+    {
+        return string.Join("|", paths.Select(Label));
+    }
+
+    [Fact]
+    public void PetWindowListsThePetsShowsTheChosenOneAndSendsSummonAndRecall()
+    {
+        Start("", Pets);
+        Game.Do("open PET");
+        Game.Until(() => UIConsole.Find("UIRoot/Pet/grid/petItem(Clone)#3") != null);
+        Assert.True(Game.Received(server, "pt_action_d002", "\"action\":11"));
+        // out first, then got, then by kind; the first is shown
+        Assert.Equal("[b]Cat|[b]Owl|[b]Fox", Labels("UIRoot/Pet/grid/petItem(Clone)#1/name", "UIRoot/Pet/grid/petItem(Clone)#2/name", "UIRoot/Pet/grid/petItem(Clone)#3/name"));
+        Assert.NotNull(UIConsole.Find("UIRoot/Pet/grid/petItem(Clone)#1/using"));
+        Assert.NotNull(UIConsole.Find("UIRoot/Pet/grid/petItem(Clone)#3/notGet"));
+        Assert.Equal("Exp +5%|Gold +5%|A loyal cat|500|2/3", Labels("UIRoot/Pet/detail/ability1", "UIRoot/Pet/detail/ability2", "UIRoot/Pet/detail/des", "UIRoot/Pet/detail/fight", "UIRoot/Pet/num"));
+
+        Game.Do("click UIRoot/Pet/grid/petItem(Clone)#2/pet");
+        Assert.Equal("Exp +8%|300", Labels("UIRoot/Pet/detail/ability1", "UIRoot/Pet/detail/fight"));
+        Game.Do("click UIRoot/Pet/detail/summon");
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":12", "\"data\":2,"));
+        Game.Do("click UIRoot/Pet/grid/petItem(Clone)#1/pet");
+        Game.Do("click UIRoot/Pet/detail/recall");
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":13", "\"data\":1,"));
+    }
+
+    [Fact]
+    public void OwnPetComesBesidePlayerAndPicksUpItsDropsButNotTheQualitiesSwitchedOff()
+    {
+        // summoning is answered by two drops of the player: iron (quality 1) and silver (quality 2)
+        Start(@", { ""pt_pet_show_b108"": { ""pid"": 500, ""type"": 1, ""owner"": 9 } }", Pets + @", ""pt_action_int_d003:12"": [
+            { ""pt_scene_drop_item_b10f"": { ""id"": 701, ""owner"": 9, ""type"": 2001, ""x"": 3, ""z"": 3 } },
+            { ""pt_scene_drop_item_b10f"": { ""id"": 702, ""owner"": 9, ""type"": 2002, ""x"": 4, ""z"": 2 } } ]");
+        Game.Until(() => GameCenter.curMainPet != null && GameCenter.curMainPet.inited);
+        Transform pet = GameCenter.curMainPet.transform;
+        float near = (pet.position - GameCenter.curMainPlayer.transform.position).magnitude;
+        Assert.True(near > 0f && near < 1.5f);
+
+        Game.Do("open PET");
+        Game.Until(() => UIConsole.Find("UIRoot/Pet/grid/petItem(Clone)#2") != null);
+        Game.Do("click UIRoot/Pet/pickup/q1");
+        Game.Do("click UIRoot/Pet/closeBtn");
+        Assert.Equal(new[] { false, true, true }, GameCenter.petMng.PickupList);
+        Game.Do("open PET");
+        Game.Until(() => UIConsole.Find("UIRoot/Pet/grid/petItem(Clone)#2") != null);
+        Game.Do("click UIRoot/Pet/grid/petItem(Clone)#2/pet");
+        Game.Do("click UIRoot/Pet/detail/summon");
+        bool went = false;
+        Game.Until(() => (went |= (pet.position - new Vector3(4f, 0f, 2f)).magnitude < 0.01f) && Game.Received(server, "pt_action_int_d003", "\"action\":1725", "\"data\":702,"));
+        Game.Frames(30);
+        Assert.False(Game.Received(server, "pt_action_int_d003", "\"action\":1725", "\"data\":701,"));
+    }
+
+    [Fact]
+    public void SkillTabListsHeldBooksAndLearningOneFillsANewSlot()
+    {
+        Start(@", { ""pt_item_info_d007"": { ""bag_lev"": 1, ""item_list"": [ { ""id"": 201, ""type"": 4001, ""num"": 3, ""pos"": 1 }, { ""id"": 202, ""type"": 4005, ""num"": 1, ""pos"": 2 } ] } }",
+            Pets + @", ""pt_action_two_int_d012:52"": [ { ""pt_pet_skill_d1f1"": { ""type"": 1, ""skill_index"": 2, ""skill_list"": [ { ""id"": 1, ""book"": 1 }, { ""id"": 2, ""book"": 5 } ] } } ]");
+        Game.Do("open PET");
+        Game.Until(() => UIConsole.Find("UIRoot/Pet/grid/petItem(Clone)#1") != null);
+        Game.Do("click UIRoot/Pet/tabs/skill");
+        Assert.Equal("[b]3|[b]1|Book of Vigor|[b]HP + 100", Labels("UIRoot/Pet/skill/books/book(Clone)#1/count", "UIRoot/Pet/skill/books/book(Clone)#2/count",
+            "UIRoot/Pet/skill/slots/s1/name", "UIRoot/Pet/skill/slots/s1/prop"));
+        Assert.Null(UIConsole.Find("UIRoot/Pet/skill/noBook"));
+
+        Game.Do("click UIRoot/Pet/skill/absorb");
+        Assert.Equal(485, GameCenter.messageMng.messageList.Last().messID);
+        Game.Do("click UIRoot/Pet/skill/books/book(Clone)#2");
+        Assert.Equal("[b]HP + 500\n[b]Intellect + 50", Label("UIRoot/Pet/skill/curProp"));
+        Game.Do("click UIRoot/Pet/skill/absorb");
+        Game.Until(() => GameCenter.messageMng.messageList.Last().messID == 486);
+        Assert.True(Game.Received(server, "pt_action_two_int_d012", "\"action\":52", "\"data_One\":1,", "\"data_Two\":5,"));
+        Assert.Equal("Book of Wisdom", Label("UIRoot/Pet/skill/slots/s2/name"));
+    }
+
+    [Fact]
+    public void MountMessagesSetTheMountItsRedPointAndTheRidersAndRidingWaitsForTheMountToOpen()
+    {
+        // hay for one feeding; another player (55) in the scene; feeding levels the mount up, changing skins is
+        // answered by my ride and then 55's, and getting the mount by the main task reaching its second step
+        Start(@", { ""pt_item_info_d007"": { ""bag_lev"": 1, ""item_list"": [ { ""id"": 301, ""type"": 4201, ""num"": 2, ""pos"": 1 } ] } },
+            { ""pt_scene_add_ply_b106"": { ""ply_list"": [ { ""pid"": 55, ""name"": ""Bo"" } ] } },
+            { ""pt_ret_ride_info_e111"": { ""currskin"": 3, ""skin"": [ { ""type"": 3 }, { ""type"": 4 } ], ""props"": [ { ""prop_name"": 101, ""num"": 1 } ] } }",
+            @"""pt_action_int_d003:8006"": [ { ""pt_ret_ride_prop_e112"": { ""props"": [ { ""prop_name"": 101, ""num"": 2 } ] } } ],
+            ""pt_action_int_d003:8007"": [ { ""pt_broadcast_ride_info_e114"": { ""uid"": 9, ""currskin"": 4, ""ride_state"": 1 } },
+                { ""pt_broadcast_ride_info_e114"": { ""uid"": 55, ""currskin"": 7, ""ride_state"": 1 } } ],
+            ""pt_action_d002:8005"": [ { ""pt_task_list_d013"": { ""tasks"": [ { ""taskid"": 1, ""taskstep"": 2, ""state"": 1, ""progress"": [ 0 ] } ] } } ]");
+        MountMng mng = GameCenter.mountMng;
+        Game.Until(() => mng.CurMountInfo != null && GameCenter.sceneMng.GetOPCInfo(55) != null);
+        Assert.Equal(new[] { 3, 2, 1 }, new[] { mng.CurUse, mng.MountDic.Count, mng.CurMountInfo.Level });
+        Assert.True(GameCenter.mainPlayerMng.HaveRedPoint(FunctionTipTag.Mount));
+
+        // at level 2 a feeding takes 3 hay: no red point
+        bool updated = false;
+        mng.OnMountEquipUpdate += () => updated = true;
+        mng.C2S_FeedMount(1);
+        Game.Until(() => updated);
+        Assert.Equal(2, mng.CurMountInfo.Level);
+        Assert.False(GameCenter.mainPlayerMng.HaveRedPoint(FunctionTipTag.Mount));
+
+        // the skin in use is mine, not the last rider's
+        mng.C2S_ChangeMount(4);
+        Game.Until(() => GameCenter.sceneMng.GetOPCInfo(55).CurMountInfo != null);
+        Assert.Equal(new[] { 4, 4, 7 }, new[] { mng.CurUse, GameCenter.mainPlayerMng.MainPlayerInfo.CurMountInfo.CurSkin, GameCenter.sceneMng.GetOPCInfo(55).CurMountInfo.CurSkin });
+
+        mng.C2S_UpdateRideState(true);
+        mng.C2S_GetMount();
+        Game.Until(() => Game.Received(server, "pt_action_d002", "\"action\":8005") && GameCenter.mainPlayerMng.IsOpenFun(FunctionType.Mount));
+        Assert.False(Game.Received(server, "pt_action_int_d003", "\"action\":8009"));
+        mng.C2S_UpdateRideState(true);
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":8009", "\"data\":1,"));
+    }
+
+    [Fact]
+    public void ExpeditionListsTasksFillsTheirSlotsSendsTheHeroesAndTheMapShowsAFinishedTask()
+    {
+        // my heroes 1 and 2 and 55's hero 3; tasks 1 and 2, 7 of 10 left, reset twice; in progress: task 2 done, task 1 not
+        Start("", @"""pt_action_d002:66"": [ { ""pt_rent_entourage_info_d250"": { ""datas"": [ { ""entype"": 1, ""lev"": 20, ""owner_uid"": 9, ""fighting"": 900, ""star"": 3 },
+                { ""entype"": 2, ""lev"": 25, ""owner_uid"": 9, ""fighting"": 1200, ""star"": 4 }, { ""entype"": 3, ""lev"": 30, ""owner_uid"": 55, ""fighting"": 1500, ""star"": 5 } ] } } ],
+            ""pt_action_int_d003:65"": [ { ""pt_doing_exped_task_d24e"": { ""datas"": [ { ""id"": 2, ""end_time"": 0 }, { ""id"": 1, ""end_time"": 99999 } ] } },
+                { ""pt_exped_task_d24f"": { ""count"": 7, ""reflush_times"": 2, ""datas"": [ { ""id"": 1 }, { ""id"": 2 } ] } } ],
+            ""pt_expedition_request_d251"": [ { ""pt_exped_task_d24f"": { ""count"": 0, ""reflush_times"": 2, ""datas"": [ { ""id"": 1 }, { ""id"": 2 } ] } } ]");
+        Game.Until(() => UIConsole.Find("UIRoot/Map/buttons/heroExpeditionBtn/finish") != null);
+        Assert.Null(UIConsole.Find("UIRoot/Map/buttons/heroExpeditionBtn/timer"));
+        Game.Do("click UIRoot/Map/buttons/heroExpeditionBtn");
+        Game.Do("open HEROEXPEDITION HEROEXPEDITIONTASK");
+        const string Task = "UIRoot/Hero_expedition/task/";
+        Game.Until(() => UIConsole.Find(Task + "scroll/tasks/Single_task(Clone)#2") != null && GameCenter.heroExpeditionMng.RenHeroList.Count == 3);
+        Assert.True(Game.Received(server, "pt_action_d002", "\"action\":66") && Game.Received(server, "pt_action_int_d003", "\"action\":65", "\"data\":1,"));
+        Assert.Equal("[b]Escort the caravan  LV.20|[b]7/10|[b]40", Labels(Task + "scroll/tasks/Single_task(Clone)#1/name", Task + "leftTimes", Task + "refreshCost"));
+
+        // the task needs two heroes; with the elf (its extra hero) and 55's dwarf it succeeds 30% + 20% x 9/6 stars + 10% x 27/20 levels
+        Game.Do("click " + Task + "scroll/tasks/Single_task(Clone)#1");
+        Assert.Equal("[b]Escort the caravan  LV.20|Iron", Labels(Task + "sure/name", Task + "sure/rewards/ItemUI(Clone)/name").Replace("[ffffff]", ""));
+        Assert.NotNull(UIConsole.Find(Task + "sure/need2/empty"));
+        Assert.Null(UIConsole.Find(Task + "sure/need3"));
+        Game.Do("click " + Task + "sure/heads/Single_headShot(Clone)#1");
+        Game.Do("click " + Task + "sure/heads/Single_headShot(Clone)#3");
+        Assert.Equal("[b]25|[b]30|[b]50%|[b]73%", Labels(Task + "sure/need1/lv", Task + "sure/need2/lv", Task + "sure/extraExp", Task + "sure/percent/value"));
+        Assert.NotNull(UIConsole.Find(Task + "sure/extraReward/grid/ItemUI(Clone)"));
+        Game.Do("click " + Task + "sure/sureBtn");
+        Game.Until(() => Game.Received(server, "pt_expedition_request_d251", "\"action\":1,", "\"entype\":2,\"owner_uid\":9", "\"entype\":3,\"owner_uid\":55") && Label(Task + "leftTimes") == "[b]0/10");
+
+        // none left today; a reset costs 40 diamonds
+        Game.Do("click " + Task + "scroll/tasks/Single_task(Clone)#2");
+        Game.Do("click " + Task + "sure/heads/Single_headShot(Clone)#1");
+        Game.Do("click " + Task + "sure/sureBtn");
+        Assert.Equal(382, GameCenter.messageMng.messageList.Last().messID);
+        Game.Do("click " + Task + "reset");
+        Assert.Equal("Not enough Diamond", GameCenter.messageMng.messageList.Last().text);
+    }
+}
