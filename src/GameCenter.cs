@@ -135,6 +135,7 @@ public class GameCenter : MonoBehaviour
         config.InitMonsterTable();
         config.InitMonsterDistributionRef();
         config.InitMailRefTable();
+        config.InitMasteryRefTable();
         config.InitMountRefTable();
         config.InitMountEqRefTable();
         config.InitMountIllusionRefTable();

@@ -183,4 +183,77 @@ public class PetTests : IDisposable
         Game.Do("click " + Task + "reset");
         Assert.Equal("Not enough Diamond", GameCenter.messageMng.messageList.Last().text);
     }
+
+    static string Hero(int type, int fight, int souls, int level, string more = "")
+    {
+        return @"{ ""pt_entourage_info_d011"": { ""eType"": " + type + @", ""fightType"": " + fight + @", ""itemVal"": " + souls + @", ""eStar"": 3, ""lev"": " + level + @", ""exp"": 100" + more + " } }";
+    }
+
+    [Fact]
+    public void HeroCardsAndHeadsShowTheHeroesSendTheirRequestsAndFettersLevelUpOrAskToBuy()
+    {
+        // the ogre (got, bound to the elf at fetter level 1), the elf fighting, the dwarf's 10 souls; 3 bond tokens;
+        // raising the fetter is answered by the ogre at fetter level 2
+        const string Ogre = @", ""skill_list"": [ { ""skillId"": 1, ""skillLev"": 20 } ], ""entourage_fetter_info"": [ { ""entourage_id"": 11, ""fetter_lev"": ";
+        Start(@", { ""pt_item_info_d007"": { ""bag_lev"": 1, ""item_list"": [ { ""id"": 301, ""type"": 4302, ""num"": 3, ""pos"": 1 } ] } }, "
+            + Hero(1, 1, 0, 20, Ogre + "1 } ]") + ", " + Hero(2, 2, 0, 25) + ", " + Hero(3, 0, 10, 1),
+            @"""pt_action_int_d003:2305"": [ " + Hero(1, 1, 0, 20, Ogre + "2 } ]") + " ]");
+        EntourageMng mng = GameCenter.entourageMng;
+        Game.Until(() => mng.GetEntourageInfoById(3) != null);
+        Transform root = GameObject.Find("UIRoot").transform;
+        GameObject cards = new GameObject("cards");
+        cards.transform.parent = root;
+        cards.AddComponent<CardUIContainer>().CreatCard(new[] { 1, 2, 3 }.Select(mng.GetEntourageInfoById).ToList());
+        NewEntourageItem.CreateNew(root).SetData(mng.GetEntourageInfoById(1), null);
+        NewEntourageItem.CreateNew(root).SetData(mng.GetEntourageInfoById(3), null);
+        Assert.Equal("[b]Ogre|[b]20|[b]20|[b]10/10", Labels("UIRoot/cards/Single_card(Clone)#1/name", "UIRoot/cards/Single_card(Clone)#1/lv",
+            "UIRoot/Single_headShot(Clone)#1/lv/value", "UIRoot/Single_headShot(Clone)#2/stone/num"));
+        // the ogre's fetter can go up: its red tip
+        Assert.NotNull(UIConsole.Find("UIRoot/Single_headShot(Clone)#1/red"));
+        Assert.Null(UIConsole.Find("UIRoot/cards/Single_card(Clone)#2/fightBtn"));
+
+        Game.Do("click UIRoot/cards/Single_card(Clone)#1/fightBtn");
+        Game.Do("click UIRoot/cards/Single_card(Clone)#2/cancelBtn");
+        Game.Do("click UIRoot/cards/Single_card(Clone)#3/canGet");
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":2303", "\"data\":1,") && Game.Received(server, "pt_action_d002", "\"action\":2304")
+            && Game.Received(server, "pt_action_int_d003", "\"action\":2301", "\"data\":3,") && Game.Received(server, "pt_action_int_d003", "\"action\":2302", "\"data\":3,"));
+
+        GameObject fetters = new GameObject("fetters");
+        fetters.transform.parent = root;
+        EntourageFettersWnd wnd = fetters.AddComponent<EntourageFettersWnd>();
+        wnd.itemFather = new GameObject("grid").AddComponent<UIGrid>();
+        wnd.itemFather.transform.parent = fetters.transform;
+        wnd.UpdataInfo(mng.GetEntourageInfoById(1));
+        const string Row = "UIRoot/fetters/grid/Single_yokeme(Clone)";
+        Assert.Equal("[b]Brothers in arms|[b]1[F7A043FF]/3[-]|[b]HP+100|[b]HP+200|[b]3|[b]0[F7A043FF]/1[-]|[b]Dwarf|[b]Intellect+30",
+            Labels(Row + "#1/name", Row + "#1/lv", Row + "#1/props/cur", Row + "#1/next", Row + "#1/canUp/num", Row + "#2/lv", Row + "#2/notActive/need", Row + "#2/next"));
+        Game.Do("click " + Row + "#1/canUp/lvUpBtn");
+        Game.Until(() => Label(Row + "#1/canUp/num") == "[b]5");
+        Assert.True(Game.Received(server, "pt_action_int_d003", "\"action\":2305", "\"data\":11,"));
+        Game.Do("click " + Row + "#1/canUp/lvUpBtn");
+        Assert.Equal("Not enough Bond token", GameCenter.messageMng.messageList.Last().text);
+    }
+
+    [Fact]
+    public void PreviewPetComesOnThePreviewLayerScaledAndMasteryReadsItsStepAndTheBag()
+    {
+        Start(@", { ""pt_item_info_d007"": { ""bag_lev"": 1, ""item_list"": [ { ""id"": 301, ""type"": 4202, ""num"": 3, ""pos"": 1 } ] } }");
+        Game.Until(() => GameCenter.inventoryMng.GetNumberByType(4202) == 3);
+        PreviewPet pet = null;
+        PreviewPet.CreateDummy(new PetInfo(ConfigMng.Instance.GetMonsterRef(101))).StartAsyncCreate(x => pet = x);
+        Game.Until(() => pet != null);
+        Assert.Equal(LayerMask.NameToLayer("Preview"), pet.transform.Find("pet_cat/body").gameObject.layer);
+        Assert.Equal(1.5f, pet.transform.localScale.x);
+
+        // level 0 costs 2 leather, level 1 costs 4; the top level is 2
+        st.net.NetBase.mastery_list data = new st.net.NetBase.mastery_list();
+        data.mastery_id = 1;
+        MasteryInfo info = new MasteryInfo(data);
+        Assert.Equal(new object[] { "Blade mastery", 2, 4202, 2, true }, new object[] { info.Name, info.MaxLv, info.ResType, info.ResNum, info.ItemNumEnoughUp });
+        st.net.NetPacket.pt_mastery_update_d021 up = new st.net.NetPacket.pt_mastery_update_d021();
+        up.mastery_id = 1;
+        up.mastery_lev = 1;
+        info.Update(up);
+        Assert.Equal(new object[] { 4, false, true }, new object[] { info.ResNum, info.ItemNumEnoughUp, info.LvEnoughUp });
+    }
 }
