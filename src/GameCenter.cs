@@ -456,6 +456,8 @@ public class GameCenter : MonoBehaviour
 
     public static MailBoxMng mailBoxMng;
 
+    public static RankingMng rankingMng;
+
     /// <summary>
     /// 创建社交相关的管理器（Awake中调用，在主角管理器之后）
     /// </summary>
@@ -466,6 +468,7 @@ public class GameCenter : MonoBehaviour
         myFriendMng = MyFriendMng.CreateNew();
         newMyFriendMng = NewMyFriendMng.CreateNew();
         mailBoxMng = MailBoxMng.CreateNew();
+        rankingMng = RankingMng.CreateNew();
     }
 
     /// <summary>
@@ -496,6 +499,8 @@ public class GameCenter : MonoBehaviour
 
     public static ToppkMng toppkMng;
 
+    public static BoxingClubMng boxingClubMng;
+
     public static BattleFieldMng battleFieldMng;
 
     public static AbyssMng abyssMng;
@@ -518,6 +523,7 @@ public class GameCenter : MonoBehaviour
         settlementMng = SettlementMng.CreateNew();
         trialFarmMng = TrialFarmMng.CreateNew();
         toppkMng = ToppkMng.CreateNew();
+        boxingClubMng = BoxingClubMng.CreateNew();
         battleFieldMng = BattleFieldMng.CreateNew();
         mallMng = MallMng.CreateNew();
         abyssBoxMng = AbyssBoxMng.CreateNew();
@@ -558,6 +564,8 @@ public class GameCenter : MonoBehaviour
 
     public static HeroExpeditionMng heroExpeditionMng;
 
+    public static HeroKillerMng heroKillerMng;
+
     public static NewbieGuideMng newbieGuideMng;
 
     public static TreasureBookMng treasureBookMng;
@@ -574,6 +582,8 @@ public class GameCenter : MonoBehaviour
 
     public static SystemSettingMng systemSettingMng;
 
+    public static RechargeMng rechargeMng;
+
     /// <summary>
     /// 创建活动相关的管理器（在物品管理器之后）；读主角信息的在主角信息建好时创建
     /// </summary>
@@ -585,6 +595,7 @@ public class GameCenter : MonoBehaviour
         starReputationMng = StarReputationMng.CreateNew();
         systemFindBackMng = SystemFindBackMng.CreateNew();
         systemSettingMng = SystemSettingMng.CreateNew();
+        rechargeMng = RechargeMng.CreateNew();
     }
 
     /// <summary>
@@ -600,6 +611,7 @@ public class GameCenter : MonoBehaviour
         moveSandMng = MoveSandMng.CreateNew(mainPlayerMng);
         heroExpeditionMng = HeroExpeditionMng.CreateNew(mainPlayerMng);
         mainPlayerMng.heroExpeditionMng = heroExpeditionMng;
+        heroKillerMng = HeroKillerMng.CreateNew(mainPlayerMng);
         newbieGuideMng = NewbieGuideMng.CreateNew(mainPlayerMng);
         treasureBookMng = TreasureBookMng.CreateNew(mainPlayerMng);
     }
