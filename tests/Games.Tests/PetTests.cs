@@ -31,9 +31,10 @@ public class PetTests : IDisposable
         return UIConsole.Find(path).GetComponent<UILabel>().text;
     }
 
+    // the labels' texts joined by '|', item quality colours left out
     static string Labels(params string[] paths)
     {
-        return string.Join("|", paths.Select(Label));
+        return System.Text.RegularExpressions.Regex.Replace(string.Join("|", paths.Select(Label)), @"\[[0-9a-f]{6}\]", "");
     }
 
     [Fact]
@@ -165,7 +166,7 @@ public class PetTests : IDisposable
 
         // the task needs two heroes; with the elf (its extra hero) and 55's dwarf it succeeds 30% + 20% x 9/6 stars + 10% x 27/20 levels
         Game.Do("click " + Task + "scroll/tasks/Single_task(Clone)#1");
-        Assert.Equal("[b]Escort the caravan  LV.20|Iron", Labels(Task + "sure/name", Task + "sure/rewards/ItemUI(Clone)/name").Replace("[ffffff]", ""));
+        Assert.Equal("[b]Escort the caravan  LV.20|Iron", Labels(Task + "sure/name", Task + "sure/rewards/ItemUI(Clone)/name"));
         Assert.NotNull(UIConsole.Find(Task + "sure/need2/empty"));
         Assert.Null(UIConsole.Find(Task + "sure/need3"));
         Game.Do("click " + Task + "sure/heads/Single_headShot(Clone)#1");
@@ -255,5 +256,32 @@ public class PetTests : IDisposable
         up.mastery_lev = 1;
         info.Update(up);
         Assert.Equal(new object[] { 4, false, true }, new object[] { info.ResNum, info.ItemNumEnoughUp, info.LvEnoughUp });
+    }
+
+    [Fact]
+    public void HeroChallengeShowsItsBossFillsTheChosenCompanionsSendsThemAndShowsNoHeroAtCheckpointZero()
+    {
+        // wave 1 at difficulty 2 of 3: the ogre king with the goblin and the troll as companions; joining is answered by wave 0
+        Start("", @"""pt_action_d002:1338"": [ { ""pt_hero_challenge_info_d415"": { ""hero_challenge_wave"": 1, ""hero_challenge_difficulty"": 2 } } ],
+            ""pt_join_hero_challenge_d416"": [ { ""pt_hero_challenge_info_d415"": {} } ]");
+        Game.Do("open HEROKILLER");
+        const string Wnd = "UIRoot/Hero_chanllenge/";
+        Game.Until(() => UIConsole.Find(Wnd + "hasHero/companions/c2") != null);
+        Assert.True(Game.Received(server, "pt_action_d002", "\"action\":1338"));
+        Assert.Equal("2/3|Ogre King|5000|Ogre chest|Goblin|Troll", Labels(Wnd + "hasHero/checkpoint", Wnd + "hasHero/boss/name", Wnd + "hasHero/boss/gs",
+            Wnd + "hasHero/boss/reward/name", Wnd + "hasHero/companions/c1/name", Wnd + "hasHero/companions/c2/name"));
+        Assert.Null(UIConsole.Find(Wnd + "hasHero/companions/c3"));
+
+        Game.Do("click " + Wnd + "hasHero/companions/c1/sureBtn");
+        Game.Do("click " + Wnd + "hasHero/companions/c2/sureBtn");
+        Game.Do("click " + Wnd + "hasHero/companions/c1/cancelBtn");
+        Game.Do("click " + Wnd + "hasHero/companions/c1/sureBtn");
+        Game.Do("click " + Wnd + "hasHero/intoBtn");
+        Assert.Equal("Troll chest|Goblin chest|Ogre King|Troll|Goblin", Labels(Wnd + "hasHero/rewards/ItemUI(Clone)#1/name", Wnd + "hasHero/rewards/ItemUI(Clone)#2/name",
+            Wnd + "sure/boss/name", Wnd + "sure/companions/c1/name", Wnd + "sure/companions/c2/name"));
+        Game.Do("click " + Wnd + "sure/challengeBtn");
+        Game.Until(() => UIConsole.Find(Wnd + "noHero") != null);
+        Assert.True(Game.Received(server, "pt_join_hero_challenge_d416", "\"hero_challenge_id_list\":[203,202]"));
+        Assert.Null(UIConsole.Find(Wnd + "hasHero"));
     }
 }
