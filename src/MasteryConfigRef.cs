@@ -1,3 +1,6 @@
+/*
+ * A mastery's row (mastery): its name, icon, opening level, properties and level steps.
+ */
 using System.Collections.Generic;
 
 public class MasteryConfigRef

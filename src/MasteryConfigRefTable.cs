@@ -1,3 +1,6 @@
+/*
+ * The mastery table's rows.
+ */
 using System.Collections.Generic;
 
 public class MasteryConfigRefTable : AssetTable

@@ -1,3 +1,6 @@
+/*
+ * A level step of a mastery: what raising it from that level costs and the player level it needs.
+ */
 public class MasteryStepRef
 {
 	public int level;
