@@ -1,6 +1,6 @@
 /*
- * Holds the cameras the game reads: the UI camera under the UI root; the current scene's logic
- * map; what the scene camera frames (the main player, or an npc in talk with its offset); and
+ * Holds the cameras the game reads: the UI camera under the UI root, the preview camera that
+ * draws models into UI textures (made here); the current scene's logic map; what the scene camera frames (the main player, or an npc in talk with its offset); and
  * whether the main camera shows the scene gray (while the main player is dead).
  */
 using UnityEngine;
@@ -8,6 +8,10 @@ using UnityEngine;
 public class CameraMng
 {
     public Camera uiCamera;
+    /// <summary>
+    /// 预览模型的摄像机
+    /// </summary>
+    public Camera previewCamera;
     /// <summary>
     /// 当前场景的逻辑图（小地图的底图）
     /// </summary>
@@ -26,6 +30,9 @@ public class CameraMng
     {
         CameraMng mng = new CameraMng();
         mng.uiCamera = _uiCamera;
+        GameObject preview = new GameObject("PreviewCamera");
+        UnityEngine.Object.DontDestroyOnLoad(preview);
+        mng.previewCamera = preview.AddComponent<Camera>();
         return mng;
     }
 

@@ -133,6 +133,7 @@ public class GameCenter : MonoBehaviour
         config.InitMonsterTable();
         config.InitMonsterDistributionRef();
         config.InitMailRefTable();
+        config.InitMasteryRefTable();
         config.InitMountRefTable();
         config.InitMountEqRefTable();
         config.InitMountIllusionRefTable();
@@ -517,7 +518,11 @@ public class GameCenter : MonoBehaviour
     public static ChapterMng chapterMng;
 
     public static WildBossMng wildBossMng;
+
     public static StoryDungeonMng storyDungeonMng;
+    public static SuitMng suitMng;
+
+    public static MountMng mountMng;
 
     /// <summary>
     /// 创建物品、任务、副本相关的管理器（Awake中调用，在主角管理器之后）；背包和任务管理器读主角信息，
@@ -539,7 +544,7 @@ public class GameCenter : MonoBehaviour
     }
 
     /// <summary>
-    /// 主角信息建好（进入游戏）时创建或重建背包和任务管理器，及章节和野外BOSS管理器
+    /// 主角信息建好（进入游戏）时创建或重建背包和任务管理器，再是套装和坐骑管理器（坐骑读背包），及章节和野外BOSS管理器
     /// </summary>
     static void CreatePlayerItemMngs()
     {
@@ -552,6 +557,10 @@ public class GameCenter : MonoBehaviour
         chapterMng = ChapterMng.CreateNew();
         wildBossMng = WildBossMng.CreateNew();
         storyDungeonMng = StoryDungeonMng.CreateNew(mainPlayerMng);
+        suitMng = SuitMng.CreateNew(mainPlayerMng);
+        mainPlayerMng.suitMng = suitMng;
+        mountMng = MountMng.CreateNew(mainPlayerMng);
+        mainPlayerMng.mountMng = mountMng;
     }
 
 

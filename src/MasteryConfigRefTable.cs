@@ -1,0 +1,9 @@
+/*
+ * The mastery table's rows.
+ */
+using System.Collections.Generic;
+
+public class MasteryConfigRefTable : AssetTable
+{
+	public List<MasteryConfigRef> infoList = new List<MasteryConfigRef>();
+}
