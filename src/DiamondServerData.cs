@@ -1,5 +1,5 @@
 /*
- * One gem set in a player's equipment: the gem's id and level.
+ * One gem set in a player's equipment: the gem's id and level, and its diamond row.
  */
 public class DiamondServerData
 {
@@ -10,5 +10,15 @@ public class DiamondServerData
     {
         gemID = _gemID;
         gemLev = _gemLev;
+    }
+
+    public int Lv
+    {
+        get { return gemLev; }
+    }
+
+    public DiamondRef LocalData
+    {
+        get { return ConfigMng.Instance.GetDiamondRef(gemID); }
     }
 }

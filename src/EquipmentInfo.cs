@@ -108,6 +108,18 @@ public class EquipmentInfo
     public int ServerResID { get { return refData == null ? 0 : refData.serverResId; } }
 
     /// <summary>
+    /// 回收单价
+    /// </summary>
+    public int Price { get { return refData == null ? 0 : refData.price; } }
+
+    public string FamilyName { get { return refData == null ? string.Empty : refData.familyName; } }
+
+    /// <summary>
+    /// 装备等级
+    /// </summary>
+    public int PropLv { get { return UseReqLevel; } }
+
+    /// <summary>
     /// 快速购买单价（钻石）
     /// </summary>
     public int QuickBuy { get { return refData == null ? 0 : refData.quickBuy; } }
@@ -183,26 +195,38 @@ public class EquipmentInfo
     }
 
     /// <summary>
-    /// 战力：基础战力按星级和强化加成，再加上随机属性战力
+    /// 战力：基础战力按星级和强化加成，再加上随机属性战力（也按星级加成）
     /// </summary>
     public int GS
     {
         get
         {
             float starRate = CurStarRef == null ? 0 : CurStarRef.propRate;
-            ImproveRef improve = ConfigMng.Instance.GetImproveRef(LV);
-            float improveRate = improve == null ? 0 : improve.addAttr;
-            int gs = Mathf.CeilToInt(BaseGS * (1 + starRate + improveRate));
+            int gs = EquipGs;
             int[] props = new int[] { EquOne, EquTwo, EquThree, EquFour };
             for (int i = 0; i < props.Length; i++)
             {
                 RandPropRef prop = props[i] > 0 ? ConfigMng.Instance.GetRandPropRef(props[i]) : null;
                 if (prop != null)
                 {
-                    gs += prop.gs;
+                    gs += (int)(prop.gs * starRate + prop.gs);
                 }
             }
             return gs;
+        }
+    }
+
+    /// <summary>
+    /// 不计随机属性的战力：基础战力按星级和强化加成
+    /// </summary>
+    public int EquipGs
+    {
+        get
+        {
+            float starRate = CurStarRef == null ? 0 : CurStarRef.propRate;
+            ImproveRef improve = ConfigMng.Instance.GetImproveRef(LV);
+            float improveRate = improve == null ? 0 : improve.addAttr;
+            return Mathf.CeilToInt(BaseGS * (1 + starRate + improveRate));
         }
     }
 

@@ -13,6 +13,14 @@ public class EquipmentRef
 	public int req_lev;
 	public int req_prof;
 	public int gs;
+	/// <summary>
+	/// 回收单价
+	/// </summary>
+	public int price;
+	/// <summary>
+	/// 类别名（坐骑、宠物……）
+	/// </summary>
+	public string familyName;
 	public int quickBuy;
 	public int synthesisItem;
 	public OpenShow openShow;

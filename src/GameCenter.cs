@@ -485,6 +485,8 @@ public class GameCenter : MonoBehaviour
 
     public static MallMng mallMng;
 
+    public static GemMng gemMng;
+
     public static AbyssBoxMng abyssBoxMng;
 
     public static DungeonMng dungeonMng;
@@ -523,6 +525,7 @@ public class GameCenter : MonoBehaviour
         abyssMng = AbyssMng.CreateNew();
         kingSquareMng = KingSquareMng.CreateNew();
         commonHeroEquipMng = CommonHeroEquipMng.CreateNew();
+        gemMng = GemMng.CreateNew(ref gemMng);
     }
 
     /// <summary>

@@ -56,9 +56,27 @@ public class ItemUI : MonoBehaviour
         return item;
     }
 
+    /// <summary>
+    /// 点击时是否显示物品提示
+    /// </summary>
+    public bool ShowTooltip
+    {
+        set { showTooltip = value; }
+    }
+
     void Awake()
     {
         UIEventListener.Get(gameObject).onClick = OnClickItem;
+    }
+
+    /// <summary>
+    /// 回收栏的格子：点击时把物品从回收列表取出
+    /// </summary>
+    public bool isrecycle;
+
+    public bool IsEmtpy
+    {
+        get { return curInfo == null; }
     }
 
     public void FillInfo(EquipmentInfo _info)
@@ -80,9 +98,22 @@ public class ItemUI : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// 只显示物品，_showTooltip为点击时是否显示物品提示
+    /// </summary>
+    public void JustFillInfo(EquipmentInfo _info, bool _showTooltip)
+    {
+        showTooltip = _showTooltip;
+        FillInfo(_info);
+    }
+
     protected void OnClickItem(GameObject _obj)
     {
-        if (onClick != null)
+        if (isrecycle && curInfo != null && GameCenter.inventoryMng.recycleDictionary.Remove(curInfo.InstanceID))
+        {
+            if (GameCenter.inventoryMng.OnSelectRecycle != null) GameCenter.inventoryMng.OnSelectRecycle();
+        }
+        else if (onClick != null)
         {
             onClick(gameObject);
         }

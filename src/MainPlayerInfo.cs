@@ -589,6 +589,17 @@ public class MainPlayerInfo : PlayerBaseInfo
     }
 
     /// <summary>
+    /// 攻击
+    /// </summary>
+    public int Attack
+    {
+        get
+        {
+            return serverData.propertyValueDic.ContainsKey(ActorPropertyTag.ATK) ? serverData.propertyValueDic[ActorPropertyTag.ATK] : 0;
+        }
+    }
+
+    /// <summary>
     /// 专业系获得奖励的属性列表
     /// </summary>
     /// <param name="_drapID"></param>

@@ -326,6 +326,7 @@ public class MainPlayerMng
         {
             mainPlayerInfo.ChangeValue(pt.property_list[i]);
         }
+        if (GameCenter.sceneMng.RefPowerUI != null) GameCenter.sceneMng.RefPowerUI();
     }
 
     /// <summary>

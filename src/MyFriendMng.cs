@@ -1,6 +1,6 @@
 /*
- * The player's friends, enemies and blocked players as the server sends them (wrapped for the
- * friends window), the praise counts, and the friend requests to the server (MyFriendActionType
+ * The player's friends, enemies, blocked and recommended players as the server sends them (wrapped
+ * for the friends window), the praise counts, and the friend requests to the server (MyFriendActionType
  * actions: with a player's id in pt_action_int_d003, with a name in pt_action_string_d004).
  */
 using System;
@@ -12,6 +12,11 @@ public class MyFriendMng
     public List<MyFriendsInfo> myFriendsList = new List<MyFriendsInfo>();
     public List<MyFriendsInfo> myEnemyList = new List<MyFriendsInfo>();
     public List<MyFriendsInfo> blackList = new List<MyFriendsInfo>();
+    /// <summary>
+    /// 推荐的好友（uid → MyFriendsInfo），及其列表
+    /// </summary>
+    public Dictionary<ulong, MyFriendsInfo> recommendFriendsDic = new Dictionary<ulong, MyFriendsInfo>();
+    public List<MyFriendsInfo> recommendFriendsList = new List<MyFriendsInfo>();
 
     protected int myPraiseNum = 0;
     protected int myselfPraise = 0;
@@ -42,10 +47,13 @@ public class MyFriendMng
         myFriendsList.Clear();
         myEnemyList.Clear();
         blackList.Clear();
+        recommendFriendsDic.Clear();
+        recommendFriendsList.Clear();
         myPraiseNum = myselfPraise = friendOperationState = 0;
         MsgHander.Regist(0xD290, S2C_FriendsList);
         MsgHander.Regist(0xD291, S2C_BlackList);
         MsgHander.Regist(0xD292, S2C_EnemyList);
+        MsgHander.Regist(0xD294, S2C_RecommendList);
     }
 
     protected void UnRegist()
@@ -53,6 +61,7 @@ public class MyFriendMng
         MsgHander.UnRegist(0xD290, S2C_FriendsList);
         MsgHander.UnRegist(0xD291, S2C_BlackList);
         MsgHander.UnRegist(0xD292, S2C_EnemyList);
+        MsgHander.UnRegist(0xD294, S2C_RecommendList);
     }
 
     /// <summary>
@@ -112,6 +121,22 @@ public class MyFriendMng
             if (OnMyEnemyInfoUpdate != null)
             {
                 OnMyEnemyInfoUpdate();
+            }
+        }
+    }
+
+    protected void S2C_RecommendList(Pt _pt)
+    {
+        pt_recommend_list_d294 info = _pt as pt_recommend_list_d294;
+        if (info != null)
+        {
+            recommendFriendsDic.Clear();
+            recommendFriendsList.Clear();
+            for (int i = 0; i < info.relation_info.Count; i++)
+            {
+                MyFriendsInfo friend = new MyFriendsInfo(info.relation_info[i]);
+                recommendFriendsDic[info.relation_info[i].uid] = friend;
+                recommendFriendsList.Add(friend);
             }
         }
     }

@@ -1,7 +1,8 @@
 /*
  * The player's friends and blocked players as the server sends them, and the checks other parts
  * make against them (is this player a friend, praised today, online; is this player blocked);
- * whether history came that the player has not looked at.
+ * whether history came that the player has not looked at; the players the server recommends, less
+ * those who became friends.
  */
 using System;
 using System.Collections.Generic;
@@ -17,6 +18,14 @@ public class NewMyFriendMng
     /// </summary>
     public bool HasHistory { get; set; }
     public Action OnHistoryInfoUpdate;
+    public Action OnMyFriendsInfoUpdate;
+
+    /// <summary>
+    /// 服务器推荐的好友（uid → RecommendData）
+    /// </summary>
+    public FDictionary RecommendFriendsDic = new FDictionary();
+    public List<RecommendData> recommendList = new List<RecommendData>();
+    public Action OnRecommendFriendsUpdate;
 
     public static NewMyFriendMng CreateNew()
     {
@@ -39,9 +48,12 @@ public class NewMyFriendMng
         myFriendsList.Clear();
         blackList.Clear();
         HasHistory = false;
+        RecommendFriendsDic.Clear();
+        recommendList.Clear();
         MsgHander.Regist(0xD290, S2C_FriendsList);
         MsgHander.Regist(0xD291, S2C_BlackList);
         MsgHander.Regist(0xD293, S2C_HistoryList);
+        MsgHander.Regist(0xD294, S2C_RecommendList);
     }
 
     protected void UnRegist()
@@ -49,6 +61,7 @@ public class NewMyFriendMng
         MsgHander.UnRegist(0xD290, S2C_FriendsList);
         MsgHander.UnRegist(0xD291, S2C_BlackList);
         MsgHander.UnRegist(0xD293, S2C_HistoryList);
+        MsgHander.UnRegist(0xD294, S2C_RecommendList);
     }
 
     protected void S2C_FriendsList(Pt _pt)
@@ -57,6 +70,31 @@ public class NewMyFriendMng
         if (info != null)
         {
             myFriendsList = info.friends_info;
+            for (int i = 0; i < myFriendsList.Count; i++)
+            {
+                RecommendFriendsDic.Remove(myFriendsList[i].uid);
+            }
+            if (OnMyFriendsInfoUpdate != null)
+            {
+                OnMyFriendsInfoUpdate();
+            }
+        }
+    }
+
+    protected void S2C_RecommendList(Pt _pt)
+    {
+        pt_recommend_list_d294 info = _pt as pt_recommend_list_d294;
+        if (info != null)
+        {
+            RecommendFriendsDic.Clear();
+            for (int i = 0; i < info.relation_info.Count; i++)
+            {
+                RecommendFriendsDic[info.relation_info[i].uid] = new RecommendData(info.relation_info[i]);
+            }
+            if (OnRecommendFriendsUpdate != null)
+            {
+                OnRecommendFriendsUpdate();
+            }
         }
     }
 

@@ -183,4 +183,22 @@ public class PlayerBaseInfo : ActorInfo
     {
         return serverData.baseValueDic.ContainsKey(_tag) ? serverData.baseValueDic[_tag] : 0;
     }
+
+    /// <summary>
+    /// 镶在_slot部位上的宝石，按本部位宝石的配置顺序
+    /// </summary>
+    public List<DiamondServerData> GetDiamondDataAlongSlot(EquipSlot _slot)
+    {
+        List<DiamondServerData> list = new List<DiamondServerData>();
+        List<DiamondRef> gemList = ConfigMng.Instance.GetLevDiamondList((int)_slot);
+        for (int i = 0; gemList != null && i < gemList.Count; i++)
+        {
+            DiamondServerData gem = serverData.diamondDataList.Find(delegate(DiamondServerData _gem) { return _gem.gemID == gemList[i].id; });
+            if (gem != null)
+            {
+                list.Add(gem);
+            }
+        }
+        return list;
+    }
 }

@@ -265,7 +265,7 @@ public class PowePotUI : MonoBehaviour {
         // Worked case 3: intelligence 200, powerOne 2, powerTwo 100 and attack 1000 give 200*2 +
         // 100 + 0.3*1000 = 800. Convert.ToInt32 rounds the double to the nearest integer, with
         // ties going to even.
-        int inttemp = GameCenter.curMainPlayer.actorInfo.Intelligence;
+        int inttemp = GameCenter.curMainPlayer.actorInfo.PowerWis;
         double inttemp1 = 0.01 * inttemp;
         int Att=GameCenter.mainPlayerMng.MainPlayerInfo.Attack;
         int powerOne = 0;

@@ -250,9 +250,9 @@ public class Recast : SubWnd {
 
         FightCompare(listProp);
 
-        if (containerBefore != null)
+        if (containerAfter != null)
         {
-            containerBefore.AddProperty(listProp);//修改前
+            containerAfter.AddProperty(listProp);//修改后
         }
 
     }

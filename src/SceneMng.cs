@@ -27,6 +27,10 @@ public class SceneMng
     /// 场景加载完（是否成功）
     /// </summary>
     public Action<bool> SceneStateChange;
+    /// <summary>
+    /// 主角属性变化，五灵之力的说明随之刷新
+    /// </summary>
+    public Action RefPowerUI;
 
     protected FDictionary npcInfoDictionary = new FDictionary();
     protected FDictionary opcInfoDictionary = new FDictionary();

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -33,12 +34,22 @@ public class WindowTests
     }
 }
 
-public class WindowSwitchTests
+public class WindowSwitchTests : IDisposable
 {
+    GameServer.Server server;
+
+    public void Dispose()
+    {
+        NetMsgMng.Close();
+        server.Stop();
+    }
+
     [Fact]
     public void SubWindowSwitchesByToggleAndExclusiveWindowsCloseEachOther()
     {
-        Game.Start();
+        // the recycle tab works on the bag: the player is in the game
+        server = Game.StartWithServer(@"{ ""connect"": [ { ""pt_usr_info_b102"": { ""uid"": 9, ""name"": ""Kai"", ""prof"": 3, ""level"": 1 } } ] }");
+        Game.Until(() => GameCenter.inventoryMng != null);
         GameCenter.uIMng.SwitchToUI(GUIType.QUITWND);
         GameCenter.uIMng.SwitchToUI(GUIType.RECYCLE);
         RecycleWnd recycle = GameCenter.uIMng.GetGui<RecycleWnd>();
