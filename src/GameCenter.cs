@@ -135,6 +135,7 @@ public class GameCenter : MonoBehaviour
         config.InitMonsterTable();
         config.InitMonsterDistributionRef();
         config.InitMailRefTable();
+        config.InitMasteryRefTable();
         config.InitMountRefTable();
         config.InitMountEqRefTable();
         config.InitMountIllusionRefTable();
@@ -455,6 +456,8 @@ public class GameCenter : MonoBehaviour
 
     public static MailBoxMng mailBoxMng;
 
+    public static RankingMng rankingMng;
+
     /// <summary>
     /// 创建社交相关的管理器（Awake中调用，在主角管理器之后）
     /// </summary>
@@ -465,6 +468,7 @@ public class GameCenter : MonoBehaviour
         myFriendMng = MyFriendMng.CreateNew();
         newMyFriendMng = NewMyFriendMng.CreateNew();
         mailBoxMng = MailBoxMng.CreateNew();
+        rankingMng = RankingMng.CreateNew();
     }
 
     /// <summary>
@@ -497,6 +501,8 @@ public class GameCenter : MonoBehaviour
 
     public static ToppkMng toppkMng;
 
+    public static BoxingClubMng boxingClubMng;
+
     public static BattleFieldMng battleFieldMng;
 
     public static AbyssMng abyssMng;
@@ -509,6 +515,10 @@ public class GameCenter : MonoBehaviour
 
     public static WildBossMng wildBossMng;
 
+    public static SuitMng suitMng;
+
+    public static MountMng mountMng;
+
     /// <summary>
     /// 创建物品、任务、副本相关的管理器（Awake中调用，在主角管理器之后）；背包和任务管理器读主角信息，
     /// 在主角信息建好时创建
@@ -519,6 +529,7 @@ public class GameCenter : MonoBehaviour
         settlementMng = SettlementMng.CreateNew();
         trialFarmMng = TrialFarmMng.CreateNew();
         toppkMng = ToppkMng.CreateNew();
+        boxingClubMng = BoxingClubMng.CreateNew();
         battleFieldMng = BattleFieldMng.CreateNew();
         mallMng = MallMng.CreateNew();
         abyssBoxMng = AbyssBoxMng.CreateNew();
@@ -529,7 +540,7 @@ public class GameCenter : MonoBehaviour
     }
 
     /// <summary>
-    /// 主角信息建好（进入游戏）时创建或重建背包和任务管理器，及章节和野外BOSS管理器
+    /// 主角信息建好（进入游戏）时创建或重建背包和任务管理器，及章节和野外BOSS管理器，再是套装和坐骑管理器（坐骑读背包）
     /// </summary>
     static void CreatePlayerItemMngs()
     {
@@ -541,6 +552,10 @@ public class GameCenter : MonoBehaviour
         skillMng = SkillMng.CreateNew(mainPlayerMng);
         chapterMng = ChapterMng.CreateNew();
         wildBossMng = WildBossMng.CreateNew();
+        suitMng = SuitMng.CreateNew(mainPlayerMng);
+        mainPlayerMng.suitMng = suitMng;
+        mountMng = MountMng.CreateNew(mainPlayerMng);
+        mainPlayerMng.mountMng = mountMng;
     }
 
 
@@ -557,6 +572,8 @@ public class GameCenter : MonoBehaviour
     public static MoveSandMng moveSandMng;
 
     public static HeroExpeditionMng heroExpeditionMng;
+
+    public static HeroKillerMng heroKillerMng;
 
     public static NewbieGuideMng newbieGuideMng;
 
@@ -576,6 +593,8 @@ public class GameCenter : MonoBehaviour
 
     public static SystemSettingMng systemSettingMng;
 
+    public static RechargeMng rechargeMng;
+
     /// <summary>
     /// 创建活动相关的管理器（在物品管理器之后）；读主角信息的在主角信息建好时创建
     /// </summary>
@@ -587,6 +606,7 @@ public class GameCenter : MonoBehaviour
         starReputationMng = StarReputationMng.CreateNew();
         systemFindBackMng = SystemFindBackMng.CreateNew();
         systemSettingMng = SystemSettingMng.CreateNew();
+        rechargeMng = RechargeMng.CreateNew();
     }
 
     /// <summary>
@@ -602,6 +622,7 @@ public class GameCenter : MonoBehaviour
         moveSandMng = MoveSandMng.CreateNew(mainPlayerMng);
         heroExpeditionMng = HeroExpeditionMng.CreateNew(mainPlayerMng);
         mainPlayerMng.heroExpeditionMng = heroExpeditionMng;
+        heroKillerMng = HeroKillerMng.CreateNew(mainPlayerMng);
         newbieGuideMng = NewbieGuideMng.CreateNew(mainPlayerMng);
         treasureBookMng = TreasureBookMng.CreateNew(mainPlayerMng);
         searchTreasureMng = SearchTreasureMng.CreateNew(mainPlayerMng);
