@@ -5,6 +5,7 @@ public class DressConfigRef
 	public int id;
 	public int dressItem;
 	public string dressName;
+	public string dressIcon;
 	public string des;
 	public int maxLv;
 	public int upgradeItem;

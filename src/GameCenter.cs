@@ -491,6 +491,8 @@ public class GameCenter : MonoBehaviour
 
     public static GemMng gemMng;
 
+    public static FashionMng fashionMng;
+
     public static AbyssBoxMng abyssBoxMng;
 
     public static DungeonMng dungeonMng;
@@ -537,6 +539,7 @@ public class GameCenter : MonoBehaviour
         kingSquareMng = KingSquareMng.CreateNew();
         commonHeroEquipMng = CommonHeroEquipMng.CreateNew();
         gemMng = GemMng.CreateNew(ref gemMng);
+        fashionMng = FashionMng.CreateNew();
     }
 
     /// <summary>

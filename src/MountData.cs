@@ -25,6 +25,15 @@ public class MountData
         }
     }
 
+    /// <summary>
+    /// 预览用：皮肤_skin，装备等级_eqLevels
+    /// </summary>
+    public MountData(int _skin, int[] _eqLevels)
+    {
+        curSkin = _skin;
+        eqLevels = _eqLevels;
+    }
+
     public MountData(pt_broadcast_ride_info_e114 _pt)
     {
         curSkin = (int)_pt.currskin;

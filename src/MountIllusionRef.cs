@@ -2,4 +2,5 @@ public class MountIllusionRef
 {
 	public int id;
 	public int illusionltem;
+	public string illusionName;
 }

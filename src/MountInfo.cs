@@ -18,6 +18,16 @@ public class MountInfo
         owner = _owner;
     }
 
+    /// <summary>
+    /// 预览：物品_itemId幻化的坐骑，装备等级同_eqLevels
+    /// </summary>
+    public MountInfo(int _itemId, int[] _eqLevels, PlayerBaseInfo _owner)
+    {
+        MountIllusionRef illusion = ConfigMng.Instance.GetMountIllusionRefByItemID(_itemId);
+        serverData = new MountData(illusion == null ? 0 : illusion.id, _eqLevels);
+        owner = _owner;
+    }
+
     public void Update(MountData _data)
     {
         serverData = _data;
@@ -53,6 +63,14 @@ public class MountInfo
     public int CurSkin
     {
         get { return serverData.curSkin; }
+    }
+
+    /// <summary>
+    /// 各部位装备的等级（MountEqPosition）
+    /// </summary>
+    public int[] EqDic
+    {
+        get { return serverData.eqLevels; }
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 /*
  * Previews of other players: asks the server for a player's details (answered by
- * pt_usr_info_equi_d123, kept as CurAskPlayerInfo), and shows a player's model in a UI texture.
+ * pt_usr_info_equi_d123, kept as CurAskPlayerInfo), and shows a player's, a mount's or a hero's model
+ * in a UI texture.
  * A monster's model (a pet's look) is built as a preview pet in front of the preview camera,
  * which draws into the UI texture; one model at a time, its downloads tracked until they end.
  */
@@ -21,6 +22,11 @@ public class PreviewManager
     protected PlayerBaseInfo curPreviewInfo;
     protected ActorAnimFSM.EventType curPreviewAnim;
     protected UITexture curPreviewTexture;
+    /// <summary>
+    /// 正在预览的坐骑、英雄
+    /// </summary>
+    protected MountInfo curPreviewMount;
+    protected int curPreviewEntourage;
     /// <summary>
     /// 预览中的模型
     /// </summary>
@@ -81,6 +87,29 @@ public class PreviewManager
         {
             _callback();
         }
+    }
+
+    /// <summary>
+    /// 在_texture中预览坐骑_info做动作_anim
+    /// </summary>
+    public void TryPreviewMount(MountInfo _info, UITexture _texture, ActorAnimFSM.EventType _anim)
+    {
+        ClearModel();
+        curPreviewMount = _info;
+        curPreviewAnim = _anim;
+        curPreviewTexture = _texture;
+        _texture.gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// 在_texture中预览英雄_entourageID
+    /// </summary>
+    public void TryPreviewSingelEntourage(int _entourageID, UITexture _texture)
+    {
+        ClearModel();
+        curPreviewEntourage = _entourageID;
+        curPreviewTexture = _texture;
+        _texture.gameObject.SetActive(true);
     }
 
     /// <summary>

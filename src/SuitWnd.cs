@@ -1,8 +1,8 @@
 /*
  * A sub-window that lists the outfit sets configured for the main player's profession, with one
  * SuitItem per set. For the clicked set it shows the costume, mount and pet, whether each is
- * owned, the set's score and its stats. Enabling the window subscribes RefreshItem and requests
- * suit data. Opening it builds the list from config and selects the first item. The SetData
+ * owned, the set's score and its stats. Enabling the window requests suit data, and opening it
+ * subscribes RefreshItem, builds the list from config and selects the first item. The SetData
  * callback routes clicks to ShowFashion, which sets curSuit, prop and the ownership flags and then
  * calls ShowProperty. OnWearAll sends mount, pet and costume requests for curSuit.
  */
@@ -244,8 +244,7 @@ public class SuitWnd : SubWnd
 
     private void OnEnable()
     {
-        // Subscribing before sending the request makes sure RefreshItem sees the reply.
-        GameCenter.suitMng.OnGetSuitEvent += RefreshItem;
+        // HandEvent subscribes RefreshItem in the same opening, before the reply can come.
         GameCenter.suitMng.C2S_AskSuitData();
     }
 
@@ -361,7 +360,7 @@ public class SuitWnd : SubWnd
         DressConfigRef fashionRef = ConfigMng.Instance.GetCosmeticRef(suitRef.dressId);
 
         // A null result here (missing entry or other type) is shown as a costume not owned.
-        FashionInfo fashion = GameCenter.fashionMng.FashionDic[suitRef.dressId] as FashionInfo;
+        CosmeticInfo fashion = GameCenter.fashionMng.FashionDic[suitRef.dressId] as CosmeticInfo;
 
         //坐骑名字
         MountIllusionRef mount = ConfigMng.Instance.GetMountIllusionRef(suitRef.mountid);
@@ -449,7 +448,7 @@ public class SuitWnd : SubWnd
             //宠物名称
             if (petName != null)
             {
-                petName.text = "[b]" + petRef.petName;
+                petName.text = "[b]" + petRef.name;
             }
             //宠物icon
             if (petSprite != null)

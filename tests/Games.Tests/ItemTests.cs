@@ -214,4 +214,52 @@ public class ItemTests : IDisposable
         icon.Fill(sword);
         Assert.Equal("sword", icon.GetComponent<ItemUI>().itemIcon.spriteName);
     }
+
+    [Fact]
+    public void ANewPetShowsItsNameAndKindClosesAfterASecondAndAnOwnedHeroGoesToFight()
+    {
+        Enter(@"{ ""pt_action_two_int_d012:1015"": [ { ""pt_item_model_d136"": { ""item_id"": 4301 } } ] }",
+            @", { ""pt_item_model_d136"": { ""item_id"": 5101 } }, { ""pt_entourage_info_d011"": { ""eType"": 1, ""lev"": 20 } },
+            { ""pt_item_chg_d008"": { ""item_list"": [ { ""id"": 206, ""type"": 4301, ""num"": 10, ""pos"": 5 } ] } }");
+        const string W = "UIRoot/FreshNewAlert/";
+        Assert.Equal(new[] { "[b]Fox", "[b]Pet" }, Texts(W, "name", "type"));
+        Assert.Null(UIConsole.Find(W + "close"));
+        Game.Until(() => UIConsole.Find(W + "close") != null);
+        Assert.Null(UIConsole.Find(W + "fight"));
+        Game.Do("click " + W + "close");
+        Game.Until(() => UIConsole.Find("UIRoot/FreshNewAlert") == null);
+
+        // a hero's soul: the hero Kai has can be sent to fight
+        GameCenter.inventoryMng.C2S_UseItem(GameCenter.inventoryMng.BackPackDictionary[206]);
+        Game.Until(() => UIConsole.Find(W + "fight") != null);
+        Assert.Equal(new[] { "[b]Ogre", "[b]Hero" }, Texts(W, "name", "type"));
+        Game.Do("click " + W + "fight");
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":" + (int)EntourageActionType.ASKTOFIGHT + ",\"data\":1,"));
+    }
+
+    [Fact]
+    public void FittingRoomListsTheClassesSetsShowsWhatIsOwnedAndWearsAWholeSet()
+    {
+        Enter("{}", @", { ""pt_model_clothes_d263"": { ""item_model_clothes"": [ { ""type"": 11, ""state"": 1 } ] } },
+            { ""pt_ret_ride_info_e111"": { ""currskin"": 2, ""skin"": [ { ""type"": 2 } ] } }, { ""pt_pet_list_d1f0"": { ""pet_list"": [ { ""type"": 3, ""state"": 1 } ] } }");
+        Game.Until(() => GameCenter.petMng.PetDic.Count == 1 && GameCenter.mountMng.CurMountInfo != null);
+        Game.Do("open FITTINGROOM SUIT");
+        Game.Until(() => Game.Received(server, "pt_action_d002", "\"action\":85,"));
+        const string W = "UIRoot/Fittingroom_wnd/suit/";
+        Assert.Equal(new[] { "[b]Ranger set", "[b]Sage set" }, Texts(W + "sets/Single_suit1(Clone)#", "1/name", "2/name"));
+        Assert.Equal(new[] { "[b]Kai", "[b]Ranger set", "[b]Ranger coat", "[b]Storm horse", "[b]Fox", "800", "[b][00ff00]HP+100\nIntellect+20\n[-]" },
+            Texts(W, "char", "name", "fashion/name", "mount/name", "pet/name", "gs", "value"));
+        Assert.Equal(new[] { "coat", "horse", "fox" }, new[] { "fashion", "mount", "pet" }.Select(p => UIConsole.Find(W + p + "/icon").GetComponent<UISprite>().spriteName));
+        Assert.True(new[] { "fashion/has", "mount/has", "pet/has" }.All(p => UIConsole.Find(W + p) != null) && UIConsole.Find(W + "fashion/no") == null);
+
+        Game.Do("click " + W + "wear");
+        Assert.Equal(468, GameCenter.messageMng.messageList.Last().messID);
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":8007,\"data\":2,") && Game.Received(server, "pt_action_int_d003", "\"action\":12,\"data\":3,")
+            && Game.Received(server, "pt_action_int_d003", "\"action\":87,\"data\":11,"));
+
+        // a set whose costume Kai lacks: grey stats, no wear
+        Game.Do("click " + W + "sets/Single_suit1(Clone)#2");
+        Assert.Equal("[b][666666]Intellect+40\n[-]", Text(W + "value"));
+        Assert.True(UIConsole.Find(W + "fashion/no") != null && UIConsole.Find(W + "wear") == null);
+    }
 }
