@@ -1,7 +1,8 @@
 /*
  * Holds the cameras the game reads: the UI camera under the UI root, the preview camera that
- * draws models into UI textures (made here); the current scene's logic map; what the scene camera frames (the main player, or an npc in talk with its offset); and
- * whether the main camera shows the scene gray (while the main player is dead).
+ * draws models into UI textures (made here); the current scene's logic map; what the scene camera
+ * frames (the main player, or an npc in talk with its offset); and whether the main camera shows
+ * the scene gray (while the main player is dead).
  */
 using UnityEngine;
 

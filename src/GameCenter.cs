@@ -495,6 +495,10 @@ public class GameCenter : MonoBehaviour
 
     public static MallMng mallMng;
 
+    public static GemMng gemMng;
+
+    public static FashionMng fashionMng;
+
     public static AbyssBoxMng abyssBoxMng;
 
     public static DungeonMng dungeonMng;
@@ -541,6 +545,8 @@ public class GameCenter : MonoBehaviour
         abyssMng = AbyssMng.CreateNew();
         kingSquareMng = KingSquareMng.CreateNew();
         commonHeroEquipMng = CommonHeroEquipMng.CreateNew();
+        gemMng = GemMng.CreateNew(ref gemMng);
+        fashionMng = FashionMng.CreateNew();
     }
 
     /// <summary>

@@ -84,6 +84,16 @@ public class ItemUI : MonoBehaviour
         UIEventListener.Get(gameObject).onClick = OnClickItem;
     }
 
+    /// <summary>
+    /// 回收栏的格子：点击时把物品从回收列表取出
+    /// </summary>
+    public bool isrecycle;
+
+    public bool IsEmtpy
+    {
+        get { return curInfo == null; }
+    }
+
     public void FillInfo(EquipmentInfo _info)
     {
         curInfo = _info;
@@ -131,7 +141,11 @@ public class ItemUI : MonoBehaviour
 
     protected void OnClickItem(GameObject _obj)
     {
-        if (onClick != null)
+        if (isrecycle && curInfo != null && GameCenter.inventoryMng.recycleDictionary.Remove(curInfo.InstanceID))
+        {
+            if (GameCenter.inventoryMng.OnSelectRecycle != null) GameCenter.inventoryMng.OnSelectRecycle();
+        }
+        else if (onClick != null)
         {
             onClick(gameObject);
         }
