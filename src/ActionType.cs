@@ -12,4 +12,5 @@ public enum ActionType
     ActionTypeRefreshOrdinaryAdventure = 1463,      //刷新寻宝节点
     ActionTypeArchaeologyRewardRequest = 1464,      //领取宝箱奖励
     ActionTypeArchaeologyMoreRewardRequest = 1465,  //请求奖励加倍
+    ActionTypeArtifactForge = 1470,                 //神器熔铸 (装备实例ID)
 }

@@ -528,6 +528,8 @@ public class GameCenter : MonoBehaviour
 
     public static MountMng mountMng;
 
+    public static ArtifactMng artifactMng;
+
     /// <summary>
     /// 创建物品、任务、副本相关的管理器（Awake中调用，在主角管理器之后）；背包和任务管理器读主角信息，
     /// 在主角信息建好时创建
@@ -547,6 +549,7 @@ public class GameCenter : MonoBehaviour
         commonHeroEquipMng = CommonHeroEquipMng.CreateNew();
         gemMng = GemMng.CreateNew(ref gemMng);
         fashionMng = FashionMng.CreateNew();
+        artifactMng = ArtifactMng.CreateNew();
     }
 
     /// <summary>

@@ -15,12 +15,12 @@ public class RelicTests : IDisposable
         if (server != null) server.Stop();
     }
 
-    // the player (class 3, 100 gold, 12 diamonds in all) enters scene 1 at (10, 0, 20)
-    void Enter(int level, string answers)
+    // the player (class 3, 100 gold, 12 diamonds in all) enters scene 1 at (10, 0, 20), with the bag's items if given
+    void Enter(int level, string answers, string bag = "")
     {
         server = Game.StartWithServer(@"{ ""connect"": [
             { ""pt_usr_info_b102"": { ""uid"": 9, ""name"": ""Kai"", ""prof"": 3, ""level"": " + level + @", ""coin"": 100, ""diamond"": 5, ""bind_diamond"": 7 } },
-            { ""pt_req_load_scene_b104"": { ""scene"": 1, ""x"": 10, ""y"": 0, ""z"": 20 } } ], ""answers"": " + answers + " }");
+            { ""pt_item_info_d007"": { ""item_list"": [ " + bag + @" ] } }, { ""pt_req_load_scene_b104"": { ""scene"": 1, ""x"": 10, ""y"": 0, ""z"": 20 } } ], ""answers"": " + answers + " }");
         Game.Until(() => GameCenter.curGameStage is CityStage && GameCenter.curMainPlayer != null);
     }
 
@@ -166,5 +166,44 @@ public class RelicTests : IDisposable
         Assert.Equal(new object[] { false, 20, 20, 0 }, new object[] { relic.RelicCanUp, relic.CurFixLv, relic.NextProtrty, relic.FixChipNum });
         relic.Update(new st.net.NetBase.relic_info { lev = 0, debris = 10 });
         Assert.True(relic.CanGet && !relic.ServerHasGot && !relic.RelicCanUp);
+    }
+    // an axe, 5 iron, 4 recast stones and a silver, and fillers
+    static string Bag(int fillers, int axe = 1, int iron = 5, int stones = 4, int silver = 1)
+    {
+        return "{ \"id\": 204, \"type\": 3101, \"num\": " + axe + ", \"pos\": 3 }, { \"id\": 202, \"type\": 2001, \"num\": " + iron + ", \"pos\": 1 }, "
+            + "{ \"id\": 203, \"type\": 7, \"num\": " + stones + ", \"pos\": 2 }, { \"id\": 205, \"type\": 2002, \"num\": " + silver + ", \"pos\": 4 }"
+            + string.Concat(Enumerable.Range(10, fillers).Select(i => ", { \"id\": " + i + ", \"type\": 6001, \"num\": 1, \"pos\": " + i + " }"));
+    }
+
+    [Fact]
+    public void ArtifactForgeShowsTheClassRangesAndWhatIsHadAndForgesTheBagAxe()
+    {
+        Enter(30, @"{ ""pt_action_int_d003:1470"": [ { ""pt_item_chg_d008"": { ""item_list"": [ " + Bag(0, 0, 2, 2, 0)
+            + @", { ""id"": 206, ""type"": 3002, ""num"": 1, ""pos"": 5 } ] } } ] }", Bag(0));
+        Game.Do("open ArtifactForge");
+        // class 3's ranges 90 and 100 (the class-6 row left out); range 90 opens on the axe's great sword, picked
+        string g = "Forge/groups/Classify(Clone)#", r = "Forge/right/";
+        Assert.Equal(new object[] { "Lv.90", "Lv.100", "Great sword", true, false, "[58d849]Axe", "[b][00ff00]1/ 1", "[b][00ff00]5/3", "[b][00ff00]4/2", "[b][00ff00]1/1", "[4fb4ff]Great sword" },
+            new object[] { Text(g + "1/title"), Text(g + "2/title"), Text(g + "1/son/item(Clone)/name"), UIConsole.Find("UIRoot/" + g + "1/son/item(Clone)").GetComponent<UIToggle>().value,
+                Shown(g + "2/son") || Shown(g + "1/son/item(Clone)#2"), Text(r + "equip/itemName"), Text(r + "equip/strengthenLv"), Text(r + "stuff1/strengthenLv"), Text(r + "stuff2/strengthenLv"),
+                Text(r + "stuff3/strengthenLv"), Text(r + "artifact/itemName") });
+        // forging sends the axe's instance; the bag's answer shows what is left
+        Click(r + "forge", 1470, 204);
+        Game.Until(() => Text(r + "equip/strengthenLv") == "[b][ff0000]0/ 1");
+        Assert.Equal(new[] { "[b][ff0000]2/3", "[b][00ff00]2/2", "[b][ff0000]0/1" }, new[] { Text(r + "stuff1/strengthenLv"), Text(r + "stuff2/strengthenLv"), Text(r + "stuff3/strengthenLv") });
+        // closed and opened again, forging with too little says so
+        Game.Do("open ArtifactForge");
+        Game.Do("click UIRoot/" + r + "forge");
+        Assert.Equal(482, GameCenter.messageMng.messageList.Last().messID);
+    }
+
+    [Fact]
+    public void ArtifactForgeWithAFullBagSaysSoAndSendsNothing()
+    {
+        Enter(30, "{}", Bag(16));
+        Game.Do("open ArtifactForge");
+        Game.Do("click UIRoot/Forge/right/forge");
+        Assert.Equal(18, GameCenter.messageMng.messageList.Last().messID);
+        Assert.False(Game.Received(server, "pt_action_int_d003", "\"action\":1470,"));
     }
 }
