@@ -37,6 +37,9 @@ namespace UnityEngine
         internal const int PhaseNone = 0, PhaseFixed = 1, PhaseUpdate = 2, PhaseEnd = 3;
         internal static int phase, building;
         internal static double now;
+        /// <summary>Unscaled time, summed as a double like `now`: a float sum of the step falls short of
+        /// whole seconds (60 steps make 1.9999994), and a countdown started there lost a second.</summary>
+        static double real;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -51,8 +54,8 @@ namespace UnityEngine
             Time.unscaledDeltaTime = FrameStep;
             Time.deltaTime = FrameStep * Time.timeScale;
             now += Time.deltaTime;
-            Time.unscaledTime += FrameStep;
-            Time.realtimeSinceStartup += FrameStep;
+            real += FrameStep;
+            Time.unscaledTime = Time.realtimeSinceStartup = (float)real;
             try
             {
                 phase = PhaseUpdate;
@@ -92,7 +95,7 @@ namespace UnityEngine
             Resources.cache.Clear();
             PlayerPrefs.DeleteAll();
             QuitRequested = false;
-            now = 0; phase = PhaseNone; building = 0;
+            now = real = 0; phase = PhaseNone; building = 0;
             Time.frameCount = 0; Time.deltaTime = Time.unscaledDeltaTime = Time.unscaledTime = Time.realtimeSinceStartup = 0; Time.timeScale = 1;
         }
 

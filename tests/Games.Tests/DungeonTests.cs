@@ -76,7 +76,7 @@ public class DungeonTests : IDisposable
     {
         StartDungeon(20, @"{ ""group_id"": 1, ""times"": 1 }", "");
         DungeonWnd wnd = Wnd<DungeonWnd>();
-        Assert.True(Game.Received(server, "pt_action_d002", "\"action\":15"));
+        Game.Until(() => Game.Received(server, "pt_action_d002", "\"action\":15"));
         Assert.Equal(new[] { "Cave", "Crypt", "Tomb" }, wnd.grid.GetComponentsInChildren<DungeonSingle>().Select(s => s.nameLabel.text));
         Assert.Equal(new[] { "[b]Bats in the dark", "[6EF574FF]10[-]", "[6EF574FF]Gate[-]", "5", "6", "[b]2/1", "[b]VIP2" },
             new[] { wnd.dungenDes.text, wnd.desLabel.text, wnd.fontNameLaben.text, wnd.firstReward.itemCount.text, wnd.costLabel.text, wnd.sweepItemNum.text, wnd.vipOpenSweep.text });
@@ -102,7 +102,7 @@ public class DungeonTests : IDisposable
         Assert.Equal("Buy stamina for 30 diamonds? 2 buys left today (price up to 100)", LastMessage());
         Game.Do("click UIRoot/MessgeUI/ok");
         Game.Until(() => GameCenter.mainPlayerMng.MainPlayerInfo.PhysicalCount == 20);
-        Assert.True(Game.Received(server, "pt_action_d002", "\"action\":1334") && Game.Received(server, "pt_action_d002", "\"action\":1335"));
+        Game.Until(() => Game.Received(server, "pt_action_d002", "\"action\":1334") && Game.Received(server, "pt_action_d002", "\"action\":1335"));
 
         // both Cave entries are used
         Game.Do("click UIRoot/Dungen/into/single");
@@ -112,7 +112,7 @@ public class DungeonTests : IDisposable
         Game.Do("click UIRoot/Dungen/list/grid/Single_group(Clone)#2/btn");
         Game.Do("click UIRoot/Dungen/into/single");
         Game.Until(() => GameCenter.curGameStage is DungeonStage && Wnd<LittleMapWnd>() != null && Wnd<LittleMapWnd>().time.gameObject.activeSelf);
-        Assert.True(Game.Received(server, "pt_action_int_d003", "\"action\":16", "\"data\":102"));
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":16", "\"data\":102"));
         Assert.Matches("^00:(10:00|09:5)", Wnd<LittleMapWnd>().time.GetComponent<UILabel>().text);
     }
 
@@ -133,7 +133,7 @@ public class DungeonTests : IDisposable
         Game.Do("click UIRoot/Dungen/list/grid/Single_group(Clone)#1/btn");
         Game.Do("click UIRoot/Dungen/sweep");
         Game.Until(() => GameCenter.dungeonMng.GetDungeonInfoById(1).DGFreeNum == 2);
-        Assert.True(Game.Received(server, "pt_action_two_int_d012", "\"action\":8036", "\"data_One\":101,", "\"data_Two\":1,"));
+        Game.Until(() => Game.Received(server, "pt_action_two_int_d012", "\"action\":8036", "\"data_One\":101,", "\"data_Two\":1,"));
         EquipmentInfo got = ((PlayGameStage)GameCenter.curGameStage).boxRewardList.Single();
         Assert.Equal(new[] { 2001, 3 }, new[] { got.EID, got.StackCurCount });
     }
@@ -157,7 +157,7 @@ public class DungeonTests : IDisposable
         Assert.True(wnd.rebornType.All(t => t.activeSelf) && !wnd.noMethod.activeSelf && wnd.rebornCurPoint.isEnabled);
         Clicks("Resurrection/has/city/btn", "Resurrection/has/map/btn", "Resurrection/has/point/btn");
         Game.Until(() => Wnd<RebornWnd>() == null && !GameCenter.curMainPlayer.isDead);
-        Assert.True(new[] { 1, 2, 3 }.All(t => Game.Received(server, "pt_action_int_d003", "\"action\":14,", "\"data\":" + t + ",")));
+        Game.Until(() => new[] { 1, 2, 3 }.All(t => Game.Received(server, "pt_action_int_d003", "\"action\":14,", "\"data\":" + t + ",")));
         Assert.False(GameCenter.cameraMng.isMainCameraGray);
 
         // in a dungeon: the dungeon's own window, whose quit asks first
@@ -212,7 +212,7 @@ public class DungeonTests : IDisposable
         Assert.Equal("Not enough Gold", LastMessage());
         Clicks("Offline_popup/free", "Offline_popup/diamond");
         Game.Until(() => Wnd<EioWnd>() == null);
-        Assert.True(Game.Received(server, "pt_action_int_d003", "\"action\":1227,", "\"data\":1,") && Game.Received(server, "pt_action_int_d003", "\"action\":1227,", "\"data\":3,"));
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":1227,", "\"data\":1,") && Game.Received(server, "pt_action_int_d003", "\"action\":1227,", "\"data\":3,"));
         Assert.False(Game.Received(server, "pt_action_int_d003", "\"action\":1227,", "\"data\":2,"));
     }
 

@@ -46,7 +46,7 @@ public class FriendTests : IDisposable
         Game.Until(() => GameCenter.curGameStage is CityStage && history);
         GameCenter.uIMng.SwitchToUI(GUIType.FRIEND);
         Game.Until(() => GameCenter.myFriendMng.myFriendsList.Count == 2 && GameCenter.myFriendMng.myEnemyList.Count == 2);
-        Assert.True(Game.Received(server, "pt_action_int_d003", "\"action\":1274") && Game.Received(server, "pt_action_int_d003", "\"action\":1261"));
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":1274") && Game.Received(server, "pt_action_int_d003", "\"action\":1261"));
 
         // online first: Bo, then Cy offline (no scene, "Offline"); praised 9 times, 10 - 3 praises left
         Assert.Contains("myself \"[b]9\"|remainder \"[b]7\"|name \"[b]Bo\"|lv \"[b]20\"|scene \"[b]Field\"|praiseNum \"[b]4\"|"

@@ -10,12 +10,18 @@ using Xunit;
 public static class Game
 {
     /// <summary>Ends the previous game: its windows close as the game closes them, so their handlers
-    /// leave the managers, then the scene is emptied.</summary>
+    /// leave the managers, the kept bag is emptied, then the scene is emptied.</summary>
     public static void Reset()
     {
         if (GameCenter.uIMng != null)
             foreach (GUIBase wnd in GameCenter.uIMng.GetComponentsInChildren<GUIBase>())
                 if (wnd.gameObject.activeSelf) wnd.CloseUI();
+        // the bag manager is kept for the next main player, and its bag until the new bag comes
+        if (GameCenter.inventoryMng != null)
+        {
+            GameCenter.inventoryMng.BackPackDictionary.Clear();
+            GameCenter.inventoryMng.EquipDictionary.Clear();
+        }
         EngineLoop.Reset();
     }
 

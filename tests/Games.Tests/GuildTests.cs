@@ -70,7 +70,7 @@ public class GuildTests : IDisposable
             ""pt_action_int_d003:1039"": [ { ""pt_guild_succeed_d115"": { ""get_success_list"": [ { ""success_action"": 2, ""success_data"": 5 } ] } } ]");
         Game.Do("open GUILDMAIN");
         Game.Until(() => Shows("Society/base/list/Single_sociality(t)(Clone)#4"));
-        Assert.True(Game.Received(server, "pt_action_d002", "\"action\":1053") && Game.Received(server, "pt_action_int_d003", "\"action\":1048", "\"data\":1"));
+        Game.Until(() => Game.Received(server, "pt_action_d002", "\"action\":1053") && Game.Received(server, "pt_action_int_d003", "\"action\":1048", "\"data\":1"));
         Assert.Equal(new[] { "[b]Oaks", "[b]Kai", "[b]1", "[b]4/20", "[b]800", "[b]Be kind", "[b]50/100", "[b][1fff03]2/[ff1f03]3[-]" },
             new[] { "name", "chairman", "level", "members", "funds", "notice", "exp", "donateTimes" }.Select(l => Text("Society/base/" + l)));
         string rows = Game.Do("show");
@@ -86,7 +86,7 @@ public class GuildTests : IDisposable
         Assert.Equal(425, LastMessage());
         Game.Do("click UIRoot/CheckMenu/grid/kick");
         Game.Until(() => !Shows("Society/base/list/Single_sociality(t)(Clone)#4"));
-        Assert.True(Game.Received(server, "pt_action_int_d003", "\"action\":1039", "\"data\":5"));
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":1039", "\"data\":5"));
     }
 
     [Fact]
@@ -108,7 +108,7 @@ public class GuildTests : IDisposable
         Game.Do("click UIRoot/Society/base/donate/d2");
         Game.Do("click UIRoot/Society/base/recordBtn");
         Game.Until(() => Shows("Society/base/record") && Text("Society/base/record/text").Contains("\nBo gave 50"));
-        Assert.True(Game.Received(server, "pt_action_int_d003", "\"action\":1038", "\"data\":2"));
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":1038", "\"data\":2"));
 
         Game.Do("click UIRoot/Society/base/noticeBtn");
         Assert.Equal("Be kind", UIConsole.Find("UIRoot/Society/base/noticeEdit/input").GetComponent<UIInput>().value);
@@ -119,7 +119,7 @@ public class GuildTests : IDisposable
         }
         Assert.Equal(new[] { 94, 268 }, GameCenter.messageMng.messageList.Select(m => m.messID));
         Game.Until(() => Text("Society/base/notice") == "[b]Train at nine" && GameCenter.guildMng.MyGuildInfo.MyPosition == GuildMemPosition.MEMBER);
-        Assert.True(Game.Received(server, "pt_action_string_d004", "\"action\":1066", "\"data\":\"Train at nine\""));
+        Game.Until(() => Game.Received(server, "pt_action_string_d004", "\"action\":1066", "\"data\":\"Train at nine\""));
         Game.Do("click UIRoot/Society/base/noticeBtn");
         Assert.Equal(69, LastMessage());
     }
@@ -138,7 +138,7 @@ public class GuildTests : IDisposable
         GameCenter.messageMng.messageList.Last().delArr[0](null);
         Game.Until(() => open.Count == 2);
         Assert.Equal(new[] { false, true }, open);
-        Assert.True(Game.Received(server, "pt_action_int_d003", "\"action\":1039", "\"data\":0"));
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":1039", "\"data\":0"));
         Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":1048", "\"data\":2"));
         Assert.Equal("[b]Elms", Text("Society/base/name"));
     }
@@ -167,7 +167,7 @@ public class GuildTests : IDisposable
         Assert.Equal(new[] { "Iron", "Great sword" }, Items("gongzi/grid"));
         Game.Do("click UIRoot/gongzi/send");
         Game.Until(() => Shows(Row + "1/received"));
-        Assert.True(Game.Received(server, "pt_action_int_d003", "\"action\":1700", "\"data\":500"));
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":1700", "\"data\":500"));
         Assert.False(Shows("gongzi") || Shows(Row + "1/open"));
     }
 
@@ -187,7 +187,7 @@ public class GuildTests : IDisposable
         Game.Do("click UIRoot/hongbao/cards/c1/send");
         Assert.False(Shows("hongbao"));
         Game.Until(() => Shows("Main_zhandou/redBox"));
-        Assert.True(Game.Received(server, "pt_action_int_d003", "\"action\":1703", "\"data\":1"));
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":1703", "\"data\":1"));
         Game.Do("click UIRoot/Main_zhandou/redBox");
         Game.Until(() => Shows("resultsof_hongbao/diamonds") && Text("resultsof_hongbao/diamonds") == "[b]7");
 
@@ -218,7 +218,7 @@ public class GuildTests : IDisposable
         Assert.Equal(435, LastMessage());
         call.delArr[0](null);
         Game.Until(() => GameCenter.guildMng.CallPlayerID == 77);
-        Assert.True(Game.Received(server, "pt_action_d002", "\"action\":1712"));
+        Game.Until(() => Game.Received(server, "pt_action_d002", "\"action\":1712"));
         Game.Do("click UIRoot/Teamcopy/disband");
         Game.Until(() => Game.Received(server, "pt_action_d002", "\"action\":1709"));
         Game.Do("click UIRoot/Teamcopy/close");
@@ -259,7 +259,7 @@ public class GuildTests : IDisposable
         Game.Do("click UIRoot/rankLadder/menu/arenaTabs/box");
         Game.Until(() => Shows(Ranks + "1") && Text(Ranks + "1/name") == "[b][95d8e8]Di");
         Assert.False(Shows(Ranks + "2"));
-        Assert.True(new[] { 1, 3, 14, 17 }.All(t => Game.Received(server, "pt_req_rank_list_d1b8", "\"action\":" + t + "}")));
+        Game.Until(() => new[] { 1, 3, 14, 17 }.All(t => Game.Received(server, "pt_req_rank_list_d1b8", "\"action\":" + t + "}")));
     }
 
     static GuildInfo Chairman(int funds, FDictionary buildings)

@@ -114,13 +114,13 @@ public class ItemTests : IDisposable
         Assert.Equal("10", Text(R + "lockCost"));
         Game.Do("click " + R + "btn");
         Game.Until(() => UIConsole.Find(R + "result") != null);
-        Assert.True(Game.Received(server, "pt_item_recoin_d116", "\"item_id\":201,\"item_prop_list\":[11]"));
+        Game.Until(() => Game.Received(server, "pt_item_recoin_d116", "\"item_id\":201,\"item_prop_list\":[11]"));
         Assert.Equal(new[] { "HP", "22", "HP", "44", "129", "[13FF00FF]143" }, Texts(R + "result/", "after/1/name", "after/1/value", "after/2/name", "after/2/value", "gsBefore", "gsAfter"));
 
         Game.Do("click " + R + "result/ok");
         Game.Until(() => Text(R + "cost") == "[FF0000]1[-]/2");
         Assert.Equal("44", Text(R + "before/2/value"));
-        Assert.True(Game.Received(server, "pt_action_int_d003", "\"action\":1051,\"data\":201"));
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":1051,\"data\":201"));
         Game.Do("click " + R + "btn");
         Assert.Equal(12, GameCenter.messageMng.messageList.Last().messID);
         Assert.Equal(1, Sent(server, "pt_item_recoin_d116"));

@@ -43,7 +43,7 @@ public class PetTests : IDisposable
         Start("", Pets);
         Game.Do("open PET");
         Game.Until(() => UIConsole.Find("UIRoot/Pet/grid/petItem(Clone)#3") != null);
-        Assert.True(Game.Received(server, "pt_action_d002", "\"action\":11"));
+        Game.Until(() => Game.Received(server, "pt_action_d002", "\"action\":11"));
         // out first, then got, then by kind; the first is shown
         Assert.Equal("[b]Cat|[b]Owl|[b]Fox", Labels("UIRoot/Pet/grid/petItem(Clone)#1/name", "UIRoot/Pet/grid/petItem(Clone)#2/name", "UIRoot/Pet/grid/petItem(Clone)#3/name"));
         Assert.NotNull(UIConsole.Find("UIRoot/Pet/grid/petItem(Clone)#1/using"));
@@ -104,7 +104,7 @@ public class PetTests : IDisposable
         Assert.Equal("[b]HP + 500\n[b]Intellect + 50", Label("UIRoot/Pet/skill/curProp"));
         Game.Do("click UIRoot/Pet/skill/absorb");
         Game.Until(() => GameCenter.messageMng.messageList.Last().messID == 486);
-        Assert.True(Game.Received(server, "pt_action_two_int_d012", "\"action\":52", "\"data_One\":1,", "\"data_Two\":5,"));
+        Game.Until(() => Game.Received(server, "pt_action_two_int_d012", "\"action\":52", "\"data_One\":1,", "\"data_Two\":5,"));
         Assert.Equal("Book of Wisdom", Label("UIRoot/Pet/skill/slots/s2/name"));
     }
 
@@ -160,8 +160,8 @@ public class PetTests : IDisposable
         Game.Do("click UIRoot/Map/buttons/heroExpeditionBtn");
         Game.Do("open HEROEXPEDITION HEROEXPEDITIONTASK");
         const string Task = "UIRoot/Hero_expedition/task/";
-        Game.Until(() => UIConsole.Find(Task + "scroll/tasks/Single_task(Clone)#2") != null && GameCenter.heroExpeditionMng.RenHeroList.Count == 3);
-        Assert.True(Game.Received(server, "pt_action_d002", "\"action\":66") && Game.Received(server, "pt_action_int_d003", "\"action\":65", "\"data\":1,"));
+        Game.Until(() => UIConsole.Find(Task + "scroll/tasks/Single_task(Clone)#2") != null && GameCenter.heroExpeditionMng.RenHeroList.Count == 3
+            && Game.Received(server, "pt_action_d002", "\"action\":66") && Game.Received(server, "pt_action_int_d003", "\"action\":65", "\"data\":1,"));
         Assert.Equal("[b]Escort the caravan  LV.20|[b]7/10|[b]40", Labels(Task + "scroll/tasks/Single_task(Clone)#1/name", Task + "leftTimes", Task + "refreshCost"));
 
         // the task needs two heroes; with the elf (its extra hero) and 55's dwarf it succeeds 30% + 20% x 9/6 stars + 10% x 27/20 levels
@@ -230,7 +230,7 @@ public class PetTests : IDisposable
             Labels(Row + "#1/name", Row + "#1/lv", Row + "#1/props/cur", Row + "#1/next", Row + "#1/canUp/num", Row + "#2/lv", Row + "#2/notActive/need", Row + "#2/next"));
         Game.Do("click " + Row + "#1/canUp/lvUpBtn");
         Game.Until(() => Label(Row + "#1/canUp/num") == "[b]5");
-        Assert.True(Game.Received(server, "pt_action_int_d003", "\"action\":2305", "\"data\":11,"));
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":2305", "\"data\":11,"));
         Game.Do("click " + Row + "#1/canUp/lvUpBtn");
         Assert.Equal("Not enough Bond token", GameCenter.messageMng.messageList.Last().text);
     }
@@ -267,7 +267,7 @@ public class PetTests : IDisposable
         Game.Do("open HEROKILLER");
         const string Wnd = "UIRoot/Hero_chanllenge/";
         Game.Until(() => UIConsole.Find(Wnd + "hasHero/companions/c2") != null);
-        Assert.True(Game.Received(server, "pt_action_d002", "\"action\":1338"));
+        Game.Until(() => Game.Received(server, "pt_action_d002", "\"action\":1338"));
         Assert.Equal("2/3|Ogre King|5000|Ogre chest|Goblin|Troll", Labels(Wnd + "hasHero/checkpoint", Wnd + "hasHero/boss/name", Wnd + "hasHero/boss/gs",
             Wnd + "hasHero/boss/reward/name", Wnd + "hasHero/companions/c1/name", Wnd + "hasHero/companions/c2/name"));
         Assert.Null(UIConsole.Find(Wnd + "hasHero/companions/c3"));
@@ -281,7 +281,7 @@ public class PetTests : IDisposable
             Wnd + "sure/boss/name", Wnd + "sure/companions/c1/name", Wnd + "sure/companions/c2/name"));
         Game.Do("click " + Wnd + "sure/challengeBtn");
         Game.Until(() => UIConsole.Find(Wnd + "noHero") != null);
-        Assert.True(Game.Received(server, "pt_join_hero_challenge_d416", "\"hero_challenge_id_list\":[203,202]"));
+        Game.Until(() => Game.Received(server, "pt_join_hero_challenge_d416", "\"hero_challenge_id_list\":[203,202]"));
         Assert.Null(UIConsole.Find(Wnd + "hasHero"));
     }
 }

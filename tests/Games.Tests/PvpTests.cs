@@ -60,10 +60,10 @@ public class PvpTests : IDisposable
         Game.Do("click UIRoot/Battlefield_wnd/grid/Single_battle(Clone)#1");
         Game.Do("click UIRoot/Battlefield_wnd/single");
         Game.Until(() => Shows("Battlefield_wnd/cancel"));
-        Assert.True(Game.Received(server, "pt_action_int_d003", "\"action\":1761", "\"data\":1") && !Shows("Battlefield_wnd/single"));
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":1761", "\"data\":1") && !Shows("Battlefield_wnd/single"));
         Game.Do("click UIRoot/Battlefield_wnd/cancel");
         Game.Until(() => Shows("Battlefield_wnd/single"));
-        Assert.True(Game.Received(server, "pt_action_two_int_d012", "\"action\":21", "\"data_One\":2", "\"data_Two\":1"));
+        Game.Until(() => Game.Received(server, "pt_action_two_int_d012", "\"action\":21", "\"data_One\":2", "\"data_Two\":1"));
     }
 
     [Fact]
@@ -132,7 +132,7 @@ public class PvpTests : IDisposable
         Assert.True(Shows(row + "1/claim") && Shows(row + "2/claimed") && Shows(row + "3/locked") && !Shows(row + "3/claim"));
         Game.Do("click UIRoot/" + row + "1/claim");
         Game.Until(() => Shows(row + "1/claimed"));
-        Assert.True(Game.Received(server, "pt_action_int_d003", "\"action\":1767", "\"data\":5") && !Shows("Boxing_club/firstPass/effect"));
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":1767", "\"data\":5") && !Shows("Boxing_club/firstPass/effect"));
     }
 
     // ranked 5th with 20 points (Silver: 3 stars, 2 lit), 7 won of 10, best 30 points, rewards in 100 s
@@ -150,11 +150,11 @@ public class PvpTests : IDisposable
         Transform stars = UIConsole.Find("UIRoot/Toppk/tier/stars").transform;
         Assert.Equal(new[] { "10", "7", "3", "70.0%", "Silver", "3", "2" }, new[] { Text("Toppk/info/total"), Text("Toppk/info/win"), Text("Toppk/info/lose"),
             Text("Toppk/info/winRate"), Text("Toppk/tier/name"), stars.Cast<Transform>().Count(t => t.gameObject.activeSelf).ToString(), stars.Cast<Transform>().Count(t => t.gameObject.activeSelf && t.Find("star1").gameObject.activeSelf).ToString() });
-        Assert.True(Game.Received(server, "pt_action_d002", "\"action\":90") && Shows("Toppk/cancel"));
+        Game.Until(() => Game.Received(server, "pt_action_d002", "\"action\":90") && Shows("Toppk/cancel"));
 
         Game.Do("click UIRoot/Toppk/cancel");
         Game.Until(() => !GameCenter.toppkMng.isMatchToppk);
-        Assert.True(Game.Received(server, "pt_action_two_int_d012", "\"data_One\":3", "\"data_Two\":1") && Shows("Toppk/start"));
+        Game.Until(() => Game.Received(server, "pt_action_two_int_d012", "\"data_One\":3", "\"data_Two\":1") && Shows("Toppk/start"));
         Game.Do("click UIRoot/Toppk/start");
         Assert.Equal(274, Message().messID);
         Assert.False(Game.Received(server, "pt_action_int_d003", "\"action\":89"));
@@ -164,7 +164,7 @@ public class PvpTests : IDisposable
         // the match is found: the popup replaces the window and shuts after 5 s
         Game.Until(() => Shows("Toppk_popup"));
         float opened = Time.realtimeSinceStartup;
-        Assert.True(Game.Received(server, "pt_action_two_int_d012", "\"data_One\":2", "\"data_Two\":1") && Game.Received(server, "pt_action_int_d003", "\"action\":89", "\"data\":1"));
+        Game.Until(() => Game.Received(server, "pt_action_two_int_d012", "\"data_One\":2", "\"data_Two\":1") && Game.Received(server, "pt_action_int_d003", "\"action\":89", "\"data\":1"));
         Game.Until(() => !Shows("Toppk_popup"));
         Assert.InRange(Time.realtimeSinceStartup - opened, 4f, 5.1f);
     }

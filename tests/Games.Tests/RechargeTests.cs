@@ -133,8 +133,11 @@ public class RechargeTests : IDisposable
         Enter(Events() + @", ""pt_action_d002:1430"": [ { ""pt_open_svr_time_limit_d257"": { ""time"": 3570 } } ],
             ""pt_action_d002:1431"": [ { ""pt_open_svr_five_day_time_d249"": { ""time"": 0 } } ]", 55);
         Game.Until(() => Shown("UIRoot/Map/buttons/beginGameBtn"));
+        // the main screen asks the whole time again if its answer came before it opened: count from its last request on
+        Game.Until(() => Count(((int)MsgAcitonType.AskCountryWarTime).ToString()) == 1);
+        int whole = Count("1430"), five = Count("1431");
         Game.Do("click UIRoot/Map/buttons/beginGameBtn");
-        Game.Until(() => Count("1432") == 4 && Count("1430") == 2 && Count("1431") == 2);
+        Game.Until(() => Count("1432") == 4 && Count("1430") == whole + 1 && Count("1431") == five + 1);
         Assert.StartsWith("00:59:", Text("UIRoot/Carnival_Activities/wholeTime"));
         Assert.False(Shown("UIRoot/Carnival_Activities/tabs/level") || Shown("UIRoot/Carnival_Activities/tabs/warfare")
             || Shown("UIRoot/Carnival_Activities/tabs/hero") || Shown("UIRoot/Carnival_Activities/tabs/gs"));
@@ -162,7 +165,7 @@ public class RechargeTests : IDisposable
         Assert.Equal(3, UIConsole.Find("UIRoot/GoldBox/items").transform.childCount + UIConsole.Find("UIRoot/GoldBox/seniorItems").transform.childCount);
         Game.Do("click UIRoot/GoldBox/oneBtn");
         Game.Until(() => Shown("UIRoot/NewItems"));
-        Assert.True(Game.Received(server, "pt_action_two_int_d012", "\"action\":1400,", "\"data_One\":4,", "\"data_Two\":1,"));
+        Game.Until(() => Game.Received(server, "pt_action_two_int_d012", "\"action\":1400,", "\"data_One\":4,", "\"data_Two\":1,"));
         Assert.Equal("Iron|OK", UIConsole.Find("UIRoot/NewItems/items").GetComponentInChildren<ItemUI>().EQInfo.ItemName + "|" + Text("UIRoot/NewItems/btn/label"));
         Game.Do("click UIRoot/NewItems/btn");
         Assert.False(Shown("UIRoot/NewItems"));
@@ -187,7 +190,7 @@ public class RechargeTests : IDisposable
         Base(ActorBaseTag.Coin, 1100);
         GameCenter.systemFindBackMng.C2S_CoinBuyAll();
         Game.Until(() => !Shown("UIRoot/Main_zhandou/findBackBtn"));
-        Assert.True(Game.Received(server, "pt_action_int_d003", "\"action\":1230,", "\"data\":1,") && Count("1230") == 1);
+        Game.Until(() => Game.Received(server, "pt_action_int_d003", "\"action\":1230,", "\"data\":1,") && Count("1230") == 1);
     }
 
     [Fact]

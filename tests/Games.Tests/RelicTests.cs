@@ -136,7 +136,7 @@ public class RelicTests : IDisposable
         Game.Do("click UIRoot/Dig_hole/dig");
         Assert.True(Shown("Dig_hole/slider"));
         Game.Until(() => chest != null);
-        Assert.True(Game.Received(server, "pt_action_d002", "\"action\":1464"));
+        Game.Until(() => Game.Received(server, "pt_action_d002", "\"action\":1464"));
         Assert.Equal(new object[] { 2001, 4 }, new object[] { chest[0].EID, chest[0].StackCurCount });
         Assert.False(Shown("Dig_hole"));
     }

@@ -54,7 +54,7 @@ public class RewardTests : IDisposable
 
         GameCenter.randomChestMng.C2S_AskSelectChest((int)RandomChestType.DiamomdOneSelect, 7);
         Game.Until(() => GameCenter.inventoryMng.gifttype == GiftType.EffectRewardBox);
-        Assert.True(Game.Received(server, "pt_action_two_int_d012", "\"action\":1400", "\"data_One\":2", "\"data_Two\":7"));
+        Game.Until(() => Game.Received(server, "pt_action_two_int_d012", "\"action\":1400", "\"data_One\":2", "\"data_Two\":7"));
     }
 }
 

@@ -76,7 +76,7 @@ public class SocialTests : IDisposable
         guild.C2S_StringAsk(GuildAction.REVISENOTICE, "new");
         Until(() => noticeEvent);
         Assert.Equal("new", info.Notice);
-        Assert.True(Game.Received(server, "pt_action_string_d004", "\"data\":\"new\""));
+        Game.Until(() => Game.Received(server, "pt_action_string_d004", "\"data\":\"new\""));
     }
 
     [Fact]
@@ -96,7 +96,7 @@ public class SocialTests : IDisposable
 
         Assert.True(chat.SendChatContent("hi", (int)ChatInfo.Type.World, ""));
         Until(() => last.senderName == "Cid");
-        Assert.True(Game.Received(server, "pt_req_chat_d209", "\"chanle\":1,\"content\":\"hi\""));
+        Game.Until(() => Game.Received(server, "pt_req_chat_d209", "\"chanle\":1,\"content\":\"hi\""));
         Assert.Equal("see you", last.ChatContent);
         Assert.Equal("http://voice/1", last.VoiceUrlPath);
         Assert.Equal(2, chat.GetInfoList((int)ChatInfo.Type.All).Count);

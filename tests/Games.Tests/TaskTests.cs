@@ -15,11 +15,12 @@ public class TaskTests : IDisposable
         if (server != null) server.Stop();
     }
 
-    // Kai (camp 1, 5 diamonds) enters the town two steps from Elder Rowan (npc 101, no guild function without a guild)
-    void Enter(string connect, string answers = "{}", int level = 1, int vip = 0)
+    // Kai (camp 1, 5 diamonds) enters the town two steps from Elder Rowan (npc 101, no guild function without a guild);
+    // `known` comes before the scene, so the main screen opens on it
+    void Enter(string connect, string answers = "{}", int level = 1, int vip = 0, string known = "")
     {
         server = Game.StartWithServer(@"{ ""connect"": [ { ""pt_usr_info_b102"": { ""uid"": 9, ""name"": ""Kai"", ""prof"": 3, ""camp"": 1, ""level"": " + level
-            + @", ""diamond"": 5, ""vip_lev"": " + vip + @", ""server_time"": 1000 } }, { ""pt_req_load_scene_b104"": { ""scene"": 1, ""x"": 10, ""z"": 20 } }" + connect
+            + @", ""diamond"": 5, ""vip_lev"": " + vip + @", ""server_time"": 1000 } }" + known + @", { ""pt_req_load_scene_b104"": { ""scene"": 1, ""x"": 10, ""z"": 20 } }" + connect
             + @" ], ""answers"": " + answers + " }");
         Game.Until(() => UIConsole.Find("UIRoot/Renwu") != null);
     }
@@ -75,6 +76,7 @@ public class TaskTests : IDisposable
     public void UntakenMainTaskWalksToTheNpcWhoseTalkAcceptsItOnClickOrAfterTenSeconds()
     {
         Enter(Tasks(Task(10, 0)));
+        Game.Until(() => UIConsole.Find(Row) != null);
         Game.Do("click " + Row);
         Game.Until(() => UIConsole.Find("UIRoot/NPC_dialog/npc") != null);
         Assert.Equal(new[] { "[b]Elder Rowan", "[b]The roads are not safe.", "[b]The Letter" },
@@ -119,7 +121,7 @@ public class TaskTests : IDisposable
 
         Game.Do("click UIRoot/Renwu/team/join");
         Game.Until(() => UIConsole.Find("UIRoot/Renwu/team/grid/TeamInstance(Clone)#2") != null);
-        Assert.True(Game.Received(server, "pt_action_d002", "\"action\":1422") && UIConsole.Find("UIRoot/Team") != null);
+        Game.Until(() => Game.Received(server, "pt_action_d002", "\"action\":1422") && UIConsole.Find("UIRoot/Team") != null);
         string member = "UIRoot/Renwu/team/grid/TeamInstance(Clone)#";
         Assert.Equal(new object[] { "Kai", "Bo", 0.3f, 0.75f }, new object[] { Text(member + "1/name"), Text(member + "2/name"), Value(member + "1/hp"), Value(member + "2/hp") });
         Assert.True(UIConsole.Find(member + "1/leader") != null && UIConsole.Find(member + "2/leader") == null);
@@ -134,6 +136,8 @@ public class TaskTests : IDisposable
                 { ""team_id"": 5, ""leader_id"": 21, ""team_member_list"": [ " + Member(21, "Bo", 1, 1) + ", " + Member(22, "Cy", 1, 1) + @" ] },
                 { ""team_id"": 7, ""leader_id"": 31, ""team_member_list"": [ " + Member(31, "Dan", 1, 1) + @" ] } ] } } ],
               ""pt_action_int_d003:1420"": [ { ""pt_team_info_d280"": { ""team_id"": 5, ""leader_id"": 21, ""team_member_list"": [ " + Member(21, "Bo", 1, 1) + ", " + Member(9, "Kai", 1, 1) + " ] } } ] }");
+        // the window lists the players nearby once, as it opens
+        Game.Until(() => GameCenter.sceneMng.OPCInfoDictionary.Count == 2);
         Game.Do("click UIRoot/Renwu/team/join");
         Game.Until(() => UIConsole.Find("UIRoot/Team/teams/grid/team(Clone)#2") != null);
         Game.Do("click UIRoot/Team/teams/grid/team(Clone)#1");
@@ -215,7 +219,8 @@ public class TaskTests : IDisposable
     [Fact]
     public void ChapterProgressAndALiveBossShowAndATeleportWaitsTwentySeconds()
     {
-        Enter(@", { ""pt_chapter_info_d019"": { ""chapter_id"": 1, ""finish_num"": 3 } }, { ""pt_boss_ex_info_d247"": { ""boss_ex_info"": [ { ""boss_id"": 1, ""stat"": 1 } ] } }", "{}", 1, 3);
+        // boss news that came after the main screen opened would turn it to the boss panel
+        Enter(@", { ""pt_chapter_info_d019"": { ""chapter_id"": 1, ""finish_num"": 3 } }", "{}", 1, 3, @", { ""pt_boss_ex_info_d247"": { ""boss_ex_info"": [ { ""boss_id"": 1, ""stat"": 1 } ] } }");
         Game.Until(() => Text("UIRoot/Renwu/chapter/num") == "3/5");
         Assert.Equal("The Road", Text("UIRoot/Renwu/chapter/name"));
         Game.Do("click UIRoot/Renwu/check/boss");
