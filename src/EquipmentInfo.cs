@@ -179,7 +179,7 @@ public class EquipmentInfo
     /// <summary>
     /// 限时物品（得到后要等一段时间才能用）
     /// </summary>
-    public bool IsNeedCountTime { get { return serverData != null && serverData.countTime > 0; } }
+    public bool IsNeedCountTime { get { return serverData != null && serverData.getTime > 0; } }
 
     /// <summary>
     /// 限时物品还要等的秒数

@@ -34,6 +34,10 @@ public class EquipmentServerData  {
     /// 开始计时:当前时间-时间戳；
     /// </summary>
     public uint countTime;
+    /// <summary>
+    /// 得到后要等的秒数，0为不限时
+    /// </summary>
+    public uint getTime;
 
     public EquipmentServerData()
     { }
@@ -55,5 +59,6 @@ public class EquipmentServerData  {
         // Adds Time.time, the seconds since the game started, truncated to whole seconds, onto
         // get_time, e.g. get_time 3600 read at Time.time 12.7 stores 3612.
         this.countTime = _info.get_time + (uint)Time.time;
+        this.getTime = _info.get_time;
     } 
 }

@@ -561,6 +561,7 @@ public class GameCenter : MonoBehaviour
         mainPlayerMng.inventoryMng = inventoryMng;
         taskMng = TaskMng.CreateNew(mainPlayerMng);
         mainPlayerMng.taskMng = taskMng;
+        taskMng.updateSingleTask -= mainPlayerMng.UpdateNewFunByTask;
         taskMng.updateSingleTask += mainPlayerMng.UpdateNewFunByTask;
         skillMng = SkillMng.CreateNew(mainPlayerMng);
         chapterMng = ChapterMng.CreateNew();

@@ -51,7 +51,10 @@ public class MainPlayerMng
     /// <summary>
     /// 正在播放新功能开启
     /// </summary>
-    public bool IsInSysFunOpen;
+    public bool IsInSysFunOpen
+    {
+        get { return sysFunOpenID != 0; }
+    }
     /// <summary>
     /// 播放新功能开启（SysOpenRef的ID）
     /// </summary>
@@ -100,7 +103,6 @@ public class MainPlayerMng
         redPointList.Clear();
         sysFunQueue.Clear();
         sysFunOpenID = 0;
-        IsInSysFunOpen = false;
     }
 
     public MainPlayerInfo MainPlayerInfo
@@ -212,7 +214,6 @@ public class MainPlayerMng
     public void FinishCurSysID()
     {
         sysFunOpenID = 0;
-        IsInSysFunOpen = false;
         PlayNextSysFun();
     }
 
@@ -221,7 +222,6 @@ public class MainPlayerMng
         if (sysFunOpenID != 0 || sysFunQueue.Count == 0) return;
         sysFunOpenID = sysFunQueue[0];
         sysFunQueue.RemoveAt(0);
-        IsInSysFunOpen = true;
         if (DoOpenFun != null)
         {
             DoOpenFun(sysFunOpenID);
