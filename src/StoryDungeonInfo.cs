@@ -4,12 +4,10 @@
 public class StoryDungeonInfo
 {
     protected StoryDungeonRef refData;
-    protected int prof;
 
     public StoryDungeonInfo(StoryDungeonRef _ref, int _prof)
     {
         refData = _ref;
-        prof = _prof;
     }
 
     public int id

@@ -128,11 +128,15 @@ public class TargetItemSubWnd : SubWnd
     private void Refresh()
     {
         //没有选定目标时显示当天的
-        foreach (TargetMainRef today in ConfigMng.Instance.GetTargetMainRefTable().Values)
+        if (curinfoTargetMainRef == null)
         {
-            if (curinfoTargetMainRef == null && today.days == GameCenter.sevenTargetMng.TargetDays)
+            foreach (TargetMainRef today in ConfigMng.Instance.GetTargetMainRefTable().Values)
             {
-                UpdataInfo(today);
+                if (today.days == GameCenter.sevenTargetMng.TargetDays)
+                {
+                    UpdataInfo(today);
+                    break;
+                }
             }
         }
         if (curinfoTargetMainRef != null)

@@ -1,17 +1,17 @@
 /*
- * Server times (seconds since 1970) as text for the player, in local time; the time now in the
- * same seconds.
+ * Server times (seconds since 1970) as text for the player, in local time; the server's time now
+ * in the same seconds.
  */
 using System;
 
 public class TimeStamp
 {
     /// <summary>
-    /// 现在（1970年起的秒数）
+    /// 服务器现在的时间（1970年起的秒数），与倒计时同一时刻进秒
     /// </summary>
     public static int TimeNowToInt()
     {
-        return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        return GameCenter.mainPlayerMng.CurTime;
     }
 
     /// <summary>

@@ -61,7 +61,7 @@ public class RechargeTests : IDisposable
     [Fact]
     public void GreatValueOpensFirstChargeAndWeekTabsWithWeekTipAndTimersThenCloses()
     {
-        Enter(Events(0, TimeStamp.TimeNowToInt() + 7170) + @", ""pt_action_d002:1214"": [ { ""pt_first_recharge_d14b"": { ""recharge_time"": 0 } } ],
+        Enter(Events(0, 1000 + 7170) + @", ""pt_action_d002:1214"": [ { ""pt_first_recharge_d14b"": { ""recharge_time"": 0 } } ],
             ""pt_action_d002:8022"": [ { ""pt_ret_charge_active_e11c"": { ""rewards"": [ { ""sort"": 1, ""schedule"": 300, ""reward"": 0 } ] } } ]");
         Game.Do("click UIRoot/Map/buttons/greatValueBtn");
         Game.Until(() => Shown("UIRoot/RechargeReward/tabs/week/tip"));
