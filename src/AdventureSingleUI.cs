@@ -8,10 +8,6 @@ public class AdventureSingleUI : MonoBehaviour
 {
     public AdventureSingleUI CreateNew(Transform _parent, int _index)
     {
-        GameObject go = GameObject.Instantiate(gameObject) as GameObject;
-        go.transform.parent = _parent;
-        go.transform.localScale = Vector3.one;
-        go.transform.localPosition = Vector3.zero;
-        return go.GetComponent<AdventureSingleUI>();
+        return UIUtil.CreateGameObject(_parent.gameObject, gameObject).GetComponent<AdventureSingleUI>();
     }
 }

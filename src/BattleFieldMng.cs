@@ -41,7 +41,6 @@ public class BattleFieldMng
     /// </summary>
     public Action OnFightOneAreaUpdate;
 
-    protected int curContinueKill;
     protected int selfDamage;
     protected FDictionary battleTimesDic = new FDictionary();
     protected pt_battle_report_d2b1 report = new pt_battle_report_d2b1();
@@ -90,7 +89,6 @@ public class BattleFieldMng
         redResourceNum = blueResourceNum = AlxResource.Zero;
         redFlagNum = blueFlagNum = FlagGrab.None;
         fightOneArea = FightOnePointArea.Green;
-        curContinueKill = 0;
         selfDamage = 0;
         battleDamageList.Clear();
     }
@@ -100,7 +98,7 @@ public class BattleFieldMng
     /// </summary>
     public int CurContinueKill
     {
-        get { return curContinueKill; }
+        get { return (int)report.continue_kill; }
     }
 
     /// <summary>
@@ -127,7 +125,7 @@ public class BattleFieldMng
         get { return (BattleReport)report.sort; }
     }
 
-    public int ContinueKill { get { return curContinueKill; } }
+    public int ContinueKill { get { return CurContinueKill; } }
     public int CampTwo { get { return report.camp_two; } }
     public int CampThree { get { return report.camp_three; } }
     public int KillPlayer { get { return (int)report.kill_player; } }
@@ -252,7 +250,6 @@ public class BattleFieldMng
         pt_battle_report_d2b1 pt = _pt as pt_battle_report_d2b1;
         if (pt == null) return;
         report = pt;
-        curContinueKill = (int)pt.continue_kill;
         if (OnBattleReportUpdate != null)
         {
             OnBattleReportUpdate();

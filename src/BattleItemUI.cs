@@ -23,11 +23,8 @@ public class BattleItemUI : MonoBehaviour
 
     public static BattleItemUI CreateNew(BattleFieldInfo _info, Transform _parent, UIEventListener.VoidDelegate _callback)
     {
-        GameObject _obj = Instantiate(exResources.GetResource(ResourceType.GUI, "BattleField/Single_battle")) as GameObject;
-        _obj.transform.parent = _parent;
+        GameObject _obj = UIUtil.CreateGameObject(_parent.gameObject, exResources.GetResource(ResourceType.GUI, "BattleField/Single_battle") as GameObject);
         _obj.SetActive(true);
-        _obj.transform.localPosition = Vector3.zero;
-        _obj.transform.localScale = Vector3.one;
         BattleItemUI _ret = _obj.GetComponent<BattleItemUI>();
         _ret.SetData(_info, _callback);
         return _ret;

@@ -64,15 +64,9 @@ public class BoxingClubMng
         get
         {
             if (boxClubInfo == null) return null;
-            FDictionary table = ConfigMng.Instance.GetBoxingClubRefTable();
-            BoxingClubRef cur = table[boxClubInfo.CurrentTower] as BoxingClubRef;
-            if (cur != null || table.Count == 0) return cur;
-            BoxingClubRef last = null;
-            foreach (BoxingClubRef item in table.Values)
-            {
-                last = item;
-            }
-            return last;
+            // 层的ID从1起连续，最后一层的ID即层数
+            return ConfigMng.Instance.GetBoxingClubRef(boxClubInfo.CurrentTower)
+                ?? ConfigMng.Instance.GetBoxingClubRef(ConfigMng.Instance.GetBoxingClubRefTable().Count);
         }
     }
 

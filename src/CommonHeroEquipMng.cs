@@ -114,9 +114,6 @@ public class CommonHeroEquipMng
     }
 
     /// <summary>
-    /// 领取成功（sort：1装备，2战力，其余英雄觉醒）
-    /// </summary>
-    /// <summary>
     /// 有可领的口令红包
     /// </summary>
     public bool HasNewPasswordRedBag
@@ -151,6 +148,9 @@ public class CommonHeroEquipMng
         if (OnPasswordRedResultEvent != null) OnPasswordRedResultEvent();
     }
 
+    /// <summary>
+    /// 领取成功（sort：1装备，2战力，其余英雄觉醒）
+    /// </summary>
     protected void S2C_GotRewardTaken(Pt _pt)
     {
         pt_equip_and_entourage_succeed_d16c pt = _pt as pt_equip_and_entourage_succeed_d16c;

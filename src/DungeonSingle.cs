@@ -43,11 +43,8 @@ public class DungeonSingle : MonoBehaviour
 
     public static DungeonSingle CreateNew(DungeonGroupRef _refData, Transform _parent, UIEventListener.VoidDelegate _callback)
     {
-        GameObject obj = Instantiate(exResources.GetResource(ResourceType.GUI, "Dungeon/Single_group")) as GameObject;
-        obj.transform.parent = _parent;
+        GameObject obj = UIUtil.CreateGameObject(_parent.gameObject, exResources.GetResource(ResourceType.GUI, "Dungeon/Single_group") as GameObject);
         obj.SetActive(true);
-        obj.transform.localPosition = Vector3.zero;
-        obj.transform.localScale = Vector3.one;
         DungeonSingle single = obj.GetComponent<DungeonSingle>();
         single.SetData(_refData, _callback);
         return single;

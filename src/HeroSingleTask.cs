@@ -13,10 +13,7 @@ public class HeroSingleTask : MonoBehaviour
 
     public static HeroSingleTask CreateNew(Transform _parent)
     {
-        GameObject obj = Instantiate(exResources.GetResource(ResourceType.GUI, "Hero_expedition/Single_task")) as GameObject;
-        obj.transform.parent = _parent;
-        obj.transform.localPosition = Vector3.zero;
-        obj.transform.localScale = Vector3.one;
+        GameObject obj = UIUtil.CreateGameObject(_parent.gameObject, exResources.GetResource(ResourceType.GUI, "Hero_expedition/Single_task") as GameObject);
         obj.SetActive(true);
         return obj.GetComponent<HeroSingleTask>();
     }

@@ -22,10 +22,7 @@ public class SuitItem : MonoBehaviour
     /// </summary>
     public static SuitItem CreateNew(Transform _parent, int _prefab)
     {
-        GameObject obj = Instantiate(exResources.GetResource(ResourceType.GUI, "Fitting_room/Single_suit" + _prefab)) as GameObject;
-        obj.transform.parent = _parent;
-        obj.transform.localPosition = Vector3.zero;
-        obj.transform.localScale = Vector3.one;
+        GameObject obj = UIUtil.CreateGameObject(_parent.gameObject, exResources.GetResource(ResourceType.GUI, "Fitting_room/Single_suit" + _prefab) as GameObject);
         obj.SetActive(true);
         return obj.GetComponent<SuitItem>();
     }

@@ -38,10 +38,6 @@ public class TaskListSingle : MonoBehaviour
 
     public TaskListSingle CreateNew(Transform _parent, int _index)
     {
-        GameObject go = GameObject.Instantiate(gameObject) as GameObject;
-        go.transform.parent = _parent;
-        go.transform.localScale = Vector3.one;
-        go.transform.localPosition = Vector3.zero;
-        return go.GetComponent<TaskListSingle>();
+        return UIUtil.CreateGameObject(_parent.gameObject, gameObject).GetComponent<TaskListSingle>();
     }
 }
