@@ -530,7 +530,7 @@ public class ReleaseTeam : GUIBase
     public UILabel timeLable;
 
     /// <summary>
-    /// Label text as it stood on enable, kept so the countdown suffix can be appended and later
+    /// Label text as it stood on waking, kept so the countdown suffix can be appended and later
     /// removed.
     /// </summary>
     protected string timeLableContent;
@@ -540,13 +540,13 @@ public class ReleaseTeam : GUIBase
     {
         mutualExclusion = true;
         layer = GUIZLayer.TOPWINDOW;
+        timeLableContent = timeLable.text;
         UIEventListener.Get(cancel.gameObject).onClick = Cancel;
         UIEventListener.Get(confirm.gameObject).onClick = Confirm;
     }
 
     void OnEnable()
     {
-        timeLableContent = timeLable.text;
         SetColdTime();
     }
 

@@ -77,7 +77,8 @@ public class UIToggle : MonoBehaviour
     public bool optionCanBeNone;
     public List<EventDelegate> onChange = new List<EventDelegate>();
     // Set in the view: the toggle turns on as it starts, raising onChange, unless one of its group
-    // was turned on before (as in NGUI, where the one set last wins).
+    // was turned on before (as in NGUI, where the one set last wins). A toggle already on as it
+    // starts turns the others of its group off, as NGUI's Start does.
     public bool startsActive;
     bool mIsActive, mStarted, mAwake;
 
@@ -88,6 +89,9 @@ public class UIToggle : MonoBehaviour
     {
         mStarted = true;
         if (startsActive && !mIsActive && (group == 0 || !list.Exists(t => t.group == group && t.mIsActive))) Set(true);
+        else if (mIsActive && group != 0)
+            foreach (UIToggle t in list.ToArray())
+                if (t != this && t.group == group) t.Set(false);
     }
 
     // As in NGUI, a started toggle of a group cannot be switched off directly unless

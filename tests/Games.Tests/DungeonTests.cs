@@ -175,6 +175,20 @@ public class DungeonTests : IDisposable
     }
 
     [Fact]
+    public void ARevivalInTheFieldAfterAChargeOpensTheGrowGuideWhoseCloseClosesIt()
+    {
+        Start(Player(""), @"""pt_action_d002:1214"": [ { ""pt_first_recharge_d14b"": { ""recharge_time"": 1 } } ],
+            ""pt_action_int_d003:14"": [ { ""pt_update_property_b105"": { ""property_list"": [ { ""sort"": 2, ""type"": 5, ""data"": 100 } ] } }, { ""pt_reborn_d1a1"": { ""reborn_type"": 1 } } ]");
+        Game.Until(() => GameCenter.rechargeRewardMng.ChargeTimes == 1);
+        Set(ActorBaseTag.CurHP, 0);
+        Game.Do("click UIRoot/Resurrection/has/city/btn");
+        Game.Until(() => UIConsole.Find("UIRoot/PowerUp_guider") != null);
+        Assert.Null(UIConsole.Find("UIRoot/PowerUp_firstcharge"));
+        Game.Do("click UIRoot/PowerUp_guider/closeBtn");
+        Assert.Null(UIConsole.Find("UIRoot/PowerUp_guider"));
+    }
+
+    [Fact]
     public void AbyssShowsThePlayerAndTheZonesWithTheFirstPickedAndWalksOrFliesThere()
     {
         Start(Player(@", ""vip_lev"": 2"), "");

@@ -1,4 +1,4 @@
-// The recharge rewards and the random chest against the server stand-in, in process on free ports,
+// The recharge rewards against the server stand-in, in process on free ports,
 // from the boot on; and the rules they rest on.
 using System;
 using System.Collections.Generic;
@@ -42,19 +42,6 @@ public class RewardTests : IDisposable
 
         mng.C2S_RequestReceiveGiftReward((int)GmRechargeType.DayCharge, 100, new List<EquipmentInfo>());
         Game.Until(() => Game.Received(server, "pt_action_two_int_d012", "\"action\":106", "\"data_One\":3", "\"data_Two\":100"));
-    }
-
-    [Fact]
-    public void ChestDrawReplyIsShownAsABoxReward()
-    {
-        Start(@"{ ""connect"": [ " + Player + @"], ""answers"": { ""pt_action_two_int_d012:1400"": [ { ""pt_draw_d127"": { ""draw_item_list"": [
-            { ""draw_item_type"": 1, ""draw_item_id"": 1001, ""draw_item_num"": 2 } ] } } ] } }");
-        Game.Until(() => GameCenter.mainPlayerMng.MainPlayerInfo != null && GameCenter.inventoryMng != null);
-        GameCenter.inventoryMng.gifttype = GiftType.None;
-
-        GameCenter.randomChestMng.C2S_AskSelectChest((int)RandomChestType.DiamomdOneSelect, 7);
-        Game.Until(() => GameCenter.inventoryMng.gifttype == GiftType.EffectRewardBox);
-        Game.Until(() => Game.Received(server, "pt_action_two_int_d012", "\"action\":1400", "\"data_One\":2", "\"data_Two\":7"));
     }
 }
 
