@@ -89,9 +89,7 @@ public class UIToggle : MonoBehaviour
     {
         mStarted = true;
         if (startsActive && !mIsActive && (group == 0 || !list.Exists(t => t.group == group && t.mIsActive))) Set(true);
-        else if (mIsActive && group != 0)
-            foreach (UIToggle t in list.ToArray())
-                if (t != this && t.group == group) t.Set(false);
+        else if (mIsActive && group != 0) TurnOthersOff();
     }
 
     // As in NGUI, a started toggle of a group cannot be switched off directly unless
@@ -105,14 +103,18 @@ public class UIToggle : MonoBehaviour
     public void Set(bool state)
     {
         if (mIsActive == state) return;
-        if (state && group != 0 && mAwake)
-            foreach (UIToggle t in list.ToArray())
-                if (t != this && t.group == group) t.Set(false);
+        if (state && group != 0 && mAwake) TurnOthersOff();
         mIsActive = state;
         if (current != null || !mAwake) return;
         current = this;
         EventDelegate.Execute(onChange);
         current = null;
+    }
+
+    void TurnOthersOff()
+    {
+        foreach (UIToggle t in list.ToArray())
+            if (t != this && t.group == group) t.Set(false);
     }
 
     void OnClick() { if (enabled) value = !value; }
