@@ -32,7 +32,9 @@ public class RewardTests : IDisposable
             { ""starNum"": 100, ""picked"": 0, ""type"": 3, ""products"": [ { ""item_id"": 5, ""item_num"": 20 } ] },
             { ""starNum"": 500, ""picked"": 0, ""type"": 3, ""products"": [] },
             { ""starNum"": 50, ""picked"": 1, ""type"": 5, ""products"": [] } ] } } ] }");
-        Game.Until(() => GameCenter.rechargeRewardMng != null && GameCenter.rechargeRewardMng.CurGiftRechargeInfo != null);
+        // the kept manager may still hold the last game's info until this player arrives
+        Game.Until(() => GameCenter.rechargeRewardMng != null && GameCenter.rechargeRewardMng.CurGiftRechargeInfo != null
+            && GameCenter.rechargeRewardMng.CurGiftRechargeInfo.DayRecharge == 300);
         RechargeRewardMng mng = GameCenter.rechargeRewardMng;
 
         Assert.Equal(new[] { 100u, 500u }, mng.CurGiftRechargeInfo.DayRechargeList.Select(g => g.starNum));
