@@ -298,7 +298,7 @@ public class ActivityEveryDaysData
             default:
                 break;
         }
-        return 0;
+        return innercount;
     }
 
     public enum ActionType
