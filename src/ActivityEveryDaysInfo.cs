@@ -236,7 +236,7 @@ public class ActivityEveryDaysInfo
             int diff = 0;
             int gradeType = FigureRewardActiviyType();
             //有可以领取的就减1；
-            gradeType = AdvanceGradeHasRewardCanGet? gradeType - 1 : gradeType;
+            gradeType = FirstGradeHasRewardCanGet ? 1 : (AdvanceGradeHasRewardCanGet? gradeType - 1 : gradeType);
             
             // 没有可以领取的，则按当前活跃度刷新--所以不需要判断
 
