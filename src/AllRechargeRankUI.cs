@@ -36,13 +36,19 @@ public class AllRechargeRankUI : MonoBehaviour {
             for(int i = 0; i < info.items.Count; i++) {
                 rewardList.Add(new EquipmentInfo(info.items[i].eid, info.items[i].count, EquipmentBelongTo.PREVIEW));
             }
+            foreach(KeyValuePair<int, ItemUI> kv in itemui) {
+                if(kv.Key >= rewardList.Count) {
+                    kv.Value.gameObject.SetActive(false);
+                }
+            }
             for(int i = 0; i < rewardList.Count; i++) {
                 EquipmentInfo items = rewardList[i];
                 if(!itemui.ContainsKey(i)) {
                     ItemUI thigGrow = ItemUI.CreatNew(itemGrid.transform, Vector3.zero, Vector3.one,true);
-                    thigGrow.FillInfo(items);
                     itemui.Add(i, thigGrow);
                 }
+                itemui[i].FillInfo(items);
+                itemui[i].gameObject.SetActive(true);
 
                 if(itemGrid != null) {
                     itemGrid.Reposition();
@@ -55,13 +61,19 @@ public class AllRechargeRankUI : MonoBehaviour {
 
             }
 
+            foreach(KeyValuePair<int, ItemUI> kv in itemuiAll) {
+                if(kv.Key >= rewardListAll.Count) {
+                    kv.Value.gameObject.SetActive(false);
+                }
+            }
             for(int i = 0; i < rewardListAll.Count; i++) {
                 EquipmentInfo items = rewardListAll[i];
                 if(!itemuiAll.ContainsKey(i)) {
                     ItemUI thigGrow = ItemUI.CreatNew(itemGridAll.transform, Vector3.zero, Vector3.one,true);
-                    thigGrow.FillInfo(items);
                     itemuiAll.Add(i, thigGrow);
                 }
+                itemuiAll[i].FillInfo(items);
+                itemuiAll[i].gameObject.SetActive(true);
 
                 if(itemGridAll != null) {
                     itemGridAll.Reposition();
