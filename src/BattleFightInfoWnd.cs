@@ -570,12 +570,12 @@ public class BattleFightInfoWnd : GUIBase
 
 			if( sunObj != null )
 			{
-				sunObj.text = "[b]" + GameCenter.battleFieldMng.CampTwo.ToString();
+				sunObj.text = "[b]" + GameCenter.battleFieldMng.CampThree.ToString();
 			}
 
 			if( dawnObj != null )
 			{
-				dawnObj.text = "[b]" + GameCenter.battleFieldMng.CampThree.ToString();
+				dawnObj.text = "[b]" + GameCenter.battleFieldMng.CampTwo.ToString();
 			}
 
 		}

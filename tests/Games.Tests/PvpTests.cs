@@ -78,6 +78,14 @@ public class PvpTests : IDisposable
         Game.Until(() => Game.Received(server, "pt_action_d002", "\"action\":17"));
     }
 
+    [Fact]
+    public void FlagFightInfoShowsEachCampItsOwnScore()
+    {
+        Start(301, @"{ ""pt_battle_report_d2b1"": { ""sort"": 2, ""camp_two"": 80, ""camp_three"": 120 } },", "");
+        Game.Until(() => Shows("Battle_stateWnd/flag/sun"));
+        Assert.Equal(new[] { "[b]120", "[b]80" }, new[] { Text("Battle_stateWnd/flag/sun"), Text("Battle_stateWnd/flag/dawn") });
+    }
+
     // the names of the items shown under a grid, colours dropped
     static string Items(string grid)
     {
