@@ -27,26 +27,28 @@ public class ButtonDrag : MonoBehaviour
     private void OnClickLeft(GameObject obj)
     {
         SpringPanel spri = Scro.GetComponent<SpringPanel>();
+        Vector3 start = (spri != null && spri.enabled) ? spri.target : Scro.transform.localPosition;
         if (spri == null)
         {
             spri = Scro.gameObject.AddComponent<SpringPanel>();
         }
-        // The new target is the spring's current target plus the offset, not the panel's position,
-        // so quick clicks add up. A SpringPanel is added first so its target can be read; strength
+        // The new target is the spring's current target while it is running, otherwise the panel's
+        // position, plus the offset, so quick clicks add up. A SpringPanel is added first; strength
         // 10 sets how fast it settles.
-        SpringPanel.Begin(Scro.gameObject, new Vector3(-180, 0, 0) + spri.target, 10f);
+        SpringPanel.Begin(Scro.gameObject, new Vector3(-180, 0, 0) + start, 10f);
 
     }
 
     private void OnClickRight(GameObject obj)
     {
         SpringPanel spri = Scro.GetComponent<SpringPanel>();
+        Vector3 start = (spri != null && spri.enabled) ? spri.target : Scro.transform.localPosition;
         if (spri == null)
         {
             spri = Scro.gameObject.AddComponent<SpringPanel>();
         }
         // Mirror of the left button with a +180 x offset.
-        SpringPanel.Begin(Scro.gameObject, new Vector3(180, 0, 0) + spri.target, 10f);
+        SpringPanel.Begin(Scro.gameObject, new Vector3(180, 0, 0) + start, 10f);
 
     }
 
