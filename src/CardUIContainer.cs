@@ -76,20 +76,28 @@ public class CardUIContainer : MonoBehaviour
 
     private void RefreshCard()
     {
+        if (centerchild == null)
+        {
+            InitCenterChild();
+        }
         for (int i = 0; i < cardList.Count; i++)
         {
             if (!prefabDic.ContainsKey(i))
             {
                 EntourageUI cardui = EntourageUI.CreateNew(gameObject.transform);
                 cardui.SetData(cardList[i], OnClick);
-                // Cards are kept by list index, so a shorter later list leaves the extra cards
-                // untouched.
+                // Cards are kept by list index, so a shorter later list hides the extra cards.
                 prefabDic[i] = cardui;
             }
             else
             {
                 prefabDic[i].SetData(cardList[i], OnClick);
+                prefabDic[i].gameObject.SetActive(true);
             }
+        }
+        for (int i = cardList.Count; prefabDic.ContainsKey(i); i++)
+        {
+            prefabDic[i].gameObject.SetActive(false);
         }
      
         if (wrap != null && sortCard)
