@@ -536,11 +536,15 @@ public class ChatMng
     {
         if (_e1.receiveTime - _e2.receiveTime < 0)
         {
-            return int.MinValue;
+            return -1;
+        }
+        else if (_e1.receiveTime - _e2.receiveTime > 0)
+        {
+            return 1;
         }
         else
         {
-            return int.MaxValue;
+            return 0;
         }
     }
     protected void SetchatNumDic(ChatInfo.Type _type, int _operaterType)
@@ -796,8 +800,13 @@ public class ChatMng
             }
             else
             {
+                GameCenter.soundMng.SetCurAllVoiceValueAlongSystemSetting(1f, false);
                 IsAutoPlayingVoice = false;
             }
+        }
+        else
+        {
+            IsAutoPlayingVoice = false;
         }
     }
     public bool IsAutoPlayingVoice
@@ -811,9 +820,11 @@ public class ChatMng
     public bool IsAutoPlayVoice
     {
         get {        
-            if (PlayerPrefs.HasKey("isAutoPlayVoice") && YvVoiceSdk.IsWifiNetWork())
+            if (!YvVoiceSdk.IsWifiNetWork())
+                return false;
+            if (PlayerPrefs.HasKey("isAutoPlayVoice"))
                 return PlayerPrefs.GetInt("isAutoPlayVoice") == 1;
-            PlayerPrefs.SetInt("isAutoPlayVoice", YvVoiceSdk.IsWifiNetWork() ? 1 : 0);
+            PlayerPrefs.SetInt("isAutoPlayVoice", 1);
             return PlayerPrefs.GetInt("isAutoPlayVoice") == 1; }
         set
         {
@@ -845,9 +856,11 @@ public class ChatMng
     public bool GetChatTypeVoiceSelfPlaying(ChatInfo.Type _type)
     {
         string str = _type.ToString();
-        if (PlayerPrefs.HasKey(str) && YvVoiceSdk.IsWifiNetWork())
+        if (!YvVoiceSdk.IsWifiNetWork())
+            return false;
+        if (PlayerPrefs.HasKey(str))
             return PlayerPrefs.GetInt(str) == 1;
-        PlayerPrefs.SetInt(str, YvVoiceSdk.IsWifiNetWork() ? 1 : 0);
+        PlayerPrefs.SetInt(str, 1);
         return PlayerPrefs.GetInt(str) == 1;
     }
     protected void ClearVoiceListAlongSelfSet(ChatInfo.Type _type)

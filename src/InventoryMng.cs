@@ -1548,9 +1548,13 @@ public class InventoryMng
     {
         if (_e1.serverData.getTime < _e2.serverData.getTime)
         {
-            return int.MinValue;
+            return -1;
         }
-        return int.MaxValue;
+        if (_e1.serverData.getTime > _e2.serverData.getTime)
+        {
+            return 1;
+        }
+        return 0;
     }
     public void SetState(TFBoxInfo _info, TFBoxInfo.State _state)
     {
