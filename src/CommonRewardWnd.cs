@@ -158,6 +158,7 @@ public class CommonRewardWnd : GUIBase
         base.OnOpen();
         RefTimes();
         RefreshRedPoint();
+        RefFestivalRedPoint();
         CdkIsShow();
     }
 
