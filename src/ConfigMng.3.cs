@@ -675,6 +675,7 @@ public partial class ConfigMng
     {
         pendings++;
         guildRedBoxRefTable.Clear();
+        guildRedBoxDiamondRefTable.Clear();
         AssetMng.instance.LoadAsset<GuildRedBoxRefTable>(AssetMng.GetPathWithoutExtension("Config/", AssetPathType.PersistentDataPath) + "guildRedBox" + extension, delegate (GuildRedBoxRefTable x, EResult y)
         {
             pendings--;

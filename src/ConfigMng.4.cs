@@ -196,6 +196,7 @@ public partial class ConfigMng
     {
         pendings++;
         inscriptionGrowRefTable.Clear();
+        inscriptionGrowRefDic.Clear();
         AssetMng.instance.LoadAsset<InscriptionGrowRefTable>(AssetMng.GetPathWithoutExtension("Config/", AssetPathType.PersistentDataPath) + "InscriptionGrow" + extension, delegate (InscriptionGrowRefTable x, EResult y)
         {
             pendings--;

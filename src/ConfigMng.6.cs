@@ -381,6 +381,7 @@ public partial class ConfigMng  {
 	{
 		pendings ++;
 		skillRuneRefTable.Clear();
+		skillRuneRefDic.Clear();
 		string path = AssetMng.GetPathWithoutExtension("Config/", AssetPathType.PersistentDataPath) + "skillRuneConfig" + extension;
 		AssetMng.instance.LoadAsset<SkillRuneRefTable>(path, delegate(SkillRuneRefTable asset, EResult result)
 		{
