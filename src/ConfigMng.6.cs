@@ -802,15 +802,12 @@ public partial class ConfigMng  {
 	public List<int> GetTaskOpenSystemType(int _taskStep)
 	{
 		List<int> retList = new List<int>();
-		for (int i = 0; i < sysOpenRefTable.Count; i++)
+		foreach (var value in sysOpenRefTable.Values)
 		{
-			if (sysOpenRefTable.ContainsKey(i + 1))
+			SysOpenRef _ref = value as SysOpenRef;
+			if (_ref.openTask == _taskStep)
 			{
-				SysOpenRef _ref = sysOpenRefTable[i + 1] as SysOpenRef;
-				if (_ref.openTask == _taskStep)
-				{
-					retList.Add(_ref.step);
-				}
+				retList.Add(_ref.step);
 			}
 		}
 		return retList;
