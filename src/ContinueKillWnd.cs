@@ -39,6 +39,7 @@ public class ContinueKillWnd : GUIBase
         if (continueKill != null)
             continueKill.text = GameCenter.battleFieldMng.CurContinueKill.ToString();
 
+        CancelInvoke("delay");
         Invoke("delay",3);
     }
     void delay() {
