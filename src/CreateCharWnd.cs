@@ -366,8 +366,8 @@ public class CreateCharWnd : GUIBase
     {
         string name = string.Empty;
         // Unity's integer Random.Range excludes its upper bound, so the indexes drawn here run
-        // from 0 to NameNumb - 2.
-        int MaxCount = ConfigMng.Instance.NameNumb - 1;
+        // from 0 to NameNumb - 1.
+        int MaxCount = ConfigMng.Instance.NameNumb;
         while (true)
         {
             // Each part is drawn from its own random row: one for the prefix and another for the

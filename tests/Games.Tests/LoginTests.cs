@@ -129,14 +129,14 @@ public class LoginTests : IDisposable
         LoginToCreate();
         CreateCharWnd wnd = GameCenter.uIMng.GetGui<CreateCharWnd>();
         Assert.True(wnd.createManBtn.GetComponent<UIToggle>().value);
-        Assert.Matches("^(Swift|Bold|Calm)(Arden|Brann|Corin)$", wnd.newNameField.value);
+        Assert.Matches("^(Swift|Bold|Calm|Bright)(Arden|Brann|Corin|Dorian)$", wnd.newNameField.value);
         Assert.True(wnd.campRed.GetComponent<UIToggle>().value);
         Assert.Equal("Red camp: riders of the high plains", Text("CreatePlayerWnd/camps/des"));
         Assert.NotNull(UIConsole.Find("UIRoot/CreatePlayerWnd/camps/award/red"));
         Assert.Null(UIConsole.Find("UIRoot/CreatePlayerWnd/camps/award/blue"));
 
         Game.Do("click UIRoot/CreatePlayerWnd/classes/other");
-        Assert.Matches("^(Swift|Bold|Calm)(Lina|Mira|Nessa)$", wnd.newNameField.value);
+        Assert.Matches("^(Swift|Bold|Calm|Bright)(Lina|Mira|Nessa|Oriel)$", wnd.newNameField.value);
         Assert.False(wnd.createManBtn.GetComponent<UIToggle>().value);
         Game.Do("click UIRoot/CreatePlayerWnd/camps/blue");
         Assert.Equal("Blue camp: guards of the river lands", Text("CreatePlayerWnd/camps/des"));
