@@ -113,7 +113,7 @@ public class DailyEventHelperMng
         }
         else
         {
-            GameCenter.dailyEventHelperMng.UnRegist(_father);
+            GameCenter.dailyEventHelperMng.UnRegist(GameCenter.dailyEventHelperMng.mainPlayerMng);
             GameCenter.dailyEventHelperMng.Init(_father);
             return GameCenter.dailyEventHelperMng;
         }
