@@ -174,9 +174,10 @@ public class HeroKillerMng
             }
         }
 
-        if (curProcess <= 0)
+        if (curProcess <= 0 || infoDic.Count == 0)
         {
             InitInfoDic(GameCenter.mainPlayerMng);
+            UpdateMonsterState(curProcess);
             if (InitMonsterSuccessEvent != null)
             {
                 InitMonsterSuccessEvent();

@@ -235,6 +235,15 @@ public class PvpTests : IDisposable
     }
 
     [Fact]
+    public void HeroChallengeJoinedWithSavedProgressAsksToGoOnAfterTheNextKill()
+    {
+        Start(2, "", @"""pt_join_hero_challenge_d416"": [ { ""pt_ret_hero_challenge_e117"": { ""mission"": 1, ""times"": 2 } }, { ""pt_req_continue_hc_e118"": { } } ]");
+        GameCenter.heroKillerMng.C2S_RequestChanllenge(new List<uint> { 1 }, 2);
+        Game.Until(() => Shows("HeroKillerContinueUI"));
+        Assert.True(Shows("HeroKillerContinueUI/cancel") && !Shows("HeroKillerContinueUI/back"));
+    }
+
+    [Fact]
     public void EscortCountsDownToItsStartThenAsksToGoToItsNpcUnlessItsTimesAreUsed()
     {
         // the server's clock two seconds before the escort opens at 11:00
