@@ -109,6 +109,14 @@ public class HeroRankSubWnd : SubWnd
             }
         }
 
+        foreach (KeyValuePair<int, OpenServiceItemUI> item in allItems)
+        {
+            if (item.Key >= list.Count && item.Value != null)
+            {
+                item.Value.gameObject.SetActive(false);
+            }
+        }
+
         if (grid != null)
         {
             grid.Reposition();
