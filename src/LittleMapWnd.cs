@@ -1558,7 +1558,7 @@ public class LittleMapWnd : GUIBase
             }
             for (int i = 0; i < deletekeys.Count; ++i)
             {
-                GameObject.Destroy(teamPointDic[deletekeys[i]] as SmartActorMapPoint);
+                GameObject.Destroy((teamPointDic[deletekeys[i]] as SmartActorMapPoint).gameObject);
                 teamPointDic.Remove(deletekeys[i]);
             }
         }
@@ -1571,21 +1571,21 @@ public class LittleMapWnd : GUIBase
             case ObjectType.Player:
                 if (teamPointDic.ContainsKey(_instanceID))
                 {
-                    GameObject.Destroy(teamPointDic[_instanceID] as SmartActorMapPoint);
+                    GameObject.Destroy((teamPointDic[_instanceID] as SmartActorMapPoint).gameObject);
                     teamPointDic.Remove(_instanceID);
                 }
                 break;
             case ObjectType.MOB:
                 if (mobPointDic.ContainsKey(_instanceID))
                 {
-                    GameObject.Destroy(mobPointDic[_instanceID] as SmartActorMapPoint);
+                    GameObject.Destroy((mobPointDic[_instanceID] as SmartActorMapPoint).gameObject);
                     mobPointDic.Remove(_instanceID);
                 }
                 break;
             case ObjectType.NPC:
                 if (npcPointDic.ContainsKey(_instanceID))
                 {
-                    GameObject.Destroy(npcPointDic[_instanceID] as SmartActorMapPoint);
+                    GameObject.Destroy((npcPointDic[_instanceID] as SmartActorMapPoint).gameObject);
                     npcPointDic.Remove(_instanceID);
                 }
                 break;
@@ -1907,7 +1907,7 @@ public class LittleMapWnd : GUIBase
                 {
                     GameCenter.inventoryMng.SetState(info, TFBoxInfo.State.Open);
                     TFBoxtimer.gameObject.SetActive(false);
-                    SetTFBoxTip(time);
+                    SetTFBoxTip(0);
                 };
             }
         }
@@ -2294,6 +2294,7 @@ public class LittleMapWnd : GUIBase
                 isOpen = true && GameCenter.mainPlayerMng.MainPlayerInfo.Level > 39;
             }
         }
+        www.Dispose();
         Debug.Log("isOpen  : " + isOpen);
         starGiftBtn.gameObject.SetActive(isOpen);
     }
