@@ -223,8 +223,8 @@ public class LoginWnd : GUIBase
 
         yield return _www;
         JsonData wwwData = new JsonData();
-        wwwData = JsonMapper.ToObject(_www.text);
-        if (_www.isDone && _www.text.Contains("state"))
+        wwwData = TryParseJson(_www.text);
+        if (wwwData != null && _www.isDone && _www.text.Contains("state"))
         {
             int _state = (int)wwwData["state"];
             if (_state == 1)
@@ -314,7 +314,12 @@ public class LoginWnd : GUIBase
         GameCenter.msgLoackingMng.UpdateSerializeList(loginSeralizedID, true, false);
         yield return _www;
         GameCenter.msgLoackingMng.UpdateSerializeList(loginSeralizedID, false, false);
-        JsonData loginData = JsonMapper.ToObject(_www.text);
+        JsonData loginData = TryParseJson(_www.text);
+        if (loginData == null)
+        {
+            Debug.LogError("登陆验证请求失败: " + _www.error);
+            yield break;
+        }
         if ((int)loginData["state"] == 1)
         {
             if (loginData["data"] != null)
@@ -477,6 +482,13 @@ public class LoginWnd : GUIBase
             introduceServerItem.SetData(introduceData, SelectServer);
             FillInfo();
         }
+    }
+
+    private JsonData TryParseJson(string _text)
+    {
+        if (string.IsNullOrEmpty(_text)) return null;
+        try { return JsonMapper.ToObject(_text); }
+        catch (JsonException) { return null; }
     }
 
     protected string StrToMD5(string _str)
