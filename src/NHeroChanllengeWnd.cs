@@ -243,9 +243,9 @@ public class NHeroChanllengeWnd : GUIBase
 
             // Every slot is hidden first, so slots for companions missing from the new data stay
             // hidden.
-            for (int i = 0; i < allItems.Count; i++)
+            foreach (NHeroFetterBossUI item in allItems.Values)
             {
-                allItems[i].gameObject.SetActive(false);
+                item.gameObject.SetActive(false);
             }
 
             for (int i = 0; i < refData.fettersList.Count; i++)
@@ -268,7 +268,10 @@ public class NHeroChanllengeWnd : GUIBase
                 {
                     allItems[i].SetData(refData.fettersList[i].monsterid, i, refData, AddFetterBoss, CancelFetterBoss);
                 }
-                allItems[i].gameObject.SetActive(true);
+                if (allItems.ContainsKey(i))
+                {
+                    allItems[i].gameObject.SetActive(true);
+                }
             }
 
 
@@ -387,9 +390,9 @@ public class NHeroChanllengeWnd : GUIBase
             }
         }
 
-        for (int i = 0; i < sureAllItems.Count; i++)
+        foreach (NHeroFetterBossUI item in sureAllItems.Values)
         {
-            sureAllItems[i].gameObject.SetActive(false);
+            item.gameObject.SetActive(false);
         }
 
         for (int i = 0; i < fetterBossList.Count; i++)
@@ -412,7 +415,10 @@ public class NHeroChanllengeWnd : GUIBase
                 sureAllItems[i].SetData(fetterBossList[i], i, null, null, null);
             }
 
-            sureAllItems[i].gameObject.SetActive(true);
+            if (sureAllItems.ContainsKey(i))
+            {
+                sureAllItems[i].gameObject.SetActive(true);
+            }
         }
 
         if (sureBossGrid != null)
