@@ -133,6 +133,14 @@ public class NRelicUpWnd : GUIBase
 		Refresh();
 	}
 
+	private void OnDestroy()
+	{
+		if (GameCenter.relicMng != null)
+		{
+			GameCenter.relicMng.OnUpOrFixRelicEvent -= Refresh;
+		}
+	}
+
 	private void Refresh()
 	{
 		if (curInfo != null)
@@ -174,6 +182,8 @@ public class NRelicUpWnd : GUIBase
 				if (curInfo.ServerLv < curInfo.MaxLev)
 				{
 					relicUpNum.text = "[b]" + curInfo.ServerDebrisNum + "/" + curInfo.UpNeedNum;
+					isRelicLvMax.SetActive(false);
+					relicUpBtn.SetActive(true);
 					if (curInfo.ServerDebrisNum > curInfo.UpNeedNum)
 					{
 						relicUpSlider.value = 1f;
@@ -219,6 +229,8 @@ public class NRelicUpWnd : GUIBase
 					swtichBtnRedPoint.SetActive(false);
 					swtichSprite.IsGray = UISpriteEx.ColorGray.Gray;
 					swtichLev.text = curInfo.OpenLv + " ";
+					swtichLev.gameObject.SetActive(true);
+					UIEventListener.Get(swtichBtn).onClick = null;
 				}
 			}
 			if (notFullFix != null && fullFix != null)
