@@ -228,6 +228,13 @@ public class NRelicWnd : GUIBase
         {
             upBtnRedPoint.SetActive(false);
         }
+        foreach (NSwordPropItem oldItem in swordPorp.Values)
+        {
+            if (oldItem != null)
+            {
+                NGUITools.Destroy(oldItem.gameObject);
+            }
+        }
         swordPorp.Clear();
         temp.Clear();
     }
@@ -668,7 +675,7 @@ public class NSwordPropItem : MonoBehaviour
                 activeProp.gameObject.SetActive(true);
                 for (int i = 0; i < info.actProp.Count; i++)
                 {
-                    activeProp.text = ConfigMng.Instance.GetAttributeTypeName(info.actProp[i].tag) + "+" + (info.actProp[i].baseValue + info.actProp[i].growsValue * GameCenter.relicMng.RubbishSwordLev);
+                    activeProp.text = (i > 0 ? activeProp.text + "\n" : "") + ConfigMng.Instance.GetAttributeTypeName(info.actProp[i].tag) + "+" + (info.actProp[i].baseValue + info.actProp[i].growsValue * GameCenter.relicMng.RubbishSwordLev);
                 }
 
             }
