@@ -156,6 +156,7 @@ public class NpcWnd : SubWnd
         UIEventListener.Get(taskNext).parameter = null;
         sortState = SortStateType.CONVENTIONAL;
         curTarget = null;
+        isOnlyOneTask = false;
 
     }
 
@@ -617,11 +618,11 @@ public class NpcWnd : SubWnd
         curText.ResetToBeginning();
 
         ItemValue itemInfo = null;
-        for (int i = 0; i < allitems.Count; i++)
+        foreach (ItemUI item in allitems.Values)
         {
-            if (allitems[i] != null)
+            if (item != null)
             {
-                allitems[i].gameObject.SetActive(false);
+                item.gameObject.SetActive(false);
             }
         }
 
