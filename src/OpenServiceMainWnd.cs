@@ -254,6 +254,8 @@ public class OpenServiceMainWnd : GUIBase
                     {
                         grid.Reposition();
                     }
+                    guildToggle.value = true;
+                    SwitchToSubWnd(SubGUIType.OPENGUILDRANK);
                 };
             }
             else
