@@ -63,6 +63,11 @@ public class PowePotUI : MonoBehaviour {
         // The material labels follow backpack changes while the panel is enabled.
         GameCenter.inventoryMng.OnBackpackUpdate -= UpdateMaterialNum;
         GameCenter.inventoryMng.OnBackpackUpdate += UpdateMaterialNum;
+        if (powerDef != null)
+        {
+            GameCenter.sceneMng.RefPowerUI -= InitOpenObj;
+            GameCenter.sceneMng.RefPowerUI += InitOpenObj;
+        }
     }
 
     void OnDisable()
@@ -214,7 +219,7 @@ public class PowePotUI : MonoBehaviour {
     private float UpdateLv()
     {
         UpdateLvCD += Time.deltaTime;
-        if (UpdateLvCD >= 0.3)
+        if (UpdateLvCD >= 0.3 || Time.deltaTime <= 0f)
         {
             return UpdateLvCD;
         }
