@@ -120,12 +120,14 @@ public class PreviewPet : SmartActor
             }
         });
 
+        AssetMng.DownloadID downloadTask = pendingDownload;
+
         // The download is registered with previewManager only when mutualExclusion is set, and the
         // same flag guards ending it below.
         if (mutualExclusion)
         {
             // 新建一个下载的Task
-            GameCenter.previewManager.PushDownLoadTask(pendingDownload);
+            GameCenter.previewManager.PushDownLoadTask(downloadTask);
         }
 
         // Waits one frame per pass until the callback has stored the pet and Init has set inited;
@@ -135,6 +137,10 @@ public class PreviewPet : SmartActor
             // 防止因为加载资源加载失败而死等一直循环            
             if (failed)
             {
+                if (mutualExclusion)
+                {
+                    GameCenter.previewManager.EndDownLoadTask(downloadTask);
+                }
                 yield break;
             }
 
@@ -144,7 +150,7 @@ public class PreviewPet : SmartActor
         if (mutualExclusion)
         {
             // 更新Task
-            GameCenter.previewManager.EndDownLoadTask(pendingDownload);
+            GameCenter.previewManager.EndDownLoadTask(downloadTask);
         }
 
         pendingDownload = null;
