@@ -557,6 +557,7 @@ public class ReleaseTeam : GUIBase
     void OnDisable()
     {
         base.StopCoroutine("ChatColdTime");
+        timeLable.text = timeLableContent;
     }
 
     void Refresh()
@@ -622,13 +623,17 @@ public class ReleaseTeam : GUIBase
     protected void SetColdTime()
     {
         // Example: an end time of 130 at Time.time 100.7 gives 130 - 100 = 30, because the cast
-        // truncates. At zero or below nothing changes and confirm keeps its state.
+        // truncates. At zero or below confirm is enabled again.
         coldTime = GameCenter.chatMng.curTeamColdTime - (int)Time.time;
         if (coldTime > 0)
         {
             confirm.isEnabled = false;
             timeLable.text = timeLableContent + "(" + coldTime + ")";
             base.StartCoroutine("ChatColdTime");
+        }
+        else
+        {
+            confirm.isEnabled = true;
         }
     }
 
