@@ -211,11 +211,11 @@ public class RandomChestMng
             {
                 canRed = false;
             }
-            if (!relicUpTipDic.ContainsKey(_info1.ID))
+            if (_info1 != null && !relicUpTipDic.ContainsKey(_info1.ID))
             {
                 relicUpTipDic.Add(_info1.ID, canRed);
             }
-            else
+            else if (_info1 != null)
             {
                 relicUpTipDic[_info1.ID] = canRed;
             }
@@ -230,11 +230,11 @@ public class RandomChestMng
             {
                 canRed = false;
             }
-            if (!relicUpTipDic.ContainsKey(_info2.ID))
+            if (_info2 != null && !relicUpTipDic.ContainsKey(_info2.ID))
             {
                 relicUpTipDic.Add(_info2.ID, canRed);
             }
-            else 
+            else if (_info2 != null)
             {
                 relicUpTipDic[_info2.ID] = canRed;
             }
@@ -249,11 +249,11 @@ public class RandomChestMng
             {
                 canRed = false;
             }
-            if (!relicUpTipDic.ContainsKey(_info3.ID))
+            if (_info3 != null && !relicUpTipDic.ContainsKey(_info3.ID))
             {
                 relicUpTipDic.Add(_info3.ID, canRed);
             }
-            else
+            else if (_info3 != null)
             {
                 relicUpTipDic[_info3.ID] = canRed;
             }
