@@ -934,7 +934,7 @@ public class RechargeRewardMainWnd : GUIBase
         WWW www = new WWW(wwwText);
         yield return www;
 
-        if (www.isDone)
+        if (www.isDone && string.IsNullOrEmpty(www.error))
         {
             JsonData allRechargeRankDataJson = JsonMapper.ToObject(www.text);
             if ((int)allRechargeRankDataJson["ErrorCode"] == 0)
