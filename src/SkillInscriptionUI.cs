@@ -105,11 +105,11 @@ public class SkillInscriptionUI : MonoBehaviour
         if (curInfo.IsOpen)
         {
             upLevelBtn.isEnabled = curInfo.UpLevelFeeIsEnough;
-            openCoinNum.text = curInfo.UpLevelCoinFeeText;
-            openMaterialNum.text = GameCenter.inventoryMng.GetNumberByID(curInfo.CurRef.unlock) + "/" + _info.UpLevelMaterialFeeText;
+            upLevelCoinNum.text = curInfo.UpLevelCoinFeeText;
+            upLevelMaterialNum.text = GameCenter.inventoryMng.GetNumberByID(curInfo.CurRef.unlock) + "/" + _info.UpLevelMaterialFeeText;
             if (GameCenter.inventoryMng.GetNumberByID(curInfo.CurRef.unlock) < int.Parse(_info.UpLevelMaterialFeeText))
             {
-                openMaterialNum.text = "[ff0000]" + openMaterialNum.text;
+                upLevelMaterialNum.text = "[ff0000]" + upLevelMaterialNum.text;
             }
         }
     }

@@ -131,7 +131,7 @@ public class SkillTests : IDisposable
         Assert.Equal("Cold|Slow +0%|0|100|[ff0000]5/8", Texts("row/", "name", "des", "level", "fee/coin", "fee/material"));
         Assert.Contains("takes no touch", Game.Do("click UIRoot/row/openBtn"));
         row.GetComponent<SkillInscriptionUI>().Init(inscriptions.GetSkillInscriptionUIInfo(301));
-        Assert.Equal("Keen edge|Damage +10%|2|150|5/3", Texts("row/", "name", "des", "level", "fee/coin", "fee/material"));
+        Assert.Equal("Keen edge|Damage +10%|2|150|5/3", Texts("row/", "name", "des", "level", "fee/upCoin", "fee/upMaterial"));
         Game.Do("click UIRoot/row/upBtn");
         Sent("pt_action_int_d003", "\"action\":1383", "\"data\":1");
     }
