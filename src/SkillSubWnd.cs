@@ -232,6 +232,10 @@ public class SkillSubWnd : SubWnd
             {
                 UpdateSkill.gameObject.SetActive(curskillinfo.SkillLv < curskillinfo.SkillLevelLimit);
             }
+            if (LvUpCoin != null)
+            {
+                LvUpCoin.text = string.Empty;
+            }
 
             if (curskillinfo.SkillLv < curskillinfo.SkillLevelLimit)
             {
