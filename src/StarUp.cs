@@ -316,6 +316,7 @@ public class StarUp : SubWnd
     protected bool JugeCostIsEnough()
     {
         bool res = true;
+        if (info == null) return false;
         int id = info.StarUpNeedItem;
         int NeedNum = info.StarUpNeedNumb;
         //玩家物品
