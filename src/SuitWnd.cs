@@ -365,9 +365,8 @@ public class SuitWnd : SubWnd
         //坐骑名字
         MountIllusionRef mount = ConfigMng.Instance.GetMountIllusionRef(suitRef.mountid);
 
-        // mount is read here before the null check below, so every set's mountid must exist in
-        // config.
-        EquipmentRef mountRef = ConfigMng.Instance.GetEquipmentRef(mount.illusionltem);
+        // mountRef is only looked up when mount exists; it is used inside the mount block below.
+        EquipmentRef mountRef = mount == null ? null : ConfigMng.Instance.GetEquipmentRef(mount.illusionltem);
 
         // pet is used on the next lines without a null check, so PetDic must hold every set's
         // petId.
@@ -383,6 +382,7 @@ public class SuitWnd : SubWnd
         }
 
         //时装部分
+        isFashion = fashionRef != null && fashion != null;
         if (fashionRef != null)
         {
             if (fashionName != null)
@@ -397,13 +397,14 @@ public class SuitWnd : SubWnd
             {
                 hasFashion.SetActive(fashion == null ? false : true);
                 noFashion.SetActive(fashion==null?true:false);
-                // isFashion is only updated when fashionRef and both markers exist; otherwise it
-                // keeps the previous set's value.
+                // isFashion is set for every set before this block; a missing fashionRef counts
+                // as not owned.
                 isFashion = fashion == null ? false : true;
             }
         }
 
         //坐骑部分
+        isMount = false;
         if (mount != null)
         {
             if (mountName != null)
