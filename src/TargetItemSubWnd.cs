@@ -119,6 +119,7 @@ public class TargetItemSubWnd : SubWnd
         if (_info != null)
         {
             curinfoTargetMainRef = _info;
+            Refresh();
         }
         else
         {
@@ -276,6 +277,13 @@ public class TargetItemSubWnd : SubWnd
                     allItems[i].gameObject.SetActive(true);
                 }
 
+            }
+            for (int i = targetConfigList.Count; i < allItems.Count; i++)
+            {
+                if (allItems.ContainsKey(i) && allItems[i] != null)
+                {
+                    allItems[i].gameObject.SetActive(false);
+                }
             }
             if (grid != null)
             {
