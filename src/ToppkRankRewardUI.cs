@@ -33,6 +33,10 @@ public class ToppkRankRewardUI : MonoBehaviour {
         GameCenter.toppkMng.OnToppkScoreUpdate += RefreshTime;
     }
 
+    private void OnDisable() {
+        GameCenter.toppkMng.OnToppkScoreUpdate -= RefreshTime;
+    }
+
     private void HideAllItem() {
         for (int i = 0; i < itemList.Count; i++) {
             if (itemList[i] != null) {
