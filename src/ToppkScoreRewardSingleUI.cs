@@ -54,7 +54,7 @@ public class ToppkScoreRewardSingleUI : MonoBehaviour {
             }
             if (getRewardBtn != null) {
                 BoxCollider col = getRewardBtn.GetComponent<BoxCollider>();
-                if (col != null) {
+                if (col != null && GameCenter.toppkMng.toppkData != null) {
                     col.enabled = curClickData.fragments <= GameCenter.toppkMng.toppkData.MaxScore;
                 }
             }
