@@ -20,10 +20,10 @@ public class TweenNum : UITweener
     {
         get
         {
-            // int.Parse throws on non-numeric text, so Begin needs the label to hold a plain
-            // integer.
-            if (mUIlabel != null)
-                return int.Parse(mUIlabel.text);
+            // Empty or non-numeric text reads as 0, so Begin then counts from 0.
+            int n;
+            if (mUIlabel != null && int.TryParse(mUIlabel.text, out n))
+                return n;
             else
                 return 0;
         }
