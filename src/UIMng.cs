@@ -503,6 +503,14 @@ public class UIMng : MonoBehaviour
             if (result != null)
             {
                 string name = result.name;
+                foreach (KeyValuePair<string, GUIBase> pair in uiDictionary)
+                {
+                    if (pair.Value == result)
+                    {
+                        name = pair.Key;
+                        break;
+                    }
+                }
                 if (uiDictionary.ContainsKey(name))
                 {
                     uiDictionary[name] = null;
