@@ -182,7 +182,7 @@ public class WildBossInfo
     {
         get
         {
-            return RefDate.bossType;
+            return RefDate == null ? default(BossType) : RefDate.bossType;
         }
     }
 }
