@@ -382,6 +382,7 @@ public class SuitWnd : SubWnd
         }
 
         //时装部分
+        // Set for every set; a missing fashionRef counts as not owned.
         isFashion = fashionRef != null && fashion != null;
         if (fashionRef != null)
         {
@@ -397,9 +398,6 @@ public class SuitWnd : SubWnd
             {
                 hasFashion.SetActive(fashion == null ? false : true);
                 noFashion.SetActive(fashion==null?true:false);
-                // isFashion is set for every set before this block; a missing fashionRef counts
-                // as not owned.
-                isFashion = fashion == null ? false : true;
             }
         }
 
