@@ -412,18 +412,18 @@ public class HeroTaskWnd : SubWnd
 
         for (int i = 0; i < rentHeroList.Count; i++)
         {
-            if (!rentHeadItems.ContainsKey(rentHeroList[i].heroID))
+            if (!rentHeadItems.ContainsKey(i))
             {
                 NewEntourageItem tempItem = NewEntourageItem.CreateNew(headFather.transform);
                 tempItem.SetHeroExData(rentHeroList[i], true, ClickHead);
 
-                rentHeadItems[rentHeroList[i].heroID] = tempItem;
+                rentHeadItems[i] = tempItem;
             }
             else
             {
-                rentHeadItems[rentHeroList[i].heroID].SetHeroExData(rentHeroList[i], true, ClickHead);
+                rentHeadItems[i].SetHeroExData(rentHeroList[i], true, ClickHead);
             }
-            rentHeadItems[rentHeroList[i].heroID].gameObject.SetActive(true);
+            rentHeadItems[i].gameObject.SetActive(true);
         }
 
         Invoke("RePositionHead", 0.1f);
@@ -466,7 +466,7 @@ public class HeroTaskWnd : SubWnd
                 sureBtn.isEnabled = curSelectDic.Count >= curTaskInfo.NeedHeroNum;
             }
 
-            for (int i = 0; i < curSelectDic.Count; i++)
+            foreach (int i in curSelectDic.Keys)
             {
                 needHeroItems[i].SetData(curSelectDic[i], RefreshNeedHero);
                 if (curSelectDic[i].heroID == curTaskInfo.ExHeroID)
@@ -515,7 +515,7 @@ public class HeroTaskWnd : SubWnd
         }
         else
         {
-            rentHeadItems[_data.heroID].SetHeroExData(_data, _state, ClickHead);
+            rentHeadItems[rentHeroList.FindIndex((item) => { return item.heroID == _data.heroID && item.ownerID == _data.ownerID; })].SetHeroExData(_data, _state, ClickHead);
         }
     }
 

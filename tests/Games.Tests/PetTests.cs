@@ -79,6 +79,10 @@ public class PetTests : IDisposable
         Game.Do("open PET");
         Game.Until(() => UIConsole.Find("UIRoot/Pet/grid/petItem(Clone)#2") != null);
         Game.Do("click UIRoot/Pet/grid/petItem(Clone)#2/pet");
+        // the pet has strayed, so it is following the player when the drops come
+        pet.position = new Vector3(-10f, 0f, -10f);
+        Game.Frames(1);
+        Assert.True(GameCenter.curMainPet.moveFSM.isMoving);
         Game.Do("click UIRoot/Pet/detail/summon");
         bool went = false;
         Game.Until(() => (went |= (pet.position - new Vector3(4f, 0f, 2f)).magnitude < 0.01f) && Game.Received(server, "pt_action_int_d003", "\"action\":1725", "\"data\":702,"));
@@ -149,18 +153,19 @@ public class PetTests : IDisposable
     [Fact]
     public void ExpeditionListsTasksFillsTheirSlotsSendsTheHeroesAndTheMapShowsAFinishedTask()
     {
-        // my heroes 1 and 2 and 55's hero 3; tasks 1 and 2, 7 of 10 left, reset twice; in progress: task 2 done, task 1 not
+        // my heroes 1 and 2, 55's hero 3 and 56's hero 3; tasks 1 to 3, 7 of 10 left, reset twice; in progress: task 2 done, task 1 not
         Start("", @"""pt_action_d002:66"": [ { ""pt_rent_entourage_info_d250"": { ""datas"": [ { ""entype"": 1, ""lev"": 20, ""owner_uid"": 9, ""fighting"": 900, ""star"": 3 },
-                { ""entype"": 2, ""lev"": 25, ""owner_uid"": 9, ""fighting"": 1200, ""star"": 4 }, { ""entype"": 3, ""lev"": 30, ""owner_uid"": 55, ""fighting"": 1500, ""star"": 5 } ] } } ],
+                { ""entype"": 2, ""lev"": 25, ""owner_uid"": 9, ""fighting"": 1200, ""star"": 4 }, { ""entype"": 3, ""lev"": 30, ""owner_uid"": 55, ""fighting"": 1500, ""star"": 5 },
+                { ""entype"": 3, ""lev"": 28, ""owner_uid"": 56, ""fighting"": 1400, ""star"": 2 } ] } } ],
             ""pt_action_int_d003:65"": [ { ""pt_doing_exped_task_d24e"": { ""datas"": [ { ""id"": 2, ""end_time"": 0 }, { ""id"": 1, ""end_time"": 99999 } ] } },
-                { ""pt_exped_task_d24f"": { ""count"": 7, ""reflush_times"": 2, ""datas"": [ { ""id"": 1 }, { ""id"": 2 } ] } } ],
-            ""pt_expedition_request_d251"": [ { ""pt_exped_task_d24f"": { ""count"": 0, ""reflush_times"": 2, ""datas"": [ { ""id"": 1 }, { ""id"": 2 } ] } } ]");
+                { ""pt_exped_task_d24f"": { ""count"": 7, ""reflush_times"": 2, ""datas"": [ { ""id"": 1 }, { ""id"": 2 }, { ""id"": 3 } ] } } ],
+            ""pt_expedition_request_d251"": [ { ""pt_exped_task_d24f"": { ""count"": 0, ""reflush_times"": 2, ""datas"": [ { ""id"": 1 }, { ""id"": 2 }, { ""id"": 3 } ] } } ]");
         Game.Until(() => UIConsole.Find("UIRoot/Map/buttons/heroExpeditionBtn/finish") != null);
         Assert.Null(UIConsole.Find("UIRoot/Map/buttons/heroExpeditionBtn/timer"));
         Game.Do("click UIRoot/Map/buttons/heroExpeditionBtn");
         Game.Do("open HEROEXPEDITION HEROEXPEDITIONTASK");
         const string Task = "UIRoot/Hero_expedition/task/";
-        Game.Until(() => UIConsole.Find(Task + "scroll/tasks/Single_task(Clone)#2") != null && GameCenter.heroExpeditionMng.RenHeroList.Count == 3
+        Game.Until(() => UIConsole.Find(Task + "scroll/tasks/Single_task(Clone)#2") != null && GameCenter.heroExpeditionMng.RenHeroList.Count == 4
             && Game.Received(server, "pt_action_d002", "\"action\":66") && Game.Received(server, "pt_action_int_d003", "\"action\":65", "\"data\":1,"));
         Assert.Equal("[b]Escort the caravan  LV.20|[b]7/10|[b]40", Labels(Task + "scroll/tasks/Single_task(Clone)#1/name", Task + "leftTimes", Task + "refreshCost"));
 
@@ -183,6 +188,18 @@ public class PetTests : IDisposable
         Assert.Equal(382, GameCenter.messageMng.messageList.Last().messID);
         Game.Do("click " + Task + "reset");
         Assert.Equal("Not enough Diamond", GameCenter.messageMng.messageList.Last().text);
+
+        // the three-hero task: both friends' dwarves have a head; slots 1 and 2 emptied, the one-key set fills them both
+        Game.Do("click " + Task + "sure/close");
+        Game.Do("click " + Task + "scroll/tasks/Single_task(Clone)#3");
+        Game.Do("click " + Task + "sure/heads/Single_headShot(Clone)#4");
+        Game.Do("click " + Task + "sure/heads/Single_headShot(Clone)#1");
+        Game.Do("click " + Task + "sure/heads/Single_headShot(Clone)#2");
+        Assert.Equal("[b]28|[b]25|[b]20", Labels(Task + "sure/need1/lv", Task + "sure/need2/lv", Task + "sure/need3/lv"));
+        Game.Do("click " + Task + "sure/need1");
+        Game.Do("click " + Task + "sure/need2");
+        Game.Do("click " + Task + "sure/oneKey");
+        Assert.Equal("[b]25|[b]30|[b]20", Labels(Task + "sure/need1/lv", Task + "sure/need2/lv", Task + "sure/need3/lv"));
     }
 
     static string Hero(int type, int fight, int souls, int level, string more = "")
