@@ -211,6 +211,7 @@ public class MyFriendsWnd:GUIBase
     }
     private void SetAllFalse()
     {
+        myDeleteData = null;
         if (friendObj != null)
             friendObj.gameObject.SetActive(false);
         if (enemyObj != null)

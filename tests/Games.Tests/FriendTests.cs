@@ -75,6 +75,11 @@ public class FriendTests : IDisposable
         // the enemy tab: online first, then level
         Game.Do("click UIRoot/Friend_New/tabs/enemy");
         Assert.Matches("name \"\\[b]Gus\"\\|lv \"\\[b]10\"\\|scene \"\\[b]Town\".*name \"\\[b]Hal\"\\|lv \"\\[b]50\"\\|unline \"Offline\"", Shown());
+        // the empty blacklist: delete has no one to ask about
+        Game.Do("click UIRoot/Friend_New/tabs/black");
+        int messages = GameCenter.messageMng.messageList.Count;
+        Game.Do("click UIRoot/Friend_New/delBtn");
+        Assert.Equal(messages, GameCenter.messageMng.messageList.Count);
     }
 
     static EnemyData Enemy(string name, uint lev, uint state)
