@@ -412,6 +412,10 @@ public class InventoryMng
                     {
                         backPackDictionary[tempEquipInfo.InstanceID] = tempEquipInfo;
                     }
+                    else
+                    {
+                        backPackDictionary.Remove(tempEquipInfo.InstanceID);
+                    }
 
                     if (tempEquipInfo.Postion >= 10000)//身上装备
                     {

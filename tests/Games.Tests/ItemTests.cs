@@ -54,7 +54,7 @@ public class ItemTests : IDisposable
     [Fact]
     public void RecycleShowsThePickedItemsAndTheirWorthAndSendsThem()
     {
-        Enter();
+        Enter(@"{ ""pt_req_item_recycle_d104"": [ { ""pt_item_chg_d008"": { ""item_list"": [ { ""id"": 205, ""type"": 6001, ""num"": 0, ""pos"": 0 } ] } } ] }");
         Game.Do("open RECYCLE");
         InventoryMng bag = GameCenter.inventoryMng;
         RecycleSubWnd wnd = GameCenter.uIMng.GetGui<RecycleWnd>().GetComponentInChildren<RecycleSubWnd>();
@@ -74,6 +74,8 @@ public class ItemTests : IDisposable
         Game.Until(() => Game.Received(server, "pt_req_item_recycle_d104", "\"item_id\":205,\"item_num\":4"));
         Assert.Equal(1, Sent(server, "pt_req_item_recycle_d104"));
         Assert.True(wnd.items.All(i => i.IsEmtpy) && UIConsole.Find("UIRoot/Recycle_pane/recycle/return") == null);
+        // the server takes the cloth out of the bag (position 0)
+        Game.Until(() => !bag.BackPackDictionary.ContainsKey(205));
     }
 
     [Fact]
