@@ -262,6 +262,7 @@ public class ArtifactForgeWnd : GUIBase
         if (re != null)
         {
             updateEquipID = re.instanceID;
+            curEquip = re.curInfo;
             equipUI.FillInfo(re.curInfo);
         }
         if (equipChoseTip != null)

@@ -1148,7 +1148,7 @@ public class TaskMng
 	/// </summary>
 	public void C2S_AskMaxSatr(TaskType _type)
 	{
-		if(this.curStar >= 5)
+		if((_type == TaskType.CampReward ? campCurStar : _type == TaskType.GuildeDaily ? curguildeStar : this.curStar) >= 5)
 		{
 			GameCenter.messageMng.AddClientMsg("已经满星了",true);
 			return;	
