@@ -338,6 +338,7 @@ public class Pet : SmartActor
 	protected virtual void EnterAiFightState(State _from, State _to, Event _event)
 	{
 		curFSMState = EventType.AI_FIGHT_CTRL;
+		commandMng.CancelCommands();
 	}
 	
 	protected virtual void ExitAiFightState(State _from, State _to, Event _event)
